@@ -1,0 +1,16 @@
+namespace Promote
+{
+    public class PromoteMs
+    {
+        public string id_sp { get; set; }
+        public string id_bill { get; set; }
+        public string rule_name { get; set; }
+        public decimal dj_ms { get; set; }
+        public decimal sl_cl { get; set; }
+        public decimal dj_clms { get; set; }
+        public decimal sl_billxl { get; set; }
+        public string bm_djlx { get; set; }
+        public decimal sl_hy_xl { get; set; }
+        public decimal sl_all_xl { get; set; }
+    }
+}

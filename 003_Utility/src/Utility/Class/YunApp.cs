@@ -1,0 +1,7 @@
+namespace Utility
+{
+    public abstract class YunApp
+    {
+        public abstract void Run(string[] args);
+    }
+}

@@ -1,0 +1,9 @@
+namespace BLL
+{
+    public class LangBLL
+    {
+        public void Create()
+        {
+        }
+    }
+}

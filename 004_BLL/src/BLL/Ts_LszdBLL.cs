@@ -1,0 +1,26 @@
+using DAL;
+using Model;
+using System.Collections.Generic;
+
+namespace BLL
+{
+    public class Ts_LszdBLL : BaseBLL
+    {
+        private readonly Ts_LszdDAL DAL = new Ts_LszdDAL(dbType);
+
+        public Ts_Lszd Get(string id)
+        {
+            return DAL.Get(id);
+        }
+
+        public int Add(Ts_Lszd model)
+        {
+            return DAL.Add(model);
+        }
+
+        public List<Ts_Lszd> GetList()
+        {
+            return DAL.GetList();
+        }
+    }
+}

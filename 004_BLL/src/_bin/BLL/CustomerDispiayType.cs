@@ -1,0 +1,11 @@
+namespace BLL
+{
+    public enum CustomerDispiayType
+    {
+        Clear = 0,
+        Price = 1,
+        Total = 2,
+        Recive = 3,
+        Change = 4,
+    }
+}
