@@ -23,7 +23,7 @@ namespace BLL
     /// <summary>
     /// 打印接口
     /// </summary>
-    public class PrinterBLL : BaseBLL
+    public partial class PrinterBLL : BaseBLL
     {
         /// <summary>
         /// 外卖单打印

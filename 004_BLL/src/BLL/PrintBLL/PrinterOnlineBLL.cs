@@ -12,7 +12,7 @@ namespace BLL
     /// <summary>
     /// 在线打印Bll
     /// </summary>
-    public class PrinterOnlineBLL : BaseBLL
+    public partial class PrinterOnlineBLL : BaseBLL
     {
 
 

@@ -12,7 +12,7 @@ using Utility;
 
 namespace BLL
 {
-    public class PrinterBLL : BaseBLL
+    public partial class PrinterBLL : BaseBLL
     {
         public BaseResult Print_Yjd(Hashtable ht)
         {

@@ -20,7 +20,7 @@ namespace BLL
     /// <summary>
     /// 外卖自动接单自动打印
     /// </summary>
-    public class PrinterOnlineBLL : BaseBLL
+    public partial class PrinterOnlineBLL : BaseBLL
     {
         #region 外卖云端打印
         /// <summary>

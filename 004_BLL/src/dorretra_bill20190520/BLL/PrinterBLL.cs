@@ -13,7 +13,7 @@ using static Utility.PrintFactory;
 
 namespace BLL
 {
-    public class PrinterBLL : BaseBLL
+    public partial class PrinterBLL : BaseBLL
     {
         public BaseResult Print_Cf(Hashtable ht)
         {
