@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Data;
 using Utility;
+using Model;
 
 namespace EDI
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Utility;
 using System.IO;
+using Model;
 
 
 namespace EDI

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Collections;
 using Utility;
+using Model;
 
 namespace EDI
 {

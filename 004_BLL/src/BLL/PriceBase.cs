@@ -115,7 +115,7 @@ namespace BLL
                                               mc = t.mc,
                                               zh_group = "A"
                                           }).ToList();
-            Promote.BaseResult res = new PromoteBLL(Utility.PublicUtil.DbPath, "NEWPOS").ExecutePromoteForTj(promotesps, param_sp);
+            BaseResult res = new PromoteBLL(Utility.PublicUtil.DbPath, "NEWPOS").ExecutePromoteForTj(promotesps, param_sp);
             foreach (string item in res.Message)
             {
                 Log.Info(item ?? "");
@@ -225,7 +225,7 @@ namespace BLL
                                               dj_tj_cx = t.dj_tj_cx,
                                               zh_group = "A"
                                           }).ToList();
-            Promote.BaseResult res = new PromoteBLL(Utility.PublicUtil.DbPath, "NEWPOS").ExecutePromote(promotesps, param, promotelargess);
+            BaseResult res = new PromoteBLL(Utility.PublicUtil.DbPath, "NEWPOS").ExecutePromote(promotesps, param, promotelargess);
             foreach (string item in res.Message)
             {
                 Log.Info("     " + item);
@@ -341,7 +341,7 @@ namespace BLL
                                              bm_djlx_zsz = t.bm_djlx_zsz,
                                              zh_group = "A"
                                          }).ToList();
-            Promote.BaseResult br = new PromoteBLL(Utility.PublicUtil.DbPath, "NEWPOS").ExecutePromote(promotesp, param, promotelargess);
+            BaseResult br = new PromoteBLL(Utility.PublicUtil.DbPath, "NEWPOS").ExecutePromote(promotesp, param, promotelargess);
             foreach (string item in br.Message)
             {
                 Log.Info("     " + item);

@@ -1,10 +1,11 @@
 using Utility;
+using Model.Enums;
 
-namespace EDI
+namespace Model
 {
     public class ServiceResult
     {
-        public string State { get; set; }
+        public ServiceState State { get; set; }
 
         public string Message { get; set; }
 
@@ -12,6 +13,8 @@ namespace EDI
         public object Data { get; set; }
 
         public string ErrorColumn { get; set; }
+
+        public ErrorLevel Level { get; set; }
 
     }
 }

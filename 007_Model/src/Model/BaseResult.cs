@@ -1,6 +1,7 @@
 using System.Collections.Generic;
+using Model.Enums;
 
-namespace Promote
+namespace Model
 {
     public class BaseResult
     {
@@ -10,5 +11,9 @@ namespace Promote
         public object Data { get; set; }
 
         public ErrorLevel Level { get; set; }
+
+        public string Code { get; set; }
+
+        public object ReturnValue { get; set; }
     }
 }

@@ -1,0 +1,6 @@
+namespace Model.Enums
+{
+    public enum FlagDelete
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Model.Enums
+{
+    public class Parm_Pos_Code
+    {
+    }
+}

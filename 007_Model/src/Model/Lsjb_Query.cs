@@ -1,0 +1,6 @@
+namespace Model
+{
+    public class Lsjb_Query
+    {
+    }
+}

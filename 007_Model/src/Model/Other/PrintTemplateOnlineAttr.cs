@@ -1,0 +1,6 @@
+namespace Model.Other
+{
+    public class PrintTemplateOnlineAttr
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Model
+{
+    public class Tb_Role_Pos_Function
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Model
+{
+    public class Tb_Taste_Query
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Model
+{
+    public class Td_Pos_2_Ext
+    {
+    }
+}

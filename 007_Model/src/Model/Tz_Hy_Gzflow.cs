@@ -1,0 +1,6 @@
+namespace Model
+{
+    public class Tz_Hy_Gzflow
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Model
+{
+    public class tz_yj_flow
+    {
+    }
+}
