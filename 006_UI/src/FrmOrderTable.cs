@@ -113,22 +113,22 @@ namespace UI
             lblMember.Text = _member == null ? "" : LangUtil.GetLanguageText("会员") + ":" + _member?.baseinfo?.name;
             headWaiter.Text = _user == null ? "" : LangUtil.GetLanguageText("服务员") + ":" + _user?.name;
 
-            var list = new z<string, string>[] {
-                new z<string,string>(LangUtil.GetLanguageText("做法"),"ZF"),
-                new z<string,string>(LangUtil.GetLanguageText("赠送"),"ZS"),
-                new z<string,string>(LangUtil.GetLanguageText("删除"),"SC"),
-                new z<string,string>(LangUtil.GetLanguageText("改价"),"GJ"),
-                new z<string,string>(LangUtil.GetLanguageText("打折"),"DZ"),
-                new z<string,string>(LangUtil.GetLanguageText("备注"),"BZ"),
-                new z<string,string>(LangUtil.GetLanguageText("等叫"),"DJ"),
-                new z<string,string>(LangUtil.GetLanguageText("整单备注"),"ZDBZ"),
-                new z<string,string>(LangUtil.GetLanguageText("清空"),"QK")
+            var list = new[] {
+                new { key = LangUtil.GetLanguageText("做法"), value = "ZF" },
+                new { key = LangUtil.GetLanguageText("赠送"), value = "ZS" },
+                new { key = LangUtil.GetLanguageText("删除"), value = "SC" },
+                new { key = LangUtil.GetLanguageText("改价"), value = "GJ" },
+                new { key = LangUtil.GetLanguageText("打折"), value = "DZ" },
+                new { key = LangUtil.GetLanguageText("备注"), value = "BZ" },
+                new { key = LangUtil.GetLanguageText("等叫"), value = "DJ" },
+                new { key = LangUtil.GetLanguageText("整单备注"), value = "ZDBZ" },
+                new { key = LangUtil.GetLanguageText("清空"), value = "QK" }
             }.ToList();
 
             string dyq_usetype = new Ts_ParmBLL().Get("dyq_usetype");
             if (dyq_usetype == "1")
             {
-                list.Add(new z<string, string>(LangUtil.GetLanguageText("抖音券核销"), "DY"));
+                list.Add(new { key = LangUtil.GetLanguageText("抖音券核销"), value = "DY" });
             }
 
             

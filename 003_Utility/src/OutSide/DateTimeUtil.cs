@@ -4,14 +4,14 @@ using System.Text;
 
 namespace Utility
 {
-    public class DateTimeUtil
+    public static class DateTimeUtil
     {
         /// <summary>
         /// 计算时间
         /// </summary>
         /// <param name="datetime"></param>
         /// <returns></returns>
-        public static string DateDiff(DateTime datetime)
+        public static string DateDiff(this DateTime datetime)
         {
             StringBuilder sb = new StringBuilder();
             DateTime now = DateTime.Now;

@@ -119,6 +119,30 @@ namespace Utility
             }
         }
 
+        /// <summary>
+        /// 执行异步
+        /// </summary>
+        /// <param name="control">Form/Control</param>
+        /// <param name="func">异步执行的方法</param>
+        /// <param name="act">异步执行完成后返回</param>
+        /// <param name="wait">等待遮罩的深浅（同 alpha）</param>
+        /// <param name="isShowError">执行出错（异常）时提示错误，不再回调</param>
+        public static void DoWorkAsync(this Control control, Func<BaseResult, BaseResult> func, Action<BaseResult> act, int wait, bool isShowError = false)
+        {
+            control.DoWorkAsync(func, br =>
+            {
+                if (isShowError && !br.Success && br.Level == ErrorLevel.Error && br.Message.Count > 0)
+                {
+                    using (var m = new Messages(br.Message.FirstOrDefault(), true))
+                    {
+                        m.ShowDialog(control);
+                    }
+                    return;
+                }
+                act?.Invoke(br);
+            }, true, wait);
+        }
+
 
         /// <summary>
         /// 执行异步

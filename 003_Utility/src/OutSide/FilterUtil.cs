@@ -2,14 +2,14 @@ using System;
 
 namespace Utility
 {
-    public class FilterUtil
+    public static class FilterUtil
     {
         /// <summary>
         /// 去除条码中的特殊字符
         /// </summary>
         /// <param name="str">条码</param>
         /// <returns></returns>
-        public static string DelQuota(string str)
+        public static string DelQuota(this string str)
         {
             string result = str;
             var array = new[] { "~", "+", "-", "!", "@", "#", "$", "%", "^", "&", "*", "(", ")", "`", ";", "'", ",", "/", ":", "/,", "<", ">", "?", "|" };

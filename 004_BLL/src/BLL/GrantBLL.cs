@@ -52,6 +52,21 @@ namespace BLL
             return result;
         }
         /// <summary>
+        /// 登录时检测当前用户能否登录前台：用户没有任何前台权限时不允许（Level Error）
+        /// </summary>
+        /// <returns></returns>
+        public Model.BaseResult IsGrant()
+        {
+            Model.BaseResult result = new Model.BaseResult() { Success = true };
+            if (DAL.GetCount() <= 0)
+            {
+                result.Success = false; result.Message.Add("没有权限数据"); return result;
+            }
+            var list = DAL.GetListByIdUser(id_user);
+            if (list == null || list.Count == 0) { result.Level = Model.Enums.ErrorLevel.Error; result.Message.Add("无权限登录前台"); result.Success = false; return result; }
+            return result;
+        }
+        /// <summary>
         /// 检测用户是否有权限
         /// </summary>
         /// <param name="bm_function"></param>

@@ -75,11 +75,11 @@ namespace BLL
             {
                 {
                     "id_masteruser",
-                    this.id_masteruser
+                    id_masteruser
                 },
                 {
                     "id_shop",
-                    this.id_shop
+                    id_shop
                 },
                 {
                     "datetime",
@@ -165,11 +165,11 @@ namespace BLL
             {
                 {
                     "id_masteruser",
-                    this.id_masteruser
+                    id_masteruser
                 },
                 {
                     "id_shop",
-                    this.id_shop
+                    id_shop
                 },
                 {
                     "datetime",
@@ -283,11 +283,11 @@ namespace BLL
             {
                 {
                     "id_masteruser",
-                    this.id_masteruser
+                    id_masteruser
                 },
                 {
                     "id_shop",
-                    this.id_shop
+                    id_shop
                 },
                 {
                     "datetime",

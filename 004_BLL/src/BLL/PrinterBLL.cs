@@ -17,6 +17,7 @@ using Promote.ReadWriteFile;
 using Model.OrderModel;
 using System.Xml.Linq;
 using static BLL.RelationDataBLL;
+using ConvertUtil = Utility.ConvertUtil;
 
 namespace BLL
 {

@@ -67,7 +67,7 @@ namespace BLL
                  if (!Enums.Parm_Pos_Code.ContainsKey(parm_code))
                      continue;
 
-                 string LocalKeyBm = Enums.Parm_Pos_Code[parm_code].ToString();
+                 string LocalKeyBm = Enums.Parm_Pos_Code.Get(parm_code).ToString();
                  listLocal.Add(new Ts_Local()
                  {
                       bm = LocalKeyBm,

@@ -272,13 +272,13 @@ namespace UI
             if (!checkBox1.Checked)
             {
                 checkBox1.Image = Properties.Resources.btn_check_off;
-                list = bll.QueryKitchenList(new W(3, _size));
+                list = bll.QueryKitchenList(new { type = 3, size = _size });
             }
             else
             {
                 checkBox1.Image = Properties.Resources.btn_check_on;
 
-                list = bll.QueryKitchenList(new W(4, 0));
+                list = bll.QueryKitchenList(new { type = 4, size = 0 });
             }
             foreach (var i in list)
             {
@@ -432,7 +432,7 @@ namespace UI
             }
             Close();
             var templateId = comboBox4.SelectedValue;
-            var template = (new Ts_Print_TemplateBLL().Get(new W(templateId))).FirstOrDefault();
+            var template = (new Ts_Print_TemplateBLL().Get(new { id = templateId })).FirstOrDefault();
             if (template != null)
             {
                 var ctrl = new NavbarController();
@@ -1168,7 +1168,7 @@ namespace UI
         }
         void BindBQTemplate()
         {
-            var _queryByMsts = new BLL.Ts_Print_TemplateBLL().Get(new W(_template.Id)).FirstOrDefault();
+            var _queryByMsts = new BLL.Ts_Print_TemplateBLL().Get(new { id = _template.Id }).FirstOrDefault();
             canvas.Controls.Clear();
             if (_onlineTempAttrsBQ != null)
             {

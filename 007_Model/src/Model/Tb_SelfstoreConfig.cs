@@ -1,6 +1,10 @@
 namespace Model
 {
+    /// <summary>
+    /// 自助点餐配置（tb_selfstoreconfig）
+    /// </summary>
     public class Tb_SelfstoreConfig
     {
+        public string id { get; set; }
     }
 }

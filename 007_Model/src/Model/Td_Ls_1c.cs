@@ -1,6 +1,44 @@
 namespace Model
 {
+    /// <summary>
+    /// 零售单表头，已上传(td_ls_1c)
+    /// </summary>
     public class Td_Ls_1c
     {
+        public string id_shop { get; set; } // 门店ID
+        public string id { get; set; } // 主键
+        public string dh { get; set; } // 单号
+        public string rq { get; set; } // 营业日期(yyyy-MM-dd HH:mm:ss)
+        public string id_bill_origin { get; set; } // 原单据ID
+        public string id_lszd { get; set; } // 终端ID
+        public string id_lsjb { get; set; } // 班次ID
+        public string id_hy { get; set; } // 会员ID
+        public decimal zk { get; set; } // 折扣
+        public decimal je_yhzd { get; set; } // 整单优惠金额
+        public decimal je_yh_mxtotal { get; set; } // 明细优惠合计
+        public decimal je_yh_total { get; set; } // 优惠总额
+        public decimal je_ys_mxtotal { get; set; } // 明细应收合计
+        public decimal je_mxtotal { get; set; } // 明细金额合计
+        public decimal je_ys { get; set; } // 应收金额
+        public decimal je_ss { get; set; } // 实收金额
+        public decimal je_zh { get; set; } // 找零金额
+        public decimal jf_sp_mxtotal { get; set; } // 商品积分合计
+        public decimal jf_yd_mxtotal { get; set; } // 应得积分合计
+        public string id_user { get; set; } // 操作员ID
+        public string bz { get; set; } // 备注
+        public string rq_create { get; set; } // 创建时间
+        public string bm_djlx { get; set; } // 单据类型
+        public string bm_djlx_origin { get; set; } // 单据来源
+        public int flag_type { get; set; } // 就餐方式 1堂食 2外卖 3打包
+        public string paihao { get; set; } // 牌号
+        public decimal je_cl { get; set; }
+        public string id_jbr { get; set; } // 经办人ID
+        public string softversion { get; set; } // 软件版本
+        public int flag_channel { get; set; } // 下单渠道
+        public int rs_table { get; set; } // 就餐人数
+        public string id_table { get; set; } // 桌台ID
+        public decimal je_dabao_total { get; set; } // 打包费
+        public decimal je_fy_ps { get; set; } // 配送费
+        public decimal je_fwf { get; set; } // 服务费(餐位费)
     }
 }

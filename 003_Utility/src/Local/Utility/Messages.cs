@@ -15,9 +15,10 @@ namespace Utility
         private System.ComponentModel.IContainer components;
 
         public Messages(string message, bool single_button = false, bool auto_off = false
-           , string confirm = null, string cancel = null, int stay_seconds = 5)
+           , string btn_ok_text = null, string btn_no_text = null, int stay_seconds = 5, int flag_position = 0)
         {
             InitializeComponent();
+            if (flag_position == 5) StartPosition = FormStartPosition.CenterParent;
             BackgroundImage = single_button ? Properties.Resources.messageboxone : Properties.Resources.messagebox;
 
             _Background = single_button ? Properties.Resources.messageboxone : Properties.Resources.messagebox;
@@ -34,7 +35,7 @@ namespace Utility
                     Name = "btnCancel",
                     Size = new Size(w, 63),
                     TabIndex = 0,
-                    Text = string.IsNullOrEmpty(cancel) ? "取消" : cancel,
+                    Text = string.IsNullOrEmpty(btn_no_text) ? "取消" : btn_no_text,
                     TextAlign = ContentAlignment.MiddleCenter
                 };
                 this.Controls.Add(btnCancel);
@@ -50,7 +51,7 @@ namespace Utility
                 Name = "btnConfirm",
                 Size = new Size(w, 63),
                 TabIndex = 0,
-                Text = string.IsNullOrEmpty(confirm) ? "确定" : confirm,
+                Text = string.IsNullOrEmpty(btn_ok_text) ? "确定" : btn_ok_text,
                 TextAlign = ContentAlignment.MiddleCenter
             };
             this.Controls.Add(btnConfirm);
@@ -163,7 +164,7 @@ namespace Utility
             save();
         }
 
-        public Messages(string message, bool init = false)
+        private Messages(string message, bool init = false)
         {
             InitializeComponent();
             int w = 260;

@@ -81,7 +81,7 @@ namespace Utility
         /// </summary>
         /// <param name="byteArrayIn"></param>
         /// <returns></returns>
-        public static Image ToImage(byte[] byteArrayIn)
+        public static Image ToImage(this byte[] byteArrayIn)
         {
             MemoryStream ms = new MemoryStream(byteArrayIn);
 

@@ -9,7 +9,7 @@ namespace Utility
     /// <summary>
     /// 反射相关
     /// </summary>
-    public class ReflectUtil
+    public static class ReflectUtil
     {
         /// <summary>
         /// 构建泛型
@@ -123,7 +123,7 @@ namespace Utility
         /// <typeparam name="T"></typeparam>
         /// <param name="list"></param>
         /// <returns></returns>
-        public static DataTable GetData<T>(List<T> list)
+        public static DataTable GetData<T>(this List<T> list)
         {
             var dictDescriptionlist = ReflectUtil.GetEntityDescriptionList<T>();
             var dtSourceList = ToDataTable(list);

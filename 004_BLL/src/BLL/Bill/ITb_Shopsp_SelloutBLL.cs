@@ -30,7 +30,7 @@ namespace BLL
         /// <param name="line"></param>
         /// <param name="istable"></param>
         /// <returns></returns>
-        BaseResult Check_Sellout(List<Line> lines, Line line, bool istable);
+        BaseResult Check_Sellout(List<Line> lines, Line line, bool istable = false);
 
         /// <summary>
         /// 特价处理
@@ -39,7 +39,7 @@ namespace BLL
         /// <param name="id_bill"></param>
         /// <param name="istable"></param>
         /// <returns></returns>
-        BaseResult Sellout(List<Line> lines, string id_bill, bool istable);
+        BaseResult Sellout(List<Line> lines, string id_bill, bool istable = false);
 
         /// <summary>
         /// 导入有效特价单品

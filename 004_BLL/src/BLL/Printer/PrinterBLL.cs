@@ -1,5 +1,6 @@
 using DAL;
 using Model;
+using Model.Custom;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -150,7 +151,7 @@ namespace BLL
                     width = ts_Print_Template?.Size == 58 ? PaperWidth._58mm : (ts_Print_Template.Size == 76 ? PaperWidth._76mm : PaperWidth._80mm);
                 }
 
-                Utility.Printer printer = new PrinterFactory().GetPrinter(printName, width);
+                Utility.IPrinter printer = new PrinterFactory().GetPrinter(printName, width);
 
                 int fontSize = 12;
                 printer.NewRow();
@@ -228,7 +229,7 @@ namespace BLL
                     width = PaperWidth._80mm;
                 }
 
-                Utility.Printer printer = new PrinterFactory().GetPrinter(printName, width);
+                Utility.IPrinter printer = new PrinterFactory().GetPrinter(printName, width);
 
 
                 int fontSize = 9;

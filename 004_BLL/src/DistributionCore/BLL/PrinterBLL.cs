@@ -145,7 +145,7 @@ namespace BLL
                     if (!string.IsNullOrEmpty(head_mc?.Text))
                     {
                         printer.NewRow();
-                        printer.PrintText((!flag_test ? shop.mc : head_mc?.Text) ?? "", head_mc.FontSize, head_mc.StringAlignment == "1" ? StringAlignment.Center : StringAlignment.Near);
+                        printer.PrintText((!flag_test ? shop : head_mc?.Text) ?? "", head_mc.FontSize, head_mc.StringAlignment == "1" ? StringAlignment.Center : StringAlignment.Near);
                     }
 
                     var head2 = attrs.FirstOrDefault(t => t.Field == "head2");

@@ -164,7 +164,7 @@ namespace BLL
                     new Func<BaseResult>(() =>
                     {
 
-                        return result;
+                        return result = PrintOnlineCDXPJob(ht, title, isTest, result, kitchen_print_tc_fk, _title, _head, _liness, vm, templateList, printerList_temp, id_online, config);
                     }).Invoke();
                 }
 

@@ -7,5 +7,8 @@ namespace BLL
         Total = 2,
         Recive = 3,
         Change = 4,
+        应付 = Total,
+        DisplayPayMoney = Recive,
+        DisplayPayChange = Change,
     }
 }

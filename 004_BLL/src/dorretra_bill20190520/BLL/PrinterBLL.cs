@@ -161,7 +161,7 @@ namespace BLL
                 {
                     Func<BaseResult> ac = () =>
                     {
-                        return br;
+                        return br = Print_CDXPItem(ht, printLines, _head, kitchen_print_tc_fk, item, printtype, _title, new Td_Pos_1BLL().GetTakeoutPlatformInfo(_head));
                     };
                     ac();
                 }

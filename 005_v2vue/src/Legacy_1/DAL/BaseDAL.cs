@@ -97,6 +97,13 @@ namespace DAL
             }
         }
         /// <summary>
+        /// 添加一个实体（本DAL的实体类型）
+        /// </summary>
+        protected virtual int Insert<T>(T model) where T : TModel
+        {
+            return Insert((TModel)model);
+        }
+        /// <summary>
         /// 批量添加
         /// </summary>
         /// <param name="list">实体集合</param>
@@ -119,6 +126,13 @@ namespace DAL
             {
                 return database.Update(model, commandTimeout: _commandTimeout);
             }
+        }
+        /// <summary>
+        /// 更新一个实体（本DAL的实体类型）
+        /// </summary>
+        protected virtual bool UpdatePart<T>(T model) where T : TModel
+        {
+            return UpdatePart((TModel)model);
         }
         /// <summary>
         /// 批量实体
@@ -372,15 +386,18 @@ namespace DAL
             IDbConnection con = null;
             switch (this._dbType)
             {
+                case FlagDbType.system11: case FlagDbType.XCASSISTDOWNLOAD:
                 case FlagDbType.Main:
                     con = new SQLiteConnection("Data Source=" + this.yposmain + ";Initial Catalog=sqlite;");
                     break;
+                case FlagDbType.Sqlite: case FlagDbType.Ls: case FlagDbType.Pos: case FlagDbType.SqlLocal: case FlagDbType.sqlserver: case FlagDbType.system31: case FlagDbType.MySql: case FlagDbType.TabletPos: case FlagDbType.LOCALDB: case FlagDbType.ONLINE: case FlagDbType.OnNet: case FlagDbType.ActiveSell: case FlagDbType.XCASSISTUPLOAD: case FlagDbType.Flag: case FlagDbType.config:
                 case FlagDbType.Bills:
                     con = new SQLiteConnection("Data Source=" + this.yposbill + ";Initial Catalog=sqlite;");
                     break;
                 case FlagDbType.Temp:
                     con = new SQLiteConnection("Data Source=" + Path.Combine(_baseDirectory, "Data", "Temp", "poslite.db") + ";Initial Catalog=sqlite;");
                     break;
+                case FlagDbType.SqliteMenu:
                 case FlagDbType.Demo:
                     con = new SQLiteConnection("Data Source=" + this.sqlitebase + ";Initial Catalog=sqlite;");
                     break;

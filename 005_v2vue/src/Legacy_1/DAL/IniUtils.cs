@@ -13,7 +13,7 @@ namespace DAL
         [DllImport("kernel32")]
         private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
 
-        private static string _iniPath;
+        private string _iniPath;
         public IniUtils(string iniPath)
         {
             _iniPath = iniPath;
@@ -33,6 +33,10 @@ namespace DAL
             }
         }
 
+        public void SetValue(string Section, string Key, string Value)
+        {
+            WritePrivateProfileString(Section, Key, Value, _iniPath);
+        }
 
     }
 }

@@ -68,6 +68,19 @@ namespace UI
         private string base_cp_autosearch = "0";
         private BLL.ITb_Shopsp_SelloutBLL tb_Shopsp_SelloutBLL;
         private bool _isReCheckOut;
+
+        /// <summary>
+        /// 无码商品的最大单价（参数 nocodesale_maxdj，0 为不启用）：搜索框里输入不超过它的金额时按无码商品加入
+        /// </summary>
+        private decimal _nocodesale_maxdj
+        {
+            get
+            {
+                decimal maxdj;
+                decimal.TryParse(new Ts_ParmBLL().Get("nocodesale_maxdj"), out maxdj);
+                return maxdj;
+            }
+        }
         #endregion
 
         #region 控件
@@ -145,17 +158,17 @@ namespace UI
             InitializeComponent();
             this.buildLine = new BuildLineControls();
             this.NotLine.BringToFront();
-            List<z<string, string>> list = new List<z<string, string>>() { new z<string, string>(LangUtil.GetLanguageText("做法"), "ZF"),
-                                                                            new z<string, string>(LangUtil.GetLanguageText("赠送"), "ZS"),
-                                                                            new z<string, string>(LangUtil.GetLanguageText("删除"), "SC"),
-                                                                            new z<string, string>(LangUtil.GetLanguageText("改价"),"GJ"),
-                                                                            new z<string, string>(LangUtil.GetLanguageText("打折"),"DZ"),
-                                                                            new z<string, string>(LangUtil.GetLanguageText("备注"),"BZ"),
-                                                                            new z<string, string>(LangUtil.GetLanguageText("整单备注"),"ZDBZ"),
-                                                                            new z<string, string>(LangUtil.GetLanguageText("清空"),"QK"), };
+            var list = new[] { new { key = LangUtil.GetLanguageText("做法"), value = "ZF" },
+                                                                            new { key = LangUtil.GetLanguageText("赠送"), value = "ZS" },
+                                                                            new { key = LangUtil.GetLanguageText("删除"), value = "SC" },
+                                                                            new { key = LangUtil.GetLanguageText("改价"), value = "GJ" },
+                                                                            new { key = LangUtil.GetLanguageText("打折"), value = "DZ" },
+                                                                            new { key = LangUtil.GetLanguageText("备注"), value = "BZ" },
+                                                                            new { key = LangUtil.GetLanguageText("整单备注"), value = "ZDBZ" },
+                                                                            new { key = LangUtil.GetLanguageText("清空"), value = "QK" }, }.ToList();
             if (new Ts_ParmBLL().Get("dyq_usetype") == "1")
             {
-                list.Add(new z<string, string>(LangUtil.GetLanguageText("抖音券核销"), "DY"));
+                list.Add(new { key = LangUtil.GetLanguageText("抖音券核销"), value = "DY" });
             }
             foreach (var item in list)
             {

@@ -10,7 +10,6 @@ using Model;
 using UI.TcpOrder;
 using Utility;
 using Promote;
-using UI.Promote.Promote;
 using log4net;
 using System.Drawing.Drawing2D;
 

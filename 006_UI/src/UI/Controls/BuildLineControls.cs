@@ -442,6 +442,203 @@ namespace UI
             }
         }
 
+        /// <summary>
+        /// 把明细行填进 Build 建好的行面板
+        /// </summary>
+        /// <param name="container">明细容器（Build 建好的行）</param>
+        /// <param name="lines">全部明细</param>
+        /// <param name="datas">本页要显示的明细；为空时按 pageindex、pagesize 从 lines 里取</param>
+        /// <param name="pagesize">每页行数</param>
+        /// <param name="pageindex">当前页</param>
+        /// <param name="line">要选中的行；为空时保持原来选中的行</param>
+        /// <param name="cutTotal">是否重新计算合计（Statistical）</param>
+        /// <param name="flag_type">1堂食 2外带（外带计打包费）</param>
+        /// <param name="editTake">等叫选择：每行显示勾选框</param>
+        /// <param name="editQc">起菜选择：只有等叫的行显示勾选框</param>
+        public void Fill(FlowLayoutPanel container, List<Line> lines, List<Line> datas, int pagesize, int pageindex = 0, Line line = null, bool cutTotal = true, int flag_type = 1, bool editTake = false, bool editQc = false)
+        {
+            if (lines == null)
+                lines = new List<Line>();
+            if (datas == null)
+                datas = lines.Skip(pageindex * pagesize).Take(pagesize).ToList();
+
+            container.Tag = lines;
+            if (line != null)
+                container.TabIndex = line.xh;
+            Line selected = lines.FirstOrDefault(t => t.xh == container.TabIndex);
+
+            for (int i = 0; i < container.Controls.Count; i++)
+            {
+                Control carPanel = container.Controls[i];
+                Line data = i < datas.Count ? datas[i] : null;
+                if (data == null)
+                {
+                    carPanel.Visible = false;
+                    continue;
+                }
+                carPanel.TabIndex = data.xh;
+                carPanel.Height = item_height;
+
+                #region 顶部：品名、标签、数量、单价
+                Control ctl1 = carPanel.Controls.Find("ctl1", true).FirstOrDefault();
+                if (ctl1 != null)
+                    ctl1.Text = string.IsNullOrEmpty(data.gg) ? data.mc : $"{data.mc}({data.gg})";
+                Control ctl2 = carPanel.Controls.Find("ctl2", true).FirstOrDefault();
+                if (ctl2 != null)
+                    ctl2.Text = data.sl.Digit(_sl_digit).ToString();
+                Control ctl3 = carPanel.Controls.Find("ctl3", true).FirstOrDefault();
+                if (ctl3 != null)
+                    ctl3.Text = $"¥{data.dj.Digit(_je_digit)}";
+
+                //赠 退 等 改 折 特 催
+                bool[] tags = new bool[]
+                {
+                    data.dj == 0,
+                    data.sl_tuicai > 0,
+                    data.flag_zddj == 1,
+                    data.flag_dj == 1,
+                    data.flag_zk == 1,
+                    data.dj_tj_cx > 0,
+                    data.flag_cc == 1
+                };
+                for (int t = 0; t < tags.Length; t++)
+                {
+                    Control tag = carPanel.Controls.Find("tag" + (t + 1), true).FirstOrDefault();
+                    if (tag != null)
+                        tag.Visible = tags[t];
+                }
+
+                CheckBoxEx ck = carPanel.Controls.Find("ck", true).FirstOrDefault() as CheckBoxEx;
+                if (ck != null)
+                {
+                    ck.Visible = editTake || (editQc && data.flag_zddj == 1);
+                    //程序设置勾选时不计入勾选数
+                    ck.CheckedChangeEvent -= checkBoxEx_CheckedChangeEvent;
+                    ck.Checked = ck.Visible && data.ischeck;
+                    ck.CheckedChangeEvent += checkBoxEx_CheckedChangeEvent;
+                }
+                #endregion
+
+                #region 底部：备注（口味、加料、备注）、退菜数量与金额
+                List<string> remarks = new List<string>();
+                Tastes tastes = string.IsNullOrEmpty(data.taste) ? null : JsonConvert.DeserializeObject<Tastes>(data.taste);
+                if (tastes != null)
+                {
+                    if (tastes.kw != null)
+                        remarks.AddRange(tastes.kw.Select(t => t.text));
+                    if (tastes.jl != null)
+                        remarks.AddRange(tastes.jl.Select(t => $"{t.text}*{t.sl.Digit(_sl_digit)}"));
+                }
+                if (!string.IsNullOrEmpty(data.bz))
+                    remarks.Add(data.bz);
+                Control ctl4 = carPanel.Controls.Find("ctl4", true).FirstOrDefault();
+                if (ctl4 != null)
+                    ctl4.Text = string.Join("；", remarks);
+
+                Control ctl5 = carPanel.Controls.Find("ctl5", true).FirstOrDefault();
+                Control ctl6 = carPanel.Controls.Find("ctl6", true).FirstOrDefault();
+                if (ctl5 != null)
+                {
+                    ctl5.Text = $"-{data.sl_tuicai.Digit(_sl_digit)}";
+                    ctl5.Visible = data.sl_tuicai > 0;
+                }
+                if (ctl6 != null)
+                {
+                    ctl6.Text = $"¥{data.je_tuicai.Digit(_je_digit)}";
+                    ctl6.Visible = data.sl_tuicai > 0;
+                }
+                #endregion
+
+                #region 套餐内容（点开行时显示，每项20高）
+                Control meal = carPanel.Controls.Find("meal", true).FirstOrDefault();
+                if (meal != null)
+                {
+                    meal.Controls.Clear();
+                    List<MealItem> items = string.IsNullOrEmpty(data.taocan) ? null : JsonConvert.DeserializeObject<List<MealItem>>(data.taocan);
+                    foreach (MealItem item in items ?? new List<MealItem>())
+                    {
+                        Panel row = new Panel()
+                        {
+                            Margin = new Padding(0),
+                            Padding = new Padding(0),
+                            Size = new Size(310, 20),
+                            BackColor = Color.Transparent
+                        };
+                        Panel panelMealItem = new Panel()
+                        {
+                            Name = "panelMealItem",
+                            Margin = new Padding(0),
+                            Padding = new Padding(25, 0, 5, 0),
+                            Dock = DockStyle.Fill,
+                            BackColor = Color.Transparent
+                        };
+                        Label mc = new Label()
+                        {
+                            AutoEllipsis = true,
+                            Font = new Font(PublicUtil.DefaultFontName, 12F, FontStyle.Regular, GraphicsUnit.Pixel),
+                            ForeColor = ForeColor_th,
+                            Text = string.IsNullOrEmpty(item.gg) ? item.name : $"{item.name}({item.gg})",
+                            TextAlign = ContentAlignment.MiddleLeft,
+                            Dock = DockStyle.Fill,
+                            AccessibleName = "nolang"
+                        };
+                        Label sl = new Label()
+                        {
+                            Font = new Font(PublicUtil.DefaultFontName, 12F, FontStyle.Regular, GraphicsUnit.Pixel),
+                            ForeColor = ForeColor_th,
+                            Text = $"x{(item.sl * data.sl).Digit(_sl_digit)}",
+                            TextAlign = ContentAlignment.MiddleRight,
+                            Size = new Size(60, 20),
+                            Dock = DockStyle.Right
+                        };
+                        panelMealItem.Controls.Add(mc);
+                        panelMealItem.Controls.Add(sl);
+                        row.Controls.Add(panelMealItem);
+                        meal.Controls.Add(row);
+                        mc.MouseDown += Line_MouseClick;
+                        sl.MouseDown += Line_MouseClick;
+                    }
+                    meal.Height = 20 * meal.Controls.Count;
+                    meal.Visible = false;
+                }
+                Control action = carPanel.Controls.Find("action", true).FirstOrDefault();
+                if (action != null)
+                    action.Visible = false;
+                #endregion
+
+                #region 选中行
+                bool isSelected = selected != null && data.xh == selected.xh;
+                carPanel.BackColor = isSelected ? BackColor_select : Color.Transparent;
+                if (meal != null)
+                    meal.BackColor = carPanel.BackColor;
+                foreach (Control mealItem in carPanel.Controls.Find("panelMealItem", true))
+                {
+                    mealItem.BackColor = carPanel.BackColor;
+                }
+                Control noTop = carPanel.Controls.Find("no_top", true).FirstOrDefault();
+                Control noBottom = carPanel.Controls.Find("no_bottom", true).FirstOrDefault();
+                if (noTop != null)
+                    noTop.BackColor = isSelected ? Color.Red : Color.Transparent;
+                if (noBottom != null)
+                    noBottom.BackColor = isSelected ? Color.Red : Color.Transparent;
+                #endregion
+
+                carPanel.Visible = true;
+            }
+
+            Control parent = container.Parent;
+            if (parent != null)
+            {
+                //整单数量显示选中行的数量
+                Control lineNumlbl = parent.Controls.Find("linenum", true).FirstOrDefault();
+                if (lineNumlbl != null && selected != null)
+                    lineNumlbl.Text = selected.sl.ToString();
+            }
+
+            if (cutTotal)
+                Statistical(container, lines, flag_type);
+        }
+
         void Line_MouseClick(object sender, MouseEventArgs e)
         {
             //sender转Control

@@ -96,7 +96,7 @@ namespace UI
 		private CheckBox cb_refund;
 		private Ts_Parm_ShopBLL ts_parm_shopbll = new Ts_Parm_ShopBLL();
 		private Tz_YjBLL tz_YjBLL = new Tz_YjBLL();
-		public FrmYJ(Model.Tb_Dinnertable_Query table)
+		public FrmYJ(Model.Tb_Dinnertable_Query table = null)
 		{
 			this.InitializeComponent();
 			this._Radius = 15;
@@ -928,7 +928,7 @@ namespace UI
 						this.Print(hashtable);
 						if (Convert.ToBoolean(this._pay.flag_tqx))
 						{
-							Model.Td_Hardware_Task td_Hardware_Task = new Hardware().OpenCashBox();
+							Model.BaseResult td_Hardware_Task = new Hardware().OpenCashBox();
 							string text = td_Hardware_Task.Message.FirstOrDefault<string>();
 							if (!string.IsNullOrEmpty(text))
 							{

@@ -555,7 +555,7 @@ namespace UI
         {
             try
             {
-                PriceBLL priceBLL = new PriceFactory().Create();
+                PriceBase priceBLL = new PriceFactory().Create();
                 priceBLL.Execute(_member, ref _lines, false, false);
                 priceBLL.Execute(_member, ref _lines, true, false);
                 _head.je_ys = _lines.Sum(t => t.je_ys);
@@ -790,7 +790,7 @@ namespace UI
                         }
 
                         ////并台再计算明细价格 
-                        PriceBLL priceBLL = new PriceFactory().Create();
+                        PriceBase priceBLL = new PriceFactory().Create();
                          priceBLL.Execute(_member, ref _lines, false, false);
                         priceBLL.Execute(_member, ref _lines, true, false);
                         var bodyMapped = EntityUtil.Mapper<Td_Pos_2_Query, Line>(_lines);

@@ -12,7 +12,7 @@ namespace Model.Enums
         warning = Warning,
         ERROR = Error,
         error = Error,
-        Info,
+        Info = 6,
         Normal,
         Tip,
         提示 = Tip,

@@ -1,6 +1,16 @@
 namespace Model.Other
 {
+    /// <summary>
+    /// 在线打印模板：表体列
+    /// </summary>
     public class Columnset1
     {
+        public string label { get; set; } // 项目名
+        public string user_label { get; set; } // 自定义名称
+        public string value { get; set; } // 文本
+        public string placeholder { get; set; } // 取值占位
+        public string width { get; set; } // 宽度(占比)
+        public bool isShow { get; set; } // 显示
+        public Valuestyle valueStyle { get; set; } // 样式
     }
 }

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using Model;
+using Utility;
 
 #endregion
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Model;
 
 namespace Promote {
     public abstract class BaseDAL {

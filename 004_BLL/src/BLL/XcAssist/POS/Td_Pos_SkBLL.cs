@@ -22,7 +22,7 @@ namespace BLL
             return new Td_Pos_SkDAL(FlagDbType.XCASSISTUPLOAD).GetList(param);
         }
 
-        public BaseResult Update(List<Td_Pos_Sk> sks, Td_Pos_1 head,Tb_Pay pay,decimal je_ss,ref string dh_pay,ref decimal yishou, decimal czkye,string membercard, string id_yhq, string bm_yhq, string id_hy= "")
+        public BaseResult Update(List<Td_Pos_Sk> sks, Td_Pos_1 head,Tb_Pay pay,decimal je_ss,ref string dh_pay,ref decimal yishou, decimal czkye = 0,string membercard = "", string id_yhq = "", string bm_yhq = "", string id_hy= "")
         {
             BaseResult result = new BaseResult();
             dh_pay = BuildBillNumber;

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using Promote;
+using ConvertUtil = Utility.ConvertUtil;
 
 namespace BLL
 {

@@ -283,8 +283,8 @@ namespace BLL
 
             Dictionary<string, string> service_params = new Dictionary<string, string>
                 {
-                    { "id_shop", this.id_shop },
-                    { "id_masteruser", this.id_masteruser },
+                    { "id_shop", id_shop },
+                    { "id_masteruser", id_masteruser },
                     { "dh",dh},
                     { "flag_all",flag_all},
                 };
@@ -378,8 +378,8 @@ namespace BLL
             var jsonData1 =  Utility.JsonConvert.SerializeObject(jsonData, "");
             Dictionary<string, string> service_params = new Dictionary<string, string>
                 {
-                    { "id_masteruser", this.id_masteruser },
-                    { "id_shop", this.id_shop },
+                    { "id_masteruser", id_masteruser },
+                    { "id_shop", id_shop },
                     { "json_data",jsonData1 },
                    
                 };
@@ -606,8 +606,8 @@ namespace BLL
             Model.BaseResult br = new Model.BaseResult();
             Dictionary<string, string> service_params = new Dictionary<string, string>
                 {
-                    { "id_masteruser", this.id_masteruser },
-                     { "id_shop", this.id_shop },
+                    { "id_masteruser", id_masteruser },
+                     { "id_shop", id_shop },
                     { "keyword", keyword },
                        { "rq", "" },
                 };

@@ -926,7 +926,7 @@ namespace BLL
                     //打印二维码
                     if (ewmjz == "1" && templateId == "200")
                     {
-                        var bm = ZXingHelper.Generate_qrcode($"https://app.shop.example/smdcxcx/index?action=goxcx&id_masteruser={id_masteruser}&id_shop={id_shop}&id={model.id}");
+                        var bm = ZXingHelper.Generate_qrcode($"https://app.shop.example/smdcxcx/index?action=goxcx&id_masteruser={id_masteruser}&id_shop={id_shop}&id={model.id}", 180, 180);
                         printer.PrintImage(bm, System.Drawing.StringAlignment.Center, 180, 180);
                         printer.NewRow();
                         printer.PrintText("微信扫码结账", fontsize, System.Drawing.StringAlignment.Center, 1, 0, false);

@@ -8,7 +8,7 @@ namespace DAL
 {
     public class Td_Ls_1cDAL : BaseDAL<Td_Ls_1c>
     {
-        public Td_Ls_1cDAL(Enums.FlagDbType type)
+        public Td_Ls_1cDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Td_Ls_SkDAL : BaseDAL<Td_Ls_Sk>
     {
-        public Td_Ls_SkDAL(Enums.FlagDbType type)
+        public Td_Ls_SkDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Td_Ls_SkcDAL : BaseDAL<Td_Ls_Skc>
     {
-        public Td_Ls_SkcDAL(Enums.FlagDbType type)
+        public Td_Ls_SkcDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Td_Pos_1DAL : BaseDAL<Td_Pos_1>
     {
-        public Td_Pos_1DAL(Enums.FlagDbType type) : base(type, null, 300)
+        public Td_Pos_1DAL(Model.Enums.FlagDbType type) : base(type, null, 300)
         {
 
         }

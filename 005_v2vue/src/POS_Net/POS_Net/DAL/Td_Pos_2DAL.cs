@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Td_Pos_2DAL : BaseDAL<Td_Pos_2>
     {
-        public Td_Pos_2DAL(Enums.FlagDbType type)
+        public Td_Pos_2DAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Td_Pos_2tDAL : BaseDAL<Td_Pos_2t>
     {
-        public Td_Pos_2tDAL(Enums.FlagDbType type)
+        public Td_Pos_2tDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

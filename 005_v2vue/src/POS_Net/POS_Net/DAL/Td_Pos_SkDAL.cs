@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Td_Pos_SkDAL : BaseDAL<Td_Pos_Sk>
     {
-        public Td_Pos_SkDAL(Enums.FlagDbType type)
+        public Td_Pos_SkDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

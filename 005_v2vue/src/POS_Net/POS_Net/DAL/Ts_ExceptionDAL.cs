@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Ts_ExceptionDAL : BaseDAL<Ts_Exception>
     {
-        public Ts_ExceptionDAL(Enums.FlagDbType type)
+        public Ts_ExceptionDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Ts_KeyDAL : BaseDAL<Ts_Key>
     {
-        public Ts_KeyDAL(Enums.FlagDbType type)
+        public Ts_KeyDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Ts_LangpackDAL : BaseDAL<Ts_Langpack>
     {
-        public Ts_LangpackDAL(Enums.FlagDbType type)
+        public Ts_LangpackDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Ts_LszdDAL : BaseDAL<Ts_Lszd>
     {
-        public Ts_LszdDAL(Enums.FlagDbType type)
+        public Ts_LszdDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

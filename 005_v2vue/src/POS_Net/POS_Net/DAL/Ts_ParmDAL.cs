@@ -6,7 +6,7 @@ namespace DAL
 {
     public class Ts_ParmDAL : BaseDAL<Ts_Parm>
     {
-        public Ts_ParmDAL(Enums.FlagDbType type)
+        public Ts_ParmDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -6,7 +6,7 @@ namespace DAL
 {
     public class Ts_Parm_PosDAL : BaseDAL<Ts_Parm_Pos>
     {
-        public Ts_Parm_PosDAL(Enums.FlagDbType type)
+        public Ts_Parm_PosDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

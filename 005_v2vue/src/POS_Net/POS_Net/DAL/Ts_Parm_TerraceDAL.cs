@@ -6,7 +6,7 @@ namespace DAL
 {
     public class Ts_Parm_TerraceDAL : BaseDAL<Ts_Parm_Terrace>
     {
-        public Ts_Parm_TerraceDAL(Enums.FlagDbType type)
+        public Ts_Parm_TerraceDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Ts_Print_ConfigDAL : BaseDAL<Ts_Print_Config>
     {
-        public Ts_Print_ConfigDAL(Enums.FlagDbType type)
+        public Ts_Print_ConfigDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

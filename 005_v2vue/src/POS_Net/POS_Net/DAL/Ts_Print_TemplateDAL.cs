@@ -7,7 +7,7 @@ namespace DAL
 {
     public class Ts_Print_TemplateDAL : BaseDAL<Ts_Print_Template>
     {
-        public Ts_Print_TemplateDAL(Enums.FlagDbType type)
+        public Ts_Print_TemplateDAL(Model.Enums.FlagDbType type)
             : base(type, null, 300)
         {
 

@@ -307,7 +307,7 @@ namespace UI
                     .OrderBy(t => t.bm == "POS_HBZF" ? 0 : (t.bm == "HYFQ" ? 1 : 2))
                     .ToList();
 
-                int flag_type = CodeTranslator.To(keyword);
+                int flag_type = (int)CodeTranslator.To(keyword);
                 if (_pays.FirstOrDefault(t => t.flag_type == flag_type) != null)
                 {
                     if (CheckJZ() == false)

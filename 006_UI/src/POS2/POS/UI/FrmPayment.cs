@@ -591,5 +591,57 @@ namespace UI
               });
         }
 
+        /// <summary>
+        /// 会员资料读回后刷新会员区：积分抵现、余额、积分；会员卡有余额时自动选中储值卡支付方式
+        /// </summary>
+        private void RefreshMemberCoupon()
+        {
+            try
+            {
+                if (_member == null)
+                {
+                    return;
+                }
+                #region 查询积分抵现的值
+                JfdxQuery();
+                #endregion
+                if (!SystemUtil.ConnectedInternet)
+                {
+                    memberYe.Text = LangUtil.GetLanguageText("未联网");
+                    memberJf.Text = LangUtil.GetLanguageText("未联网");
+                    return;
+                }
+                decimal? je = (_member?.je?.je_qm + _member?.je?.je_qm_zs).Digit(_je_digit);
+                memberYe.Text = je.ToString();
+                memberJf.Text = _member?.jf?.jf_qm.Digit(_je_digit).ToString();
+                Tb_Pay czk = _list.FirstOrDefault(a => a.flag_type == 3);
+                if (czk != null && je > 0)
+                {
+                    //自动选中会员卡支付方式
+                    _pay = czk;
+                    BindPayType(false, true);
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("FrmPayment.RefreshMemberCoupon" + ex.Message + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// 会员的可用优惠券：有券时展示第一张（未选中，点选后才使用），没有券时显示无券
+        /// </summary>
+        private void Exec_Member_Coupon()
+        {
+            if (_coupons?.FirstOrDefault() != null)
+            {
+                SetSelectedCoupon(_coupons.FirstOrDefault(), false);
+            }
+            else
+            {
+                couponBack.BackgroundImage = Resources.coupon_not_more;
+            }
+        }
+
     }
 }

@@ -329,7 +329,7 @@ namespace UI
                                     }
                                     else
                                     {
-                                        Tb_Dinnertable dinnertable = new Tb_DinnertableBLL().GetItem(new w<string>(query?.id_table));
+                                        Tb_Dinnertable dinnertable = new Tb_DinnertableBLL().GetItem(new { id = query?.id_table });
                                         query.paihao = dinnertable?.mc;
                                         Baseinfo member = new MemberBLL().GetItem(query?.id_hy);
                                         query.shr = member?.name;
@@ -338,7 +338,7 @@ namespace UI
                                         {
                                             foreach (Td_Ls_Dd_2 detail in query.body)
                                             {
-                                                Tb_Shopsp shopsp = spBLL.GetItem(new g<string>(detail.id_sp));
+                                                Tb_Shopsp shopsp = spBLL.GetItem(new { id_sp = detail.id_sp });
                                                 detail.mc = shopsp?.mc;
                                                 if (!string.IsNullOrEmpty(detail.bz) && detail.bz.Contains("{\""))
                                                 {
@@ -417,7 +417,7 @@ namespace UI
             else
             {
                 control.Visible = (control2.Visible = true);
-                if (new Tb_DinnertableBLL().GetItem(new ag<int, int>(0, 0)) == null)
+                if (new Tb_DinnertableBLL().GetItem(new { flag_delete = 0, flag_stop = 0 }) == null)
                 {
                     FrmBase.Log.Info("快餐模式");
                     Redirect(navbarController.FrmOrder);
@@ -481,7 +481,7 @@ namespace UI
                 Line line = lines.FirstOrDefault((Line t) => t.id == item.id);
                 if (line != null)
                 {
-                    Tb_Shopsp shopsp = sp.GetItem(new g<string>(line.id_sp));
+                    Tb_Shopsp shopsp = sp.GetItem(new { id_sp = line.id_sp });
                     line.mc = shopsp?.mc;
                     line.id_spfl = shopsp?.id_spfl;
                     line.gg = shopsp?.gg;
@@ -687,7 +687,7 @@ namespace UI
             else
             {
                 Ts_Print_TemplateBLL bLL = new Ts_Print_TemplateBLL();
-                if (bLL.Get(new w<int>(100)).FirstOrDefault() == null)
+                if (bLL.Get(new { id = 100 }).FirstOrDefault() == null)
                 {
                     using (Messages messages = new Messages("请先保存设置小票打印机", false))
                     {
@@ -1003,7 +1003,7 @@ namespace UI
                         row = row.Where(a => a.file_path == null || a.file_path == "").ToList();
                         foreach (Model.TB_LogUpload r in row)
                         {
-                            if (tb_LogUploadBLL.GetCount(new w<string>(r.id)) == 0)
+                            if (tb_LogUploadBLL.GetCount(new { id = r.id }) == 0)
                             {
                                 tb_LogUploadBLL.Insert(r);
                             }

@@ -863,7 +863,7 @@ namespace UI
                     Height = 40,
                     AutoSize = false,
                     Width = column02.Width,
-                    Text = item.sl > 0 ? item.sl.Digit(_sl_digit) : "",
+                    Text = item.sl > 0 ? item.sl.Digit(_sl_digit).ToString() : "",
                     TextAlign = ContentAlignment.MiddleCenter
                 };
                 column02.Height = rowData.Height;

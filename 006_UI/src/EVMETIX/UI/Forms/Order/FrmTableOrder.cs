@@ -110,16 +110,16 @@ namespace UI
             Name = "FrmTable";
             buildLine = new BuildLineControls();
             NotLine.BringToFront();
-            var itemlist = new z<string, string>[]
+            var itemlist = new[]
             {
-                new z<string, string>("转    台","ZT"),
-                new z<string, string>("并    台","BT"),
-                new z<string, string>("取消开台","QXKT"),
-                new z<string, string>("整单取消","ZDQX"),
-                new z<string, string>("整单备注","ZDBZ"),
-                new z<string, string>("押金","YJ"),
-                new z<string, string>("补厨打单","BCDD"),
-                new z<string, string>("打预结单","DYJD"),
+                new { key = "转    台", value = "ZT" },
+                new { key = "并    台", value = "BT" },
+                new { key = "取消开台", value = "QXKT" },
+                new { key = "整单取消", value = "ZDQX" },
+                new { key = "整单备注", value = "ZDBZ" },
+                new { key = "押金", value = "YJ" },
+                new { key = "补厨打单", value = "BCDD" },
+                new { key = "打预结单", value = "DYJD" },
             }.ToList();
             var yjFunction = new Ts_ParmBLL().Get("yj");
             foreach (var item in itemlist)
@@ -144,8 +144,8 @@ namespace UI
                 lab.Click += MemuLabel_Click;
             }
             flpMenu.Padding = new Padding(0, 15, 0, 0);
-            var itemlist1 = new z<string, string>[] {
-                new z<string, string>(LangUtil.GetLanguageText("起菜"),"QC")
+            var itemlist1 = new[] {
+                new { key = LangUtil.GetLanguageText("起菜"), value = "QC" }
             }.ToList();
             foreach (var item in itemlist1)
             {
@@ -536,7 +536,7 @@ namespace UI
             }, (br) =>
             {
 
-            }, showWait: true);
+            }, loading: true);
         }
 
         /// <summary>
@@ -582,15 +582,15 @@ namespace UI
                     mealPanel.Visible = false;
                 }
 
-                var memuItem = new z<string, string>[] {
-                    new z<string, string>(LangUtil.GetLanguageText("做法"),"ZF"),
-                    new z<string, string>(LangUtil.GetLanguageText("改价"),"GJ"),
-                    new z<string, string>(LangUtil.GetLanguageText("打折"),"DZ"),
-                    new z<string, string>(LangUtil.GetLanguageText("退菜"),"TC"),
-                    new z<string, string>(LangUtil.GetLanguageText("催菜"),"CC"),
-                    new z<string, string>(LangUtil.GetLanguageText("赠送"),"ZS"),
-                    new z<string, string>(LangUtil.GetLanguageText("厨打"),"CD"),
-                    new z<string, string>(LangUtil.GetLanguageText("重量"),"ZL"),
+                var memuItem = new[] {
+                    new { key = LangUtil.GetLanguageText("做法"), value = "ZF" },
+                    new { key = LangUtil.GetLanguageText("改价"), value = "GJ" },
+                    new { key = LangUtil.GetLanguageText("打折"), value = "DZ" },
+                    new { key = LangUtil.GetLanguageText("退菜"), value = "TC" },
+                    new { key = LangUtil.GetLanguageText("催菜"), value = "CC" },
+                    new { key = LangUtil.GetLanguageText("赠送"), value = "ZS" },
+                    new { key = LangUtil.GetLanguageText("厨打"), value = "CD" },
+                    new { key = LangUtil.GetLanguageText("重量"), value = "ZL" },
                 }.ToList();
 
                 //操作对应行后显示操作菜单
@@ -1538,7 +1538,7 @@ namespace UI
             lblArea.Text = _table.mc_area == null ? "" : _table.mc_area;
             lblTime.Text = Utility.DateTimeUtil.DateDiff(_table.rq_dinner.Value) == null ? "" : Utility.DateTimeUtil.DateDiff(_table.rq_dinner.Value);
             lblSeat.Text = string.Format("{0}/{1}", _table.dinnerrs, _table.rs);
-            DoWorkAsync((br) =>
+            this.DoWorkAsync((br) =>
             {
                 br = new Td_Pos_1tBLL().Get(table.id_bill, false, "-1");
                 if (br.Success)
@@ -1631,7 +1631,7 @@ namespace UI
                 line.Execute(_member, ref _lines, false);
 
                 var dabao = pricefactory.Create();
-                dabao.Execute(_member, ref _lines, clearzk: true, restore: false);
+                dabao.Execute(_member, ref _lines, true, false);
 
                 _head.je_ys = _lines.Sum(t => t.je_ys);
 
@@ -2098,7 +2098,7 @@ namespace UI
                         , _bz
                         , table
                         , _head.flag_channel == 0 ? 1 : _head.flag_channel
-                        , from_UX_like_XT: true))
+                        , istable: true))
                     {
                         m.TransfEvent += new FrmPayment.TransfDelegate(member =>
                         {
@@ -2480,7 +2480,7 @@ namespace UI
             pf_line.Execute(_member, ref _lines, false);
 
             var pf_dabao = pricefactory.Create();
-            pf_dabao.Execute(_member, ref _lines, clearzk: true, restore: false);
+            pf_dabao.Execute(_member, ref _lines, true, false);
 
             int pagecount = (_lines.Count + _pagesize - 1) / _pagesize;
             _pageindex = pagecount - 1;

@@ -99,7 +99,7 @@ namespace UI
             float lbldcfont_dj = 14;
 
             //小票条目
-            ControlCollection controlcollection = panel_sp_item.Controls;
+            Control.ControlCollection controlcollection = panel_sp_item.Controls;
 
             _goods_area.items.column_count = Convert.ToInt32(lbldc_xcount.TValue);
             _goods_area.items.row_count = Convert.ToInt32(lbldc_ycount.TValue);

@@ -200,7 +200,7 @@ namespace UI
             {
                 return;
             }
-            container.DoWorkAsync<BaseResult>(br =>
+            container.DoWorkAsync(br =>
             {
                 var parm = new System.Collections.Hashtable() { { "id_hy", _member.baseinfo.id }, { "je_ys", yingshou } };
                 br = new MemberBLL().JfdxQuery(parm);

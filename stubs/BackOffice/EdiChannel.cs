@@ -1,0 +1,164 @@
+// 替身：EDI 数据通道（posediadress）。
+// - 上传 POST /MQDataService/Send：EDI.SendBLL/ResendBLL 的 _BinaryData（Id、Mode、Body=压缩的
+//   SQLite 中间库 send.zip）。文件可作 multipart 文件、表单字段 Body（Base64）或请求体本身传来，
+//   其他字段作表单或查询串字段。每个文件原样存到数据目录 edi/<序号>_<Id>.zip（字段存同名 .json），
+//   包里的 td_ls_1/td_ls_2/td_ls_sk 记成后台的零售单（退货、补打按单号查得到）。
+// - 下发 POST /MQDataService/Receive：table（tb_/ts_ 开头的表名）、nlast，回那张表的行
+//   （菜品 tb_shopsp、分类 tb_spfl、桌台 tb_dinnertable、区域 tb_dinnerarea、用户 tb_user、支付方式
+//   tb_pay、会员等级 tb_hyfl、会员 tb_hy……），nlast 比请求的新的或没有 nlast 的行。
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using Newtonsoft.Json.Linq;
+
+namespace BackOffice
+{
+    public static class EdiChannel
+    {
+        public static void Map(Routes r)
+        {
+            r.Add("/MQDataService/Send", Send);
+            r.Add("/MQDataService/Receive", q =>
+            {
+                string table = q["table"] ?? "";
+                if (!(table.StartsWith("tb_") || table.StartsWith("ts_")) || table.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+                {
+                    return Reply.Fail("没有下发的表：" + table);
+                }
+                var rows = table == "tb_hy" ? Store.Rows("members").Select(m => (JObject)m["baseinfo"]) : Store.Rows(table);
+                return Reply.Done(new JArray(rows.Where(x => x["nlast"] == null || (long)x["nlast"] > q.Long("nlast"))));
+            });
+        }
+
+        private static Reply Send(Req q)
+        {
+            byte[] zip = q.Files.Values.Select(f => f.Value).FirstOrDefault();
+            if (zip == null && !string.IsNullOrEmpty(q["Body"]))
+            {
+                try
+                {
+                    //值没有 URL 编码时，Base64 里的 + 到这里成了空格
+                    zip = Convert.FromBase64String(q["Body"].Replace(' ', '+'));
+                }
+                catch (FormatException)
+                {
+                    return Reply.Fail("Body 不是 Base64");
+                }
+            }
+            if (zip == null && !q.ContentType.Contains("form") && q.Body.Length > 0)
+            {
+                zip = q.Body;
+            }
+            if (zip == null || zip.Length == 0)
+            {
+                return Reply.Fail("没有上传的数据文件");
+            }
+            string dir = Store.SubDir("edi");
+            string name = (Directory.GetFiles(dir, "*.zip").Length + 1).ToString("0000") + "_" + Path.GetFileName(q["Id"] ?? "send");
+            File.WriteAllBytes(Path.Combine(dir, name + ".zip"), zip);
+            JObject fields = JObject.FromObject(q.Form.Where(f => f.Key != "Body").ToDictionary(f => f.Key, f => f.Value));
+            File.WriteAllText(Path.Combine(dir, name + ".json"), fields.ToString(), new UTF8Encoding(false));
+            int bills;
+            try
+            {
+                bills = ReadBills(zip);
+            }
+            catch (Exception ex) when (ex is InvalidDataException || ex is SQLiteException)
+            {
+                return Reply.Fail("上传的文件不是压缩的 SQLite 库：" + ex.Message);
+            }
+            return Reply.Done("edi/" + name + ".zip", "数据已接收，零售单" + bills + "张");
+        }
+
+        /// <summary>
+        /// 包里每个 SQLite 库的 td_ls_1/td_ls_2/td_ls_sk 记成零售单；回单数
+        /// </summary>
+        private static int ReadBills(byte[] zip)
+        {
+            int bills = 0;
+            bool db = false;
+            using (ZipArchive archive = new ZipArchive(new MemoryStream(zip), ZipArchiveMode.Read))
+            {
+                foreach (ZipArchiveEntry entry in archive.Entries.Where(e => e.Length > 16))
+                {
+                    string temp = Path.GetTempFileName();
+                    try
+                    {
+                        using (Stream from = entry.Open())
+                        using (FileStream to = File.Create(temp))
+                        {
+                            from.CopyTo(to);
+                        }
+                        byte[] head = new byte[16];
+                        using (FileStream f = File.OpenRead(temp))
+                        {
+                            f.Read(head, 0, 16);
+                        }
+                        if (Encoding.ASCII.GetString(head, 0, 15) != "SQLite format 3")
+                        {
+                            continue;
+                        }
+                        db = true;
+                        bills += ReadDb(temp);
+                    }
+                    finally
+                    {
+                        SQLiteConnection.ClearAllPools();
+                        File.Delete(temp);
+                    }
+                }
+            }
+            if (!db)
+            {
+                throw new InvalidDataException("包里没有 SQLite 库");
+            }
+            return bills;
+        }
+
+        private static int ReadDb(string file)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                var tables = new HashSet<string>(Select(conn, "select name from sqlite_master where type='table'").Select(t => (string)t["name"]));
+                if (!tables.Contains("td_ls_1"))
+                {
+                    return 0;
+                }
+                var lines = tables.Contains("td_ls_2") ? Select(conn, "select * from td_ls_2") : new List<JObject>();
+                var sks = tables.Contains("td_ls_sk") ? Select(conn, "select * from td_ls_sk") : new List<JObject>();
+                var heads = Select(conn, "select * from td_ls_1");
+                foreach (JObject head in heads)
+                {
+                    string id = (string)head["id"];
+                    BillService.AddLs(head, lines.Where(l => (string)l["id_bill"] == id), sks.Where(s => (string)s["id_bill"] == id));
+                }
+                return heads.Count;
+            }
+        }
+
+        private static List<JObject> Select(SQLiteConnection conn, string sql)
+        {
+            var rows = new List<JObject>();
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+            using (IDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    JObject row = new JObject();
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        row[reader.GetName(i)] = reader.IsDBNull(i) ? null : JToken.FromObject(reader.GetValue(i));
+                    }
+                    rows.Add(row);
+                }
+            }
+            return rows;
+        }
+    }
+}
