@@ -287,7 +287,7 @@ namespace UI
                       loginIni.SetValue("Remember", "LastLoginTime", DateTime.Now.ToString("yyyy-MM-dd"));
                       Init();
                   },
-                  error: null, needshowwait: true);
+                  loading: true);
         }
 
         private void Init()
@@ -323,7 +323,7 @@ namespace UI
                 (c) => {
                     if (c.ProgressPercentage == 2) mm.ShowDialog();
                 },
-                needshowwait: false, showstyle: 0);
+                loading: false, alpha: 0);
         }
 
         #region 加载语言
