@@ -7,7 +7,7 @@ namespace Model
     /// </summary>
     public class Tastes
     {
-        public List<Taste> kw { get; set; } // 口味
-        public List<Taste> jl { get; set; } // 加料
+        public List<Taste> kw { get; set; } = new List<Taste>(); // 口味
+        public List<Taste> jl { get; set; } = new List<Taste>(); // 加料
     }
 }

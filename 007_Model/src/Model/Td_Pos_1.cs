@@ -64,6 +64,7 @@ namespace Model
         public string cashier_id { get; set; } // 收银员ID
         public bool recompute_price { get; set; } // 是否需要重算
         public int rec_ver { get; set; } // 重算版本
+        public int _action { get; set; } // 用券时后台锁券结果 1已锁定 0网络异常仅对客显示
         #endregion
     }
 }

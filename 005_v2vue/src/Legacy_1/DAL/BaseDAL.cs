@@ -413,6 +413,11 @@ namespace DAL
                     throw new Exception("数据库异常，未能打开数据库");
                 }
             }
+            // 主库的连接附加单据库：在主库上开的事务（SaveBillBLL 保存、转移单据）写的 td_* 表在单据库里
+            if (this._dbType == FlagDbType.Main)
+            {
+                SqlMapper.Execute(con, "attach database @file as bill", new { file = this.yposbill });
+            }
             return con;
         }
         #endregion

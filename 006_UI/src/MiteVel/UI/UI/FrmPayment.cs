@@ -361,7 +361,7 @@ namespace UI
                         }
                         // 相同支付方式的TdPosSk合并
                         _sks = couponPay.GetOutPayment();
-                        Td_Pos_Sk invalidTe = _sks.FirstOrDefault(te => te.flag_type.HasValue && te.flag_type.Value != (int)Model.Enums.TeSkType.Ysk && (te.je ?? 0) < 0);
+                        Td_Pos_Sk invalidTe = _sks.FirstOrDefault(te => te.flag_type.HasValue && te.flag_type.Value != (int)Model.Enums.TeSkType.Ysk && te.je < 0);
                         if (invalidTe != null)
                         {
                             Log.Error(String.Format("非押金支付金额为负:{0}", invalidTe.Serialize()));

@@ -293,6 +293,61 @@ namespace UI
 
         }
 
+        /// <summary>
+        /// 支付工厂名称前缀（空为扫码支付 payfactory）
+        /// </summary>
+        private string _pay_bm = string.Empty;
+
+        /// <summary>
+        /// 当前单据（同交给付款界面的点餐内容）：_head、_body、_lines、_table，auth_code 为搜索框里扫入的付款码；生成失败时为 null
+        /// </summary>
+        private System.Collections.Hashtable CurBill
+        {
+            get
+            {
+                var lines = _lines;
+                Td_Pos_1 head = new Td_Pos_1();
+                List<Td_Pos_2> body = new List<Td_Pos_2>();
+                var dabaoFee = default(decimal);
+                if (_flag_type == 2)
+                {
+                    dabaoFee = lines.Sum(s => s.sl * s.dj_dabao).Digit(_je_digit);
+                }
+                var ht = new System.Collections.Hashtable
+                {
+                    { "_member", _member },
+                    { "_user", _user },
+                    { "_table", null },
+                    { "_paihao", _paihao },
+                    { "_bz", _bz },
+                    { "_flag_type", _flag_type },
+                    { "_je_cl", 0 },
+                    { "_zk", 1 },
+                    { "_je_yhzd", 0 },
+                    { "shishou", Decimal.Zero },
+                    { "yingshou", Decimal.Zero },
+                    { "zhaoling", 0 },
+                    { "dabaoFee", dabaoFee },
+                    { "_flag_channel", 1 },
+                    { "pay_type", "scan" }
+                };
+                var br = new BillController().Process(ht, ref lines, ref head, ref body);
+                if (!br.Success)
+                {
+                    Log.Info("扫付款码生成单据失败 " + br.Message.FirstOrDefault());
+                    return null;
+                }
+                return new System.Collections.Hashtable
+                {
+                    { "_head", head },
+                    { "_body", body },
+                    { "_lines", lines },
+                    { "_table", null },
+                    { "auth_code", searchText.Text.Trim() }
+                };
+            }
+        }
+
         private void btnSearch_Click(object sender, EventArgs e)
         {
             var keyword = searchText.Text.Trim();

@@ -70,9 +70,8 @@ namespace UI
                 return;
             }
 
-            // 主窗体：FrmMain 还在 Pending.props 里（编译不过），编译通过后在这里打开：
-            // Application.Run(new FrmMain());
-            Log.Info("登录完成，主窗体未接入");
+            Log.Info("登录完成，打开主窗体");
+            Application.Run(new FrmMain());
         }
 
         /// <summary>
