@@ -233,7 +233,7 @@ namespace UI
         private void btnMemberDetail_Click(object sender, EventArgs e)
         {
             var r = new GrantBLL().IsGrant(Enums.BmFunction.会员管理);
-            if (!r.Success && r.Level == Enums.ErrorLevel.Warning)
+            if (!r.Success && r.Level == Enums.ErrorLevel.Comput)
             {
                 using (FrmGrant fg = new FrmGrant(Enums.BmFunction.会员管理))
                 {

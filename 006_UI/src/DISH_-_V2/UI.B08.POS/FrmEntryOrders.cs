@@ -525,7 +525,7 @@ namespace UI
         private void btnPayment_Click(object sender, EventArgs e)
         {
             var grantrb = grantBLL.IsGrant(BmFunction.退单);
-            if (!grantrb.Success && grantrb.Level == ErrorLevel.提示)
+            if (!grantrb.Success && grantrb.Level == ErrorLevel.Comput)
             {
                 using (var frm = new FrmGrant(BmFunction.退单))
                 {

@@ -189,7 +189,7 @@ namespace UI
                 if (bmfunction != BmFunction.None)
                 {
                     var result = new BLL.GrantBLL().IsGrant(bmfunction);
-                    if (!result.Success && result.Level == ErrorLevel.Tip)
+                    if (!result.Success && result.Level == ErrorLevel.Comput)
                     {
                         using (var frm = new FrmGrant(bmfunction))
                         {

@@ -137,7 +137,7 @@ namespace UI
                         break;
                     case "厨打设置":
                         br = gBLL.IsGrant(BmFunction.厨打设置);
-                        if (!br.Success && br.Level == ErrorLevel.Normal)
+                        if (!br.Success && br.Level == ErrorLevel.Comput)
                         {
                             using (var frm = new FrmGrant(BmFunction.厨打设置))
                                 if (frm.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
@@ -167,7 +167,7 @@ namespace UI
                         break;
                     case "小票设置":
                         br = gBLL.IsGrant(BmFunction.小票设置);
-                        if (!br.Success && br.Level == ErrorLevel.Normal)
+                        if (!br.Success && br.Level == ErrorLevel.Comput)
                         {
                             using (var frm = new FrmGrant(BmFunction.小票设置))
                                 if (frm.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
@@ -186,7 +186,7 @@ namespace UI
                         break;
                     case "修改密码":
                         br = gBLL.IsGrant(BmFunction.修改密码);
-                        if (!br.Success && br.Level == ErrorLevel.Normal)
+                        if (!br.Success && br.Level == ErrorLevel.Comput)
                         {
                             using (var frm = new FrmGrant(BmFunction.修改密码))
                                 if (frm.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)

@@ -45,7 +45,7 @@ namespace UI
             if (bmFunction != 0)
             {
                 BaseResult baseResult = grantBLL.IsGrant(bmFunction);
-                if(!baseResult.Success && baseResult.Level == ErrorLevel.Warning)
+                if(!baseResult.Success && baseResult.Level == ErrorLevel.Comput)
                 {
                     using(FrmGrant f = new FrmGrant(bmFunction))
                     {

@@ -19,16 +19,19 @@ namespace Model.Enums
         Debug,
         Log,
         Fatal,
-        Comput,
         Intercept,
         NetException,
         ShouldRetry,
-        NeedWarn,
-        WarningConfirm,
-        给他们权限,
         认证,
-        需确认,
         超20s,
-        无
+        无,
+        /// <summary>
+        /// 需授权（GrantBLL：无此权限，可由有权限的人授权）
+        /// </summary>
+        Comput = Error,
+        NeedWarn = Comput,
+        WarningConfirm = Comput,
+        给他们权限 = Comput,
+        需确认 = Comput
     }
 }

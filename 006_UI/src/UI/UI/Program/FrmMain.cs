@@ -555,7 +555,7 @@ namespace UI
                 if (function != BmFunction.NONE)
                 {
                     BaseResult baseResult = grantBLL.IsGrant(function);
-                    if (!baseResult.Success && baseResult.Level == Model.Enums.ErrorLevel.WARNING)
+                    if (!baseResult.Success && baseResult.Level == Model.Enums.ErrorLevel.Comput)
                     {
                         using (FrmGrant frm = new FrmGrant(function))
                         {
@@ -632,7 +632,7 @@ namespace UI
                 if (messages3.DialogResult == DialogResult.Yes)
                 {
                     BaseResult baseResult = new GrantBLL().IsGrant(BmFunction.F10);
-                    if (!baseResult.Success && baseResult.Level == Model.Enums.ErrorLevel.WARNING)
+                    if (!baseResult.Success && baseResult.Level == Model.Enums.ErrorLevel.Comput)
                     {
                         using (FrmGrant frm = new FrmGrant(BmFunction.F10))
                         {
