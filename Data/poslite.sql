@@ -181,5 +181,6 @@ create table tb_promote (
     flag_delete int,
     cx_label varchar,
     sl_all_xl decimal(28,7),
-    sl_hy_xl decimal(28,7)
+    sl_hy_xl decimal(28,7),
+    rq_create varchar
 );

@@ -19,6 +19,12 @@ create table ts_project_receive (
     sort_id int
 );
 
+-- Tables EDI.SendBLL uploads (it copies each <table>_tmp into the middle database): shipped rows
+create table ts_project_send (
+    table_name varchar primary key
+);
+insert into ts_project_send (table_name) values ('td_ls_1'), ('td_ls_2'), ('td_ls_sk');
+
 create table ts_parm (
     parmcode varchar,
     parmvalue varchar
@@ -53,7 +59,8 @@ create table tb_shop (
     flag_delete int,
     flag_state int,
     flag_type int,
-    init_date varchar
+    init_date varchar,
+    address varchar
 );
 
 create table tb_user (
@@ -208,7 +215,8 @@ create table tb_taste (
 create table tb_taste_group (
     id varchar primary key,
     mc varchar,
-    flag_multiple int
+    flag_multiple int,
+    flag_type int
 );
 
 create table tb_pay (
@@ -277,7 +285,8 @@ create table tb_promote (
     flag_delete int,
     cx_label varchar,
     sl_all_xl decimal(28,7),
-    sl_hy_xl decimal(28,7)
+    sl_hy_xl decimal(28,7),
+    rq_create varchar
 );
 
 create table tb_promote_tmp (
@@ -315,7 +324,8 @@ create table tb_promote_tmp (
     flag_delete int,
     cx_label varchar,
     sl_all_xl decimal(28,7),
-    sl_hy_xl decimal(28,7)
+    sl_hy_xl decimal(28,7),
+    rq_create varchar
 );
 
 create table tb_promote_shop (
@@ -374,7 +384,8 @@ create table tb_hyfl (
     zk decimal(28,7),
     flag_yhlx tinyint,
     flag_jf tinyint,
-    flag_cz tinyint
+    flag_cz tinyint,
+    flag_is_delete int
 );
 
 create table tb_hy_jfrule (

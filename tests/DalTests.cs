@@ -27,19 +27,7 @@ namespace Pos.Tests
     {
         public DalTests()
         {
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-            foreach (string name in new[] { "yposmain", "yposbill", "poslite" })
-            {
-                string db = Path.Combine(data, name + ".db");
-                File.Delete(db);
-                using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + db))
-                using (SQLiteCommand cmd = conn.CreateCommand())
-                {
-                    conn.Open();
-                    cmd.CommandText = File.ReadAllText(Path.Combine(data, name + ".sql"));
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            Databases.Fresh();
         }
 
         private static Tb_Shopsp Dish(string id, string bm, string mc, string zjm, string barcode, decimal dj_ls)

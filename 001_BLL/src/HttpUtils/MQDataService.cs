@@ -39,7 +39,7 @@ namespace EDI
                 { "mode", data.Mode },
                 { "length", data.Length.ToString() }
             };
-            string url = Url + "?" + HttpUtil.BuildQuery(query, true);
+            string url = Url.TrimEnd('/') + "/MQDataService/Send?" + HttpUtil.BuildQuery(query, true);
             try
             {
                 Log.Debug("     数据通道请求：" + url);

@@ -22,6 +22,11 @@ namespace Utility
         private readonly float _marginLeft;
         private readonly List<List<Cell>> _rows = new List<List<Cell>>();
         private int _nextRow;
+        /// <summary>
+        /// 打印页上的字号比例：Mono（libgdiplus）的打印页把磅按 96 dpi 换算，字大了 4/3，画时缩回；别处为 1
+        /// </summary>
+        private static readonly float PrintFontScale = Type.GetType("Mono.Runtime") != null ? 72f / 96f : 1f;
+        private float _fontScale = 1f;
         #endregion
 
         /// <param name="printerName">打印机名，为空时用系统默认打印机</param>
@@ -97,7 +102,7 @@ namespace Utility
             using (Bitmap bmp = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                g.PageUnit = GraphicsUnit.Pixel;
+                g.PageUnit = GraphicsUnit.Point;
                 total = _rows.Sum(r => RowHeight(g, r));
             }
             using (PrintDocument pd = new PrintDocument())
@@ -130,12 +135,13 @@ namespace Utility
         }
 
         /// <summary>
-        /// 逐页画行，一页放不下时换页（排版单位为毫米，画时按打印机分辨率换成像素）
+        /// 逐页画行，一页放不下时换页（排版单位为毫米，画时换成磅：Mono 的打印页不论 PageUnit 都按磅放置，磅在两处一样）
         /// </summary>
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            g.PageUnit = GraphicsUnit.Pixel;
+            _fontScale = PrintFontScale;
+            g.PageUnit = GraphicsUnit.Point;
             float pageHeight = e.PageBounds.Height * 0.254f;
             float y = 0;
             while (_nextRow < _rows.Count)
@@ -158,27 +164,27 @@ namespace Utility
         }
 
         /// <summary>
-        /// 毫米换成横向像素
+        /// 毫米换成横向的磅
         /// </summary>
         private static float X(Graphics g, float mm)
         {
-            return mm * g.DpiX / 25.4f;
+            return mm * 72f / 25.4f;
         }
 
         /// <summary>
-        /// 毫米换成纵向像素
+        /// 毫米换成纵向的磅
         /// </summary>
         private static float Y(Graphics g, float mm)
         {
-            return mm * g.DpiY / 25.4f;
+            return mm * 72f / 25.4f;
         }
 
         /// <summary>
-        /// 纵向像素换成毫米
+        /// 纵向的磅换成毫米
         /// </summary>
         private static float MM(Graphics g, float pixel)
         {
-            return pixel * 25.4f / g.DpiY;
+            return pixel * 25.4f / 72f;
         }
 
         /// <summary>
@@ -201,7 +207,7 @@ namespace Utility
                 case CellKind.Image:
                     return ImageSize(cell).Height;
                 case CellKind.Line:
-                    using (Font font = new Font(FontName, cell.FontSize, FontStyle.Regular, GraphicsUnit.Point))
+                    using (Font font = new Font(FontName, cell.FontSize * _fontScale, FontStyle.Regular, GraphicsUnit.Point))
                     {
                         return MM(g, font.GetHeight(g));
                     }
@@ -229,7 +235,7 @@ namespace Utility
                         break;
                     }
                 case CellKind.Line:
-                    using (Font font = new Font(FontName, cell.FontSize, FontStyle.Regular, GraphicsUnit.Point))
+                    using (Font font = new Font(FontName, cell.FontSize * _fontScale, FontStyle.Regular, GraphicsUnit.Point))
                     {
                         float dash = g.MeasureString("--", font).Width - g.MeasureString("-", font).Width;
                         int count = dash > 0 ? (int)(X(g, _pageWidth) / dash) : 0;
@@ -276,9 +282,9 @@ namespace Utility
             return new SizeF(w, h);
         }
 
-        private static Font CellFont(Cell cell)
+        private Font CellFont(Cell cell)
         {
-            return new Font(FontName, cell.FontSize > 0 ? cell.FontSize : 9f, cell.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Point);
+            return new Font(FontName, (cell.FontSize > 0 ? cell.FontSize : 9f) * _fontScale, cell.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Point);
         }
 
         private static StringFormat CellFormat(Cell cell)
