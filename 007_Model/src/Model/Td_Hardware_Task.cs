@@ -1,6 +1,0 @@
-namespace Model
-{
-    public class Td_Hardware_Task
-    {
-    }
-}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BLL;
+using Model;
+using UI;
+using Utility;
+using Xunit;
+
+namespace Pos.Tests
+{
+    /// <summary>
+    /// 主窗体的菜单：按下菜单按钮（Menus_MouseDown）在主体里打开对应页面；收银员的角色没有某个功能的权限
+    /// （tb_role_pos_function.flag_use=0）时先弹授权 FrmGrant，不授权就不打开
+    /// </summary>
+    [Collection("MainWindow")]
+    public class MainMenuTests
+    {
+        public MainMenuTests()
+        {
+            foreach (string name in new[] { "yposmain", "yposbill", "poslite" })
+            {
+                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name + ".db"));
+                Exec(name, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name + ".sql")));
+            }
+            new DbUpdateBLL().Update();
+            //门店 s1，收银员 u1，他的角色 r1 不许用估清（功能 50）
+            Exec("yposmain", @"insert into ts_local (bm, value) values ('id_shop', 's1'), ('id_masteruser', 'm1');
+                insert into tb_user (id, id_shop, name) values ('u1', 's1', '张三');
+                insert into tb_user_role (id_user, id_role, flag_delete) values ('u1', 'r1', 0);
+                insert into tb_pos_function (id, bm, mc, flag_stop) values ('f50', '50', '估清', 0);
+                insert into tb_role_pos_function (id_role, id_pos_function, flag_use) values ('r1', 'f50', 0);");
+            //Mono 把异步回调送到 WindowsFormsSynchronizationContext 的静态控件所在的线程：换成本线程上的控件
+            new WindowsFormsSynchronizationContext().Dispose();
+            FieldInfo invoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (invoke != null)
+            {
+                Control control = new Control();
+                IntPtr handle = control.Handle;
+                invoke.SetValue(null, control);
+            }
+            BaseBLL._id_shop = null;
+            BaseBLL._id_masteruser = null;
+            LogonModel.user = new Tb_User { id = "u1", name = "张三" };
+        }
+
+        [Fact]
+        public void Menu_buttons_open_their_screens_and_a_refused_right_asks_for_a_grant()
+        {
+            //报表合计行把“合计”写进 int 列：Mono 在绘制时抛 ArgumentException（.NET 交给窗体不理会的 DataError），只记下
+            List<Exception> painting = new List<Exception>();
+            ThreadExceptionEventHandler record = (o, e) => painting.Add(e.Exception);
+            Application.ThreadException += record;
+            using (FrmMain main = new FrmMain())
+            using (Answer grant = Answer.When<FrmGrant>(f => f.DialogResult = DialogResult.Cancel))
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            {
+                main.Show();
+                Ui.Pump(() => false, 300);
+                foreach (string code in new[] { "FrmTable", "FrmOrderList", "FrmMemberlist", "FrmReport", "FrmSetting", "FrmOrder" })
+                {
+                    Assert.Equal(code, Click(main, code).GetType().Name, StringComparer.OrdinalIgnoreCase);
+                }
+
+                Assert.IsType<FrmOrder>(Click(main, "FrmSellout"));    //不授权：还是原来的页面
+                Assert.Equal(1, grant.Count);
+                Exec("yposmain", "update tb_role_pos_function set flag_use = 1");
+                Assert.IsType<FrmSellout>(Click(main, "FrmSellout"));
+                Assert.Equal(1, grant.Count);
+            }
+            Application.ThreadException -= record;
+            Assert.All(painting, e => Assert.IsType<ArgumentException>(e));
+        }
+
+        /// <summary>
+        /// 在菜单按钮（flpMenu 里以页面命名的 Label）上按下鼠标，返回主体里显示的页面
+        /// </summary>
+        private static Form Click(FrmMain main, string code)
+        {
+            Control menu = main.Controls.Find("flpMenu", true).Single().Controls[code];
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Ui.Pump(() => false, 300);
+            return main.mainBody.Controls.OfType<Form>().Single();
+        }
+
+        private static void Exec(string db, string sql)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db + ".db")))
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+            {
+                conn.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+    }
+}
