@@ -24,11 +24,11 @@ namespace Utility
         }
 
         /// <summary>
-        /// JSON 转对象
+        /// JSON 转对象；null 转 default(T)
         /// </summary>
         public static T DeserializeObject<T>(this string value)
         {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(value);
+            return value == null ? default(T) : Newtonsoft.Json.JsonConvert.DeserializeObject<T>(value);
         }
 
         /// <summary>
