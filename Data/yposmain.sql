@@ -27,12 +27,14 @@ insert into ts_project_send (table_name) values ('td_ls_1'), ('td_ls_2'), ('td_l
 
 create table ts_parm (
     parmcode varchar,
-    parmvalue varchar
+    parmvalue varchar,
+    nlast bigint
 );
 
 create table ts_parm_shop (
     parmcode varchar,
-    parmvalue varchar
+    parmvalue varchar,
+    nlast bigint
 );
 
 create table ts_parm_terrace (
@@ -60,7 +62,8 @@ create table tb_shop (
     flag_state int,
     flag_type int,
     init_date varchar,
-    address varchar
+    address varchar,
+    nlast bigint
 );
 
 create table tb_user (
@@ -70,13 +73,15 @@ create table tb_user (
     flag_state int,
     bm varchar,
     name varchar,
-    password varchar
+    password varchar,
+    nlast bigint
 );
 
 create table tb_user_role (
     id_user varchar,
     id_role varchar,
-    flag_delete int
+    flag_delete int,
+    nlast bigint
 );
 
 create table tb_pos_function (
@@ -85,7 +90,8 @@ create table tb_pos_function (
     mc varchar,
     version varchar,
     flag_type int,
-    flag_stop int
+    flag_stop int,
+    nlast bigint
 );
 
 create table tb_role_pos_function (
@@ -93,7 +99,8 @@ create table tb_role_pos_function (
     id_pos_function varchar,
     maxvalue int,
     minvalue int,
-    flag_use int
+    flag_use int,
+    nlast bigint
 );
 
 create table tb_spfl (
@@ -147,7 +154,8 @@ create table tb_shopsp (
     dj_pf2 decimal(28,7),
     dj_pf3 decimal(28,7),
     dj_pf4 decimal(28,7),
-    id_gys varchar
+    id_gys varchar,
+    nlast bigint
 );
 
 create table tb_shopsp_tmp (
@@ -189,7 +197,8 @@ create table tb_shopsp_tmp (
     dj_pf2 decimal(28,7),
     dj_pf3 decimal(28,7),
     dj_pf4 decimal(28,7),
-    id_gys varchar
+    id_gys varchar,
+    nlast bigint
 );
 
 create table tb_sp_barcode (
@@ -203,20 +212,23 @@ create table tb_sp_taste_group (
     id_xtsp varchar,
     id_taste varchar,
     price decimal(28,7),
-    flag_delete int
+    flag_delete int,
+    nlast bigint
 );
 
 create table tb_taste (
     id varchar primary key,
     mc varchar,
-    flag_type int
+    flag_type int,
+    nlast bigint
 );
 
 create table tb_taste_group (
     id varchar primary key,
     mc varchar,
     flag_multiple int,
-    flag_type int
+    flag_type int,
+    nlast bigint
 );
 
 create table tb_pay (
@@ -228,7 +240,8 @@ create table tb_pay (
     name varchar,
     flag_default varchar,
     sort_id int,
-    flag_xj varchar
+    flag_xj varchar,
+    nlast bigint
 );
 
 create table tb_pay_tmp (
@@ -240,14 +253,16 @@ create table tb_pay_tmp (
     name varchar,
     flag_default varchar,
     sort_id int,
-    flag_xj varchar
+    flag_xj varchar,
+    nlast bigint
 );
 
 create table tb_pay_config (
     id_shop varchar,
     flag_type int,
     parmcode varchar,
-    parmvalue varchar
+    parmvalue varchar,
+    nlast bigint
 );
 
 create table tb_promote (
@@ -385,7 +400,8 @@ create table tb_hyfl (
     flag_yhlx tinyint,
     flag_jf tinyint,
     flag_cz tinyint,
-    flag_is_delete int
+    flag_is_delete int,
+    nlast bigint
 );
 
 create table tb_hy_jfrule (
@@ -409,7 +425,8 @@ create table tb_dinnerarea (
     mc varchar,
     sort_id int,
     flag_delete int,
-    flag_stop int
+    flag_stop int,
+    nlast bigint
 );
 
 create table tb_dinnertable (
@@ -421,7 +438,8 @@ create table tb_dinnertable (
     id_shop varchar,
     sort_id int,
     flag_delete int,
-    flag_stop int
+    flag_stop int,
+    nlast bigint
 );
 
 create table tb_dinnertable_state (
@@ -453,7 +471,8 @@ create table tb_sjzd (
     sortid int,
     flag_delete int,
     flag_stop int,
-    listdata int
+    listdata int,
+    nlast bigint
 );
 
 create table tb_selfstoreconfig (
@@ -493,6 +512,46 @@ create table tb_kh_sp (
     id_kh varchar,
     flag_delete int
 );
+
+-- Master data the back office hands down (DataAsyncBLL.Download): rows newer than the local max(nlast)
+-- arrive in <table>_tmp, replace the rows with the same key (im_filter) and are copied over (im_column *).
+create table tb_shop_tmp as select * from tb_shop where 0;
+create table tb_user_tmp as select * from tb_user where 0;
+create table tb_user_role_tmp as select * from tb_user_role where 0;
+create table tb_pos_function_tmp as select * from tb_pos_function where 0;
+create table tb_role_pos_function_tmp as select * from tb_role_pos_function where 0;
+create table tb_spfl_tmp as select * from tb_spfl where 0;
+create table tb_taste_tmp as select * from tb_taste where 0;
+create table tb_taste_group_tmp as select * from tb_taste_group where 0;
+create table tb_sp_taste_group_tmp as select * from tb_sp_taste_group where 0;
+create table tb_sjzd_tmp as select * from tb_sjzd where 0;
+create table tb_dinnerarea_tmp as select * from tb_dinnerarea where 0;
+create table tb_dinnertable_tmp as select * from tb_dinnertable where 0;
+create table tb_pay_config_tmp as select * from tb_pay_config where 0;
+create table tb_hyfl_tmp as select * from tb_hyfl where 0;
+create table tb_hy_tmp as select * from tb_hy where 0;
+create table ts_parm_tmp as select * from ts_parm where 0;
+create table ts_parm_shop_tmp as select * from ts_parm_shop where 0;
+insert into ts_project_receive (table_name, table_mc, ex_sql, im_column, im_from, im_filter, link_table, update_table, sort_id) values
+    ('tb_shop', '门店', 'select @table.* from @DataBase..tb_shop as tb_shop where @table.nlast>@n_last', '*', 'tb_shop_tmp', 'tb_shop.id=tb_shop_tmp.id', 'tb_shop', 'tb_shop', 10),
+    ('tb_user', '用户', 'select @table.* from @DataBase..tb_user as tb_user where @table.nlast>@n_last', '*', 'tb_user_tmp', 'tb_user.id=tb_user_tmp.id', 'tb_user', 'tb_user', 20),
+    ('tb_user_role', '用户角色', 'select @table.* from @DataBase..tb_user_role as tb_user_role where @table.nlast>@n_last', '*', 'tb_user_role_tmp', 'tb_user_role.id_user=tb_user_role_tmp.id_user and tb_user_role.id_role=tb_user_role_tmp.id_role', 'tb_user_role', 'tb_user_role', 30),
+    ('tb_pos_function', '前台功能', 'select @table.* from @DataBase..tb_pos_function as tb_pos_function where @table.nlast>@n_last', '*', 'tb_pos_function_tmp', 'tb_pos_function.id=tb_pos_function_tmp.id', 'tb_pos_function', 'tb_pos_function', 40),
+    ('tb_role_pos_function', '角色功能', 'select @table.* from @DataBase..tb_role_pos_function as tb_role_pos_function where @table.nlast>@n_last', '*', 'tb_role_pos_function_tmp', 'tb_role_pos_function.id_role=tb_role_pos_function_tmp.id_role and tb_role_pos_function.id_pos_function=tb_role_pos_function_tmp.id_pos_function', 'tb_role_pos_function', 'tb_role_pos_function', 50),
+    ('tb_spfl', '菜品分类', 'select @table.* from @DataBase..tb_spfl as tb_spfl where @table.nlast>@n_last', '*', 'tb_spfl_tmp', 'tb_spfl.id=tb_spfl_tmp.id', 'tb_spfl', 'tb_spfl', 60),
+    ('tb_shopsp', '菜品', 'select @table.* from @DataBase..tb_shopsp as tb_shopsp where @table.nlast>@n_last', '*', 'tb_shopsp_tmp', 'tb_shopsp.id=tb_shopsp_tmp.id', 'tb_shopsp', 'tb_shopsp', 70),
+    ('tb_taste', '口味', 'select @table.* from @DataBase..tb_taste as tb_taste where @table.nlast>@n_last', '*', 'tb_taste_tmp', 'tb_taste.id=tb_taste_tmp.id', 'tb_taste', 'tb_taste', 80),
+    ('tb_taste_group', '口味组', 'select @table.* from @DataBase..tb_taste_group as tb_taste_group where @table.nlast>@n_last', '*', 'tb_taste_group_tmp', 'tb_taste_group.id=tb_taste_group_tmp.id', 'tb_taste_group', 'tb_taste_group', 90),
+    ('tb_sp_taste_group', '菜品口味', 'select @table.* from @DataBase..tb_sp_taste_group as tb_sp_taste_group where @table.nlast>@n_last', '*', 'tb_sp_taste_group_tmp', 'tb_sp_taste_group.id_xtsp=tb_sp_taste_group_tmp.id_xtsp and tb_sp_taste_group.id_taste_group=tb_sp_taste_group_tmp.id_taste_group and tb_sp_taste_group.id_taste=tb_sp_taste_group_tmp.id_taste', 'tb_sp_taste_group', 'tb_sp_taste_group', 100),
+    ('tb_sjzd', '常用语', 'select @table.* from @DataBase..tb_sjzd as tb_sjzd where @table.nlast>@n_last', '*', 'tb_sjzd_tmp', 'tb_sjzd.listdata=tb_sjzd_tmp.listdata and tb_sjzd.mc=tb_sjzd_tmp.mc', 'tb_sjzd', 'tb_sjzd', 110),
+    ('tb_dinnerarea', '桌台区域', 'select @table.* from @DataBase..tb_dinnerarea as tb_dinnerarea where @table.nlast>@n_last', '*', 'tb_dinnerarea_tmp', 'tb_dinnerarea.id=tb_dinnerarea_tmp.id', 'tb_dinnerarea', 'tb_dinnerarea', 120),
+    ('tb_dinnertable', '桌台', 'select @table.* from @DataBase..tb_dinnertable as tb_dinnertable where @table.nlast>@n_last', '*', 'tb_dinnertable_tmp', 'tb_dinnertable.id=tb_dinnertable_tmp.id', 'tb_dinnertable', 'tb_dinnertable', 130),
+    ('tb_pay', '支付方式', 'select @table.* from @DataBase..tb_pay as tb_pay where @table.nlast>@n_last', '*', 'tb_pay_tmp', 'tb_pay.id=tb_pay_tmp.id', 'tb_pay', 'tb_pay', 140),
+    ('tb_pay_config', '支付配置', 'select @table.* from @DataBase..tb_pay_config as tb_pay_config where @table.nlast>@n_last', '*', 'tb_pay_config_tmp', 'tb_pay_config.id_shop=tb_pay_config_tmp.id_shop and tb_pay_config.flag_type=tb_pay_config_tmp.flag_type and tb_pay_config.parmcode=tb_pay_config_tmp.parmcode', 'tb_pay_config', 'tb_pay_config', 150),
+    ('tb_hyfl', '会员等级', 'select @table.* from @DataBase..tb_hyfl as tb_hyfl where @table.nlast>@n_last', '*', 'tb_hyfl_tmp', 'tb_hyfl.id=tb_hyfl_tmp.id', 'tb_hyfl', 'tb_hyfl', 160),
+    ('tb_hy', '会员', 'select @table.* from @DataBase..tb_hy as tb_hy where @table.nlast>@n_last', '*', 'tb_hy_tmp', 'tb_hy.id=tb_hy_tmp.id', 'tb_hy', 'tb_hy', 170),
+    ('ts_parm', '参数', 'select @table.* from @DataBase..ts_parm as ts_parm where @table.nlast>@n_last', '*', 'ts_parm_tmp', 'ts_parm.parmcode=ts_parm_tmp.parmcode', 'ts_parm', 'ts_parm', 180),
+    ('ts_parm_shop', '门店参数', 'select @table.* from @DataBase..ts_parm_shop as ts_parm_shop where @table.nlast>@n_last', '*', 'ts_parm_shop_tmp', 'ts_parm_shop.parmcode=ts_parm_shop_tmp.parmcode', 'ts_parm_shop', 'ts_parm_shop', 190);
 
 create table tz_yj (
     id varchar primary key,

@@ -1,11 +1,14 @@
-// 替身：EDI 数据通道（posediadress）。
-// - 上传 POST /MQDataService/Send：EDI.SendBLL/ResendBLL 的 _BinaryData（Id、Mode、Body=压缩的
-//   SQLite 中间库 send.zip）。文件可作 multipart 文件、表单字段 Body（Base64）或请求体本身传来，
-//   其他字段作表单或查询串字段。每个文件原样存到数据目录 edi/<序号>_<Id>.zip（字段存同名 .json），
-//   包里的 td_ls_1/td_ls_2/td_ls_sk 记成后台的零售单（退货、补打按单号查得到）。
-// - 下发 POST /MQDataService/Receive：table（tb_/ts_ 开头的表名）、nlast，回那张表的行
-//   （菜品 tb_shopsp、分类 tb_spfl、桌台 tb_dinnertable、区域 tb_dinnerarea、用户 tb_user、支付方式
-//   tb_pay、会员等级 tb_hyfl、会员 tb_hy……），nlast 比请求的新的或没有 nlast 的行。
+// 替身：EDI 数据通道（posediadress），POST /MQDataService/Send（EDI.MQDataService：查询串 id、mode、
+// length 和门店等公共参数，请求体是数据）。
+// - 上传（mode=update）：EDI.SendBLL/ResendBLL 的 _BinaryData（Id、Mode、Body=压缩的 SQLite 中间库
+//   send.zip）。文件可作 multipart 文件、表单字段 Body（Base64）或请求体本身传来。每个文件原样存到
+//   数据目录 edi/<序号>_<Id>.zip（字段存同名 .json），包里的 td_ls_1/td_ls_2/td_ls_sk 记成后台的零售单
+//   （退货、补打按单号查得到）。
+// - 下载资料（mode=select）：BLL.DataAsyncBLL.Download，请求体是 ts_project_receive 每行的
+//   [{table_name, ex_sql, n_last}]。回 Data = Base64 的 zip，里面一个 SQLite 库 receive.db，每张有新数据的
+//   表一张同名表：替身的那张表（菜品 tb_shopsp、桌台 tb_dinnertable、用户 tb_user、参数 ts_parm……，
+//   会员 tb_hy 取 members 的 baseinfo）里本门店 nlast 比 n_last 新的行（没有 nlast 的行每次都下发）；
+//   都没有新数据时 Data 为空。
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,17 +25,7 @@ namespace BackOffice
     {
         public static void Map(Routes r)
         {
-            r.Add("/MQDataService/Send", Send);
-            r.Add("/MQDataService/Receive", q =>
-            {
-                string table = q["table"] ?? "";
-                if (!(table.StartsWith("tb_") || table.StartsWith("ts_")) || table.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
-                {
-                    return Reply.Fail("没有下发的表：" + table);
-                }
-                var rows = table == "tb_hy" ? Store.Rows("members").Select(m => (JObject)m["baseinfo"]) : Store.Rows(table);
-                return Reply.Done(new JArray(rows.Where(x => x["nlast"] == null || (long)x["nlast"] > q.Long("nlast"))));
-            });
+            r.Add("/MQDataService/Send", q => q["mode"] == "select" ? Select(q) : Send(q));
         }
 
         private static Reply Send(Req q)
@@ -73,6 +66,72 @@ namespace BackOffice
                 return Reply.Fail("上传的文件不是压缩的 SQLite 库：" + ex.Message);
             }
             return Reply.Done("edi/" + name + ".zip", "数据已接收，零售单" + bills + "张");
+        }
+
+        /// <summary>
+        /// 下载资料：每张表本门店比 n_last 新的行写进一个新的 SQLite 库，压缩后 Base64 回去
+        /// </summary>
+        private static Reply Select(Req q)
+        {
+            string db = Path.GetTempFileName();
+            int count = 0;
+            try
+            {
+                using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + db))
+                {
+                    conn.Open();
+                    foreach (JObject item in JArray.Parse(Encoding.UTF8.GetString(q.Body)).OfType<JObject>())
+                    {
+                        string table = (string)item["table_name"];
+                        long nlast = (long?)item["n_last"] ?? 0;
+                        var rows = (table == "tb_hy" ? Store.Rows("members").Select(m => (JObject)m["baseinfo"]) : Store.Rows(table))
+                            .Where(x => Store.SameShop(x, q) && (x["nlast"] == null || (long)x["nlast"] > nlast)).ToList();
+                        if (rows.Count == 0)
+                        {
+                            continue;
+                        }
+                        var columns = rows.SelectMany(x => x.Properties()).Select(p => p.Name).Distinct().ToList();
+                        using (SQLiteTransaction tran = conn.BeginTransaction())
+                        using (SQLiteCommand create = new SQLiteCommand("create table \"" + table + "\" (\"" + string.Join("\",\"", columns) + "\")", conn, tran))
+                        {
+                            create.ExecuteNonQuery();
+                            foreach (JObject row in rows)
+                            {
+                                using (SQLiteCommand cmd = new SQLiteCommand("insert into \"" + table + "\" values (" + string.Join(",", columns.Select((c, i) => "@p" + i)) + ")", conn, tran))
+                                {
+                                    for (int i = 0; i < columns.Count; i++)
+                                    {
+                                        JToken v = row[columns[i]];
+                                        cmd.Parameters.AddWithValue("@p" + i, v == null || v.Type == JTokenType.Null ? DBNull.Value : v is JValue jv ? jv.Value : v.ToString(Newtonsoft.Json.Formatting.None));
+                                    }
+                                    cmd.ExecuteNonQuery();
+                                }
+                            }
+                            tran.Commit();
+                        }
+                        count += rows.Count;
+                    }
+                }
+                if (count == 0)
+                {
+                    return Reply.Done(null, "没有新的资料");
+                }
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    using (ZipArchive archive = new ZipArchive(ms, ZipArchiveMode.Create, true))
+                    using (Stream to = archive.CreateEntry("receive.db").Open())
+                    using (FileStream from = File.OpenRead(db))
+                    {
+                        from.CopyTo(to);
+                    }
+                    return Reply.Done(Convert.ToBase64String(ms.ToArray()), "下发资料" + count + "行");
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(db);
+            }
         }
 
         /// <summary>
