@@ -39,7 +39,7 @@ namespace BackOffice
             {
                 string word = q["keyword"] ?? "";
                 return Reply.Done(new JArray(Store.Rows("tz_yj").Where(y => Store.SameShop(y, q)
-                    && (string.IsNullOrEmpty(q["flag_state"]) || (string)y["flag_state"] == q["flag_state"])
+                    && (string.IsNullOrEmpty(q["flag_state"]) || q["flag_state"].Split(',').Contains((string)y["flag_state"]))
                     && (string.IsNullOrEmpty(q["paihao"]) || (string)y["paihao"] == q["paihao"])
                     && (word == "" || new[] { "dh", "phone", "kh_name" }.Any(f => ((string)y[f] ?? "").Contains(word))))));
             });

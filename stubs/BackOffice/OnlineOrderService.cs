@@ -34,6 +34,12 @@ namespace BackOffice
         /// </summary>
         private static IEnumerable<JObject> Orders(Req q)
         {
+            //替身自带的订单没写下单时间：第一次查到时算作那时下的单
+            foreach (JObject o in Store.Rows("online_orders").Where(o => o["rq"] == null).ToList())
+            {
+                o["rq"] = o["rq_create"] = Store.Now();
+                Store.Save("online_orders");
+            }
             string type = q["flag_jdtype"];
             string word = q["search_word"] ?? "";
             return Store.Rows("online_orders").Where(o => Store.SameShop(o, q)

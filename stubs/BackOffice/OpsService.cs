@@ -47,7 +47,7 @@ namespace BackOffice
                     task["nlast"] = Store.NextNlast();
                     Store.Save("log_tasks");
                 }
-                return Reply.Done("logs/" + name, "日志已上传");
+                return Reply.Done(new { filepath = "logs/" + name }, "日志已上传");
             });
         }
     }

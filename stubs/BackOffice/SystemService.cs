@@ -1,5 +1,5 @@
 // 替身：后台系统与账号服务（SSO 的 /SystemService/ShopRegister，业务接口的 /SystemService/*、
-// /AccountService/*）。门店注册、终端注册、终端有效性校验和美收付商户校验是产品的授权校验：
+// /AccountService/*，在线打印模板 /PrintTplService/GetList）。门店注册、终端注册、终端有效性校验和美收付商户校验是产品的授权校验：
 // 替身一律拒绝，像真后台拒绝没有购买服务的门店一样（终端注册回 Level Error：程序报"终端不可用"，
 // 不清本地设置）。用户登录、改密码按 tb_user 表回答。
 using System;
@@ -22,6 +22,8 @@ namespace BackOffice
             r.Add("/SystemService/GetMemberSysInfo", q => Reply.Done(new { appid = "member_" + q["id_masteruser"], appkey = "member_" + q["id_shop"], url = Program.BaseUrl }));
             r.Add("/SystemService/GetCouponSysInfo", q => Reply.Done(new { appid = "coupon_" + q["id_masteruser"], appkey = "coupon_" + q["id_shop"], url = Program.BaseUrl }));
             r.Add("/SystemService/GetPosParm", q => Reply.Done(new JArray(Store.Rows("ts_parm_pos").Where(p => (long?)p["nlast"] > q.Long("nlast") && Store.SameShop(p, q)))));
+            //在线打印模板（小票设置、厨打设置取）：tb_print_template 里 type 类的，给了 id 时只那一个
+            r.Add("/PrintTplService/GetList", q => Reply.Done(new JArray(Store.Rows("tb_print_template").Where(t => (string)t["type"] == q["type"] && (string.IsNullOrEmpty(q["id"]) || (string)t["id"] == q["id"])))));
             r.Add("/AccountService/UserLogin", UserLogin);
             r.Add("/AccountService/ChangePwd", ChangePwd);
         }

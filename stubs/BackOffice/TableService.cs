@@ -1,5 +1,6 @@
 // 替身：后台桌台状态服务（/FoodTableService/QueryState、UpdateState）。各收银端改的桌台状态
-// 记在 tb_dinnertable_state，每次改动给一个新的 nlast；查询回比请求的 nlast 新的状态。
+// 记在 tb_dinnertable_state，每次改动给一个新的 nlast；查询回比请求的 nlast 新的状态（还没有状态的桌台
+// 先记为空闲）。
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -9,7 +10,15 @@ namespace BackOffice
     {
         public static void Map(Routes r)
         {
-            r.Add("/FoodTableService/QueryState", q => Reply.Done(new JArray(Store.Rows("tb_dinnertable_state").Where(t => (long?)t["nlast"] > q.Long("nlast") && Store.SameShop(t, q)))));
+            r.Add("/FoodTableService/QueryState", q =>
+            {
+                //没人开过的桌台是空闲的（flag_state 1）
+                foreach (JObject table in Store.Rows("tb_dinnertable").Where(t => Store.SameShop(t, q) && !Store.Rows("tb_dinnertable_state").Any(s => (string)s["dinnertable"] == (string)t["id"])).ToList())
+                {
+                    Store.Add("tb_dinnertable_state", new JObject { ["id"] = Store.NewId(), ["id_masteruser"] = table["id_masteruser"], ["id_shop"] = table["id_shop"], ["dinnertable"] = table["id"], ["flag_state"] = 1, ["dinnerrs"] = 0, ["je_dinner"] = 0, ["flag_delete"] = 0, ["nlast"] = Store.NextNlast() });
+                }
+                return Reply.Done(new JArray(Store.Rows("tb_dinnertable_state").Where(t => (long?)t["nlast"] > q.Long("nlast") && Store.SameShop(t, q))));
+            });
             r.Add("/FoodTableService/UpdateState", q =>
             {
                 int n = UpdateStates(q);
