@@ -4,7 +4,8 @@ namespace UI.Properties
 {
     /// <summary>
     /// 资源图片：原图没有随代码交付，这里是空白占位图（透明）。
-    /// 图上带着按钮外观的几张（门店验证、登录按钮，关闭、键盘图标）填了底色，按钮才看得见。
+    /// 图上带着按钮外观的几张（门店验证、登录按钮，关闭、键盘图标）和桌台底图（空闲、占用、待清台、选中，
+    /// 上面是白字）填了底色，才看得见。
     /// 和资源生成的类一样，每次取都是一张新图
     /// </summary>
     internal class Resources
@@ -972,22 +973,22 @@ namespace UI.Properties
 
         internal static Bitmap table_clear
         {
-            get { return Blank(); }
+            get { return Blank(180, 170, Color.FromArgb(153, 153, 153)); }
         }
 
         internal static Bitmap table_normal
         {
-            get { return Blank(); }
+            get { return Blank(180, 170, Color.FromArgb(76, 175, 80)); }
         }
 
         internal static Bitmap table_selected
         {
-            get { return Blank(); }
+            get { return Blank(180, 170, Color.FromArgb(43, 143, 255)); }
         }
 
         internal static Bitmap table_used
         {
-            get { return Blank(); }
+            get { return Blank(180, 170, Color.FromArgb(255, 152, 0)); }
         }
 
         internal static Bitmap tag_bz
