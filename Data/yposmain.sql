@@ -509,3 +509,27 @@ create table tz_yj (
     opt_mode int,
     yjzh decimal(28,7)
 );
+
+-- Receipt templates 结账单 (100) and 预结单 (200): shipped rows, as DbUpdateBLL writes 300-500. The table
+-- has the columns DbUpdateBLL's create/alter give it (those find them and leave it as it is).
+create table ts_print_template (
+    id varchar(40) not null,
+    name nvarchar(40),
+    size nvarchar(40),
+    attribute nvarchar(2000),
+    style nvarchar(100),
+    port nvarchar(100),
+    param nvarchar(100),
+    printname nvarchar(100),
+    count int,
+    blank int,
+    sleep int,
+    width int,
+    height int,
+    type int,
+    flag_online int,
+    id_online varchar(40),
+    constraint pk_ts_print_template primary key(id)
+);
+insert into ts_print_template (id, name, size, attribute, style, port, param, printname, count, blank, sleep, width, height, type, flag_online, id_online)
+values ('100', '结账单模板', '80', '', '1', 'FPP7:', '', '', 1, 0, 0, 0, 0, 1, 0, ''), ('200', '预结单模板', '80', '', '1', 'FPP7:', '', '', 1, 0, 0, 0, 0, 2, 0, '');

@@ -50,7 +50,7 @@ namespace Pos.Tests
                 new TemplateAttribute { Field = "dh" }
             });
             Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('print', '1');"
-                + "insert into ts_print_template (id, name, size, attribute, style, printname, count, blank, sleep) values ('100', '结账单模板', '80', '"
+                + "insert or replace into ts_print_template (id, name, size, attribute, style, printname, count, blank, sleep) values ('100', '结账单模板', '80', '"
                 + attribute + "', '1', '" + PdfPrinter + "', 1, 0, 0);");
             Hashtable ht = new Hashtable
             {
