@@ -29,14 +29,14 @@ namespace DAL
 
         public int UpdateNew(object param)
         {
-            string sql = @"update Ts_Print_Template set sleep = @sleep,name = @name,blank = @blank,style = @style,size = @size,type = @type,param = @param,count = @count,printName = @printName,flag_online = @flag_online,port = @port,id_online = @id_online where  id =@id  ";
+            string sql = @"update Ts_Print_Template set sleep = @printSleep,name = @name,blank = @blank,style = @printStyle,size = @paperwidth,type = @templateType,param = @printParam,count = @printCount,printName = @printName,flag_online = @flag_online,port = @printPort,id_online = @template_id where  id =@templateId  ";
             return base.ExecTransaction(sql, param);
         }
 
         public int UpdateNewAll(object param)
         {
-            string sql = @"update Ts_Print_Template set sleep = @sleep,name = @name,blank = @blank,style = @style,size = @size,type = @type,param = @param,count = @count,printName = @printName,flag_online = @flag_online,port = @port,id_online = @id_online,
-                attribute=@attribute where  id =@id  ";
+            string sql = @"update Ts_Print_Template set sleep = @printSleep,name = @name,blank = @blank,style = @printStyle,size = @paperwidth,type = @templateType,param = @printParam,count = @printCount,printName = @printName,flag_online = @flag_online,port = @printPort,id_online = @template_id,
+                attribute=@content where  id =@templateId  ";
             return base.ExecTransaction(sql, param);
         }
 
