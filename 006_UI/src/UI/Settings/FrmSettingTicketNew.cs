@@ -689,7 +689,7 @@ namespace UI
             int res;
 
             //只针对只修改打印份数等参数配置时，改动所有绑定该模板类型的打印机的模板
-            if (templateId == "300" && template.flag_online == 0)
+            if (template.flag_online == 0)
             {
                 res = new Ts_Print_TemplateBLL().UpdateNewAll(m);
             }
