@@ -121,6 +121,8 @@ namespace Utility
                 pd.PrintPage += PrintPage;
                 pd.Print();
             }
+            //打印后重新排下一张（多份打印时同一个打印机逐份排、逐份打）
+            _rows.Clear();
         }
         #endregion
 

@@ -1,0 +1,189 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using BLL;
+using Model;
+using UI;
+using Utility;
+using Xunit;
+
+namespace Pos.Tests
+{
+    /// <summary>
+    /// 打印设置：小票设置（FrmSettingTicketNew）存结账单、预结单模板，结账、预结按它们打印；厨打设置里新增的打印机
+    /// （FrmSettingKitchenPrinter）打测试小票和单据的厨打小票。都经 CUPS 的 PDF 打印机打出、读回（同一台打印机上
+    /// 也有别的打印，按内容认出本测试的 PDF）。每个测试用由 Data/*.sql 新建、再经 DbUpdateBLL 升级的三个库
+    /// </summary>
+    [Collection("Database")]
+    public sealed class PrintSettingsTests
+    {
+        private const string PdfPrinter = "PDF";
+
+        public PrintSettingsTests()
+        {
+            Databases.Fresh();
+            new DbUpdateBLL().Update();
+            Databases.OpenShop();
+            Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('print', '1');");
+        }
+
+        [Fact]
+        public void Ticket_settings_keep_the_printer_copies_and_fields_saved_and_the_test_print_prints_them()
+        {
+            string foot = "欢迎再来" + DateTime.Now.Ticks % 100000;
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            {
+                using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+                {
+                    frm.Show();
+                    Field<ComboBox>(frm, "printName").SelectedItem = PdfPrinter;
+                    Field<TextBox>(frm, "printCount").Text = "2";
+                    TextBox foot1 = Field<TextBox>(frm, "foot1");
+                    foot1.Text = foot;
+                    Call(frm, "TextBox_KeyUp", foot1, null);
+                    Call(frm, "btnSave_Click", null, EventArgs.Empty);
+                }
+                //再打开：存下的打印机、份数、模板内容都在，打印测试按它们打
+                using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+                {
+                    frm.Show();
+                    Assert.Equal(PdfPrinter, Field<ComboBox>(frm, "printName").Text);
+                    Assert.Equal("2", Field<TextBox>(frm, "printCount").Text);
+                    Assert.Equal(foot, Field<TextBox>(frm, "foot1").Text);
+
+                    List<string> receipts = Printed(foot, 2, () => Call(frm, "btnPrintTest_Click", null, EventArgs.Empty));
+
+                    Assert.All(receipts, r =>
+                    {
+                        Assert.Single(Regex.Matches(r, foot).Cast<Match>());
+                        Assert.Matches(@"金汤肥牛\s+1/份 29\.00", r);
+                    });
+                }
+            }
+        }
+
+        [Fact]
+        public void Fresh_install_sets_up_receipt_and_prebill_in_ticket_settings_and_checkout_and_prebill_print_them()
+        {
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+            {
+                frm.Show();
+                Field<ComboBox>(frm, "printName").SelectedItem = PdfPrinter;
+                Call(frm, "btnSave_Click", null, EventArgs.Empty);
+                Call(frm, "TabType_Click", Field<Label>(frm, "tab2"), EventArgs.Empty);
+                Field<ComboBox>(frm, "printName").SelectedItem = PdfPrinter;
+                //预结单不打桌/牌号（按桌号查桌台的条件另行修复）
+                CheckBox paihao = Field<CheckBox>(frm, "paihao");
+                paihao.Checked = false;
+                Call(frm, "CheckBox_CheckedChanged", paihao, EventArgs.Empty);
+                Call(frm, "btnSave_Click", null, EventArgs.Empty);
+            }
+            string dish = "鸡丁" + DateTime.Now.Ticks % 100000;
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = "0001D20240001", rq = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), flag_type = 1, rs_table = 2, je_mxtotal = 56m, je_ys = 56m, je_ss = 60m, je_zh = 4m } },
+                { "_lines", new List<Line> { new Line { id_sp = "p1", mc = dish, gg = "份", sl = 2m, dj = 28m, je = 56m, je_ys = 56m } } },
+                { "_sks", new List<Td_Pos_Sk> { new Td_Pos_Sk { id_pay = "pay1", je = 60m, flag_sk = 1 } } }
+            };
+
+            string receipt = Printed(dish, 1, () => Assert.True(new PrinterBLL().Print_Jzd(ht).Success)).Single();
+            string prebill = Printed(dish, 1, () => Assert.True(new PrinterBLL().Print_Yjd(ht).Success)).Single();
+
+            Assert.Matches(@"^\s*结账单", receipt);
+            Assert.Matches(dish + @"\s+2/份 56\.00", receipt);
+            Assert.Contains("找零 4.00", receipt);
+            Assert.Matches(@"^\s*预结单", prebill);
+            Assert.Matches(dish + @"\s+2\.00/份 56\.00", prebill);
+        }
+
+        #region 辅助
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Call(object form, string name, params object[] args)
+        {
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// 打印，读回打印机 PDF 新打出的、含 marker 的小票：等到 count 张，再稍等看有没有多打的
+        /// </summary>
+        private static List<string> Printed(string marker, int count, Action print)
+        {
+            string dir = PdfDirectory();
+            HashSet<string> seen = new HashSet<string>(Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0]);
+            List<string> mine = new List<string>();
+            print();
+            Stopwatch watch = Stopwatch.StartNew();
+            long enough = long.MaxValue;
+            while (watch.ElapsedMilliseconds < Math.Min(30000, enough))
+            {
+                foreach (string pdf in Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Where(f => !seen.Contains(f)).ToList() : new List<string>())
+                {
+                    string text = PdfText(pdf);
+                    if (text == null)
+                    {
+                        continue;
+                    }
+                    seen.Add(pdf);
+                    if (text.Contains(marker))
+                    {
+                        mine.Add(text);
+                    }
+                }
+                if (mine.Count >= count && enough == long.MaxValue)
+                {
+                    enough = watch.ElapsedMilliseconds + 1500;
+                }
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            Assert.Equal(count, mine.Count);
+            return mine;
+        }
+
+        /// <summary>
+        /// PDF 的文字；还没写完（读不出）时为 null
+        /// </summary>
+        private static string PdfText(string pdf)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = Encoding.UTF8
+            }))
+            {
+                string text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return p.ExitCode == 0 && text.Trim().Length > 0 ? text : null;
+            }
+        }
+
+        /// <summary>
+        /// cups-pdf 放 PDF 的目录：/etc/cups/cups-pdf.conf 的 Out（Debian 为 ${HOME}/PDF）
+        /// </summary>
+        private static string PdfDirectory()
+        {
+            const string conf = "/etc/cups/cups-pdf.conf";
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+            string dir = File.Exists(conf) ? File.ReadAllLines(conf).Select(l => l.Trim()).Where(l => l.StartsWith("Out ")).Select(l => l.Substring(4).Trim()).LastOrDefault() : null;
+            return (dir ?? "${HOME}/PDF").Replace("${HOME}", home).Replace("${USER}", Environment.UserName);
+        }
+
+        #endregion
+    }
+}
