@@ -685,6 +685,7 @@ namespace UI
                         id_template = id_template,
                         rq_create = DateTime.Now,
                         templatetype = templatetype,
+                        print_count = Convert.ToInt32(txtPrintCount.Text),
                         size = _size.ToString(),
                         flag_online = flag_online,
                         printflorsp = printflorsp,
