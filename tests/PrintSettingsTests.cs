@@ -105,6 +105,66 @@ namespace Pos.Tests
             Assert.Matches(dish + @"\s+2\.00/份 56\.00", prebill);
         }
 
+        [Fact]
+        public void Kitchen_printer_added_for_a_category_prints_its_test_ticket_and_an_orders_ticket_with_its_copies()
+        {
+            string attribute = "[" + string.Join(",", new[] { "pai", "pt", "dh", "sj", "slt", "pmt", "czy" }.Select(n => "{\"Name\":\"" + n + "\",\"FontSize\":10}")) + "]";
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, id_father, mc, path, sort_id, flag_delete, flag_kitchen) values ('F01', '0', '热菜', '/F01/', 1, 0, 1), ('F02', '0', '主食', '/F02/', 2, 0, 1);
+                insert into tb_shopsp (id_shop, id, id_spfl, id_sp, id_xtsp, id_kcsp, bm, mc, dw, dj_ls, flag_state, flag_delete, flag_type, flag_czfs, flag_gq)
+                values ('S001', 'p1', 'F01', 'p1', 'p1', 'p1', '1001', '宫保鸡丁', '份', 28, 1, 0, 1, 0, 0),
+                       ('S001', 'p3', 'F02', 'p3', 'p3', 'p3', '1003', '扬州炒饭', '份', 18, 1, 0, 1, 0, 0);
+                insert into ts_print_template (id, name, size, attribute, style, port, param, printname, count, blank, sleep, width, height, type, flag_online, id_online)
+                values ('K58', '厨打小票', '58', '" + attribute + @"', '1', '', '', '', 1, 0, 0, 0, 0, 3, 0, '');
+                insert into ts_local (bm, value) values ('kitchen_flag_print', '1');
+                insert into ts_print_config (id, name, printername, printtype, printstyle, templatetype, id_spfl, id_template, sort_id, flag_delete, rq_create, flag_stop, print_count, flag_online, size, id_area, id_sps, printflorsp)
+                values ('k2', '主食', 'Kitchen2', 1, 2, 1, '''F02'',', 'K58', 0, 0, '2024-01-01 00:00:00', 0, 1, 0, '58', '', '', 0);");
+
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            {
+                //厨打设置：新增打印机，菜品分单打印，打印机 PDF，分类热菜，模板，2 份
+                using (FrmSettingKitchenPrinter frm = new FrmSettingKitchenPrinter { _model = null, _printtype = 0 })
+                {
+                    frm.Show();
+                    Call(frm, "btnType_Click", Field<CheckBox>(frm, "btnType1"), EventArgs.Empty);
+                    Field<ComboBox>(frm, "comboBox1").SelectedItem = PdfPrinter;
+                    Field<ComboBox>(frm, "comboBox2").Tag = new Tb_SpflBLL().GetList().Where(t => t.id == "F01").ToList();
+                    ComboBox template = Field<ComboBox>(frm, "comboBox4");
+                    template.SelectedItem = template.Items.Cast<Ts_Print_Template>().Single(t => t.Id == "K58");
+                    Call(frm, "btnAdd_Click", null, EventArgs.Empty);
+                    Call(frm, "btnSave_Click", null, EventArgs.Empty);
+                }
+                //编辑它：打印测试只打它自己（另一台打主食的打印机 Kitchen2 不在这台机器上）
+                Ts_Print_Config_Query printer = new Ts_Print_ConfigBLL().GetList().Single(t => t.flag_delete == 0 && t.id != "k2");
+                using (FrmSettingKitchenPrinter frm = new FrmSettingKitchenPrinter { _model = printer, _printtype = printer.printtype })
+                {
+                    frm.Show();
+                    List<string> tests = Printed("金桔柠檬", 2, () => Call(frm, "btnTest_Click", null, EventArgs.Empty));
+
+                    Assert.All(tests, t => Assert.Matches(@"原味奶茶\s+1\.00[\s\S]*手磨咖啡\s+1\.00", t));
+                }
+            }
+            //单据的厨打小票：只打这台打印机的分类
+            string dh = "0001D" + DateTime.Now.Ticks % 1000000000;
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = dh, paihao = "A009", flag_type = 1, rq = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), je_ys = 46m } },
+                { "_lines", new List<Line>
+                    {
+                        new Line { id_sp = "p1", id_spfl = "F01", mc = "宫保鸡丁", dw = "份", sl = 1m, dj = 28m, je = 28m, je_ys = 28m },
+                        new Line { id_sp = "p3", id_spfl = "F02", mc = "扬州炒饭", dw = "份", sl = 1m, dj = 18m, je = 18m, je_ys = 18m }
+                    } },
+                { "_sks", new List<Td_Pos_Sk>() }
+            };
+
+            List<string> tickets = Printed("单号:" + dh.Substring(4), 2, () => new PrinterBLL().Print_Cf(ht));
+
+            Assert.All(tickets, t =>
+            {
+                Assert.Matches(@"宫保鸡丁\s+1\.00份", t);
+                Assert.DoesNotContain("扬州炒饭", t);
+            });
+        }
+
         #region 辅助
 
         private static T Field<T>(object form, string name)

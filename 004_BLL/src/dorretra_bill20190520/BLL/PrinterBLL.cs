@@ -105,7 +105,7 @@ namespace BLL
                     br.Message.Add("未配置厨房打印");
                     return br;
                 }
-                List<Ts_Print_Config_Query> printerList = printerConfigList.Where(a => a.printtype == printtype && !string.IsNullOrEmpty(a.id_sps)).ToList();
+                List<Ts_Print_Config_Query> printerList = printerConfigList.Where(a => a.printtype == printtype).ToList();
                 if (printerList == null || printerList.Count <= 0)
                 {
                     br.Success = false;
@@ -115,7 +115,7 @@ namespace BLL
                 // 判断是否指定打印机出品
                 if (ht.ContainsKey("_printId"))
                 {
-                    printerList = printerList.Where(a => (string.IsNullOrEmpty(a.id_sps) || a.id != ht["_printId"].ToString())).ToList();
+                    printerList = printerList.Where(a => a.id == ht["_printId"].ToString()).ToList();
                     if (printerList == null || printerList.Count <= 0)
                     {
                         br.Success = true;
