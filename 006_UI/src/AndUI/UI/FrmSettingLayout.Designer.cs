@@ -1168,9 +1168,10 @@ namespace UI
             // 
             // panel8
             // 
+            //五个保存按钮同在一处：常用菜品页启用时 btnSave 也显示（btnStartUsing_CheckedChanged），btnSave_HotSp 在它上面，按到的是常用菜品的保存
+            this.panel8.Controls.Add(this.btnSave_HotSp);
             this.panel8.Controls.Add(this.btnSave);
             this.panel8.Controls.Add(this.btnReset);
-            this.panel8.Controls.Add(this.btnSave_HotSp);
             this.panel8.Controls.Add(this.btn_line_save);
             this.panel8.Controls.Add(this.btn_sp_save);
             this.panel8.Controls.Add(this.line1);

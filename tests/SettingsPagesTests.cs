@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BLL;
+using Model;
+using UI;
+using Utility;
+using Xunit;
+
+namespace Pos.Tests
+{
+    /// <summary>
+    /// 设置里的页面：界面设置的常用菜品（FrmSettingLayout）。数据由测试写入，经窗体自己的事件处理办事
+    /// </summary>
+    [Collection("Database")]
+    public class SettingsPagesTests
+    {
+        public SettingsPagesTests()
+        {
+            Databases.Fresh();
+            new DbUpdateBLL().Update();
+            Databases.OpenShop();
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, mc, path, sort_id, flag_delete) values ('c1', '热菜', 'c1', 1, 0);
+                insert into tb_shopsp (id_shop, id, id_spfl, id_sp, id_xtsp, id_kcsp, bm, mc, dw, dj_ls, flag_state, flag_delete, flag_type, flag_czfs, flag_gq)
+                values ('S001', 'p1', 'c1', 'p1', 'p1', 'p1', '1001', '宫保鸡丁', '份', 28, 1, 0, 1, 0, 0),
+                       ('S001', 'p2', 'c1', 'p2', 'p2', 'p2', '1002', '鱼香肉丝', '份', 22, 1, 0, 1, 0, 0);");
+            //Mono 把异步回调送到一个静态控件所在的线程，那是最先用它的测试线程：换成本线程上的控件
+            new WindowsFormsSynchronizationContext().Dispose();
+            FieldInfo invoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (invoke != null)
+            {
+                Control control = new Control();
+                IntPtr handle = control.Handle;
+                invoke.SetValue(null, control);
+            }
+        }
+
+        [Fact]
+        public void Hot_dishes_are_saved_by_the_save_button_of_their_page()
+        {
+            using (FrmSettingLayout frm = new FrmSettingLayout())
+            using (Answer.When<FrmShopspList>(f =>
+            {
+                DataGridView dgv = (DataGridView)Find(f, "dgvProducts");
+                int row = dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["id"].Value == "p1").Index;
+                Call(f, "dgvProducts_CellClick", dgv, new DataGridViewCellEventArgs(1, row));    //勾选宫保鸡丁
+                Call(f, "btnConfirm_Click", null, EventArgs.Empty);
+            }))
+            using (Answer saved = Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                Raise(Find(frm, "label2"), "OnClick", EventArgs.Empty);    //常用菜品页
+                ((CheckBox)Find(frm, "btnStartUsing")).Checked = true;      //启用：btnSave 也显示出来
+                Raise(Find(frm, "btnSelectSp"), "OnClick", EventArgs.Empty);
+                Ui.Pump(() => ((DataGridView)Find(frm, "dgvProducts")).RowCount == 1);
+
+                //用户按的是保存按钮所在处最上面的那个按钮
+                Control footer = Find(frm, "panel8");
+                Control button = Find(frm, "btnSave_HotSp");
+                Control pressed = footer.GetChildAtPoint(new Point(button.Left + 10, button.Top + 10), GetChildAtPointSkip.Invisible);
+                Raise(pressed, "OnClick", EventArgs.Empty);
+                Ui.Pump(() => saved.Count > 0);
+            }
+
+            Assert.Equal(new[] { "p1" }, new Tb_HotshopspBLL().GetList().Select(t => t.id));
+            Assert.Equal("1", new Ts_LocalBLL().Get().Single(t => t.bm == "hotspstart").value);
+        }
+
+        #region 帮助
+
+        private static Control Find(Control form, string name)
+        {
+            return form.Controls.Find(name, true).Single();
+        }
+
+        private static void Call(object form, string name, params object[] args)
+        {
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// 触发控件的事件（同用户的点击）
+        /// </summary>
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        #endregion
+    }
+}
