@@ -14,7 +14,7 @@ using Xunit;
 namespace Pos.Tests
 {
     /// <summary>
-    /// 设置里的页面：界面设置的常用菜品（FrmSettingLayout）。数据由测试写入，经窗体自己的事件处理办事
+    /// 设置里的页面：界面设置的常用菜品（FrmSettingLayout）、设置列表里的快捷键设置（FrmSetting → FrmSettingShortcuts）。数据由测试写入，经窗体自己的事件处理办事
     /// </summary>
     [Collection("Database")]
     public class SettingsPagesTests
@@ -68,6 +68,31 @@ namespace Pos.Tests
 
             Assert.Equal(new[] { "p1" }, new Tb_HotshopspBLL().GetList().Select(t => t.id));
             Assert.Equal("1", new Ts_LocalBLL().Get().Single(t => t.bm == "hotspstart").value);
+        }
+
+        [Fact]
+        public void Settings_list_opens_the_shortcut_page()
+        {
+            try
+            {
+                using (FrmMain main = new FrmMain())    //不显示：主窗体的后台线程不起
+                using (FrmSetting frm = new FrmSetting())
+                {
+                    frm.Show();
+                    Control item = frm.Controls.Find("快捷键设置", true).Single();
+                    Raise(item, "OnClick", EventArgs.Empty);
+
+                    Assert.IsType<FrmSettingShortcuts>(main.mainBody.Controls.OfType<Form>().Single());
+                }
+            }
+            finally
+            {
+                //NavbarController 记着的页面和主窗体随主窗体一起释放了：清掉，后面的测试重新建
+                foreach (FieldInfo field in typeof(NavbarController).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    field.SetValue(null, null);
+                }
+            }
         }
 
         #region 帮助

@@ -92,6 +92,7 @@ namespace UI
                 {"小票设置",Properties.Resources.set_con_xp},
                 {"厨打设置",Properties.Resources.set_con_cd},
                 {"界面设置",Properties.Resources.set_con_ui},
+                {"快捷键设置",Properties.Resources.set_con_ui},
                 {"计价秤",Properties.Resources.set_con_jjc},
                 {"卡读写器",Properties.Resources.set_con_kdxq},
                 {"语言包",Properties.Resources.set_con_lang},
