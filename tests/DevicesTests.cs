@@ -197,7 +197,7 @@ namespace Pos.Tests
         /// <summary>
         /// 测试起的 socat（伪终端对，link 为程序这一端），用完结束它
         /// </summary>
-        private sealed class Socat : IDisposable
+        internal sealed class Socat : IDisposable
         {
             private readonly Process _process;
 

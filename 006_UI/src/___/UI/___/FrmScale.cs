@@ -97,14 +97,18 @@ namespace UI
                     Handshake = Handshake.None,
                     //超时设置(秒)
                     WriteTimeout = 3 * 1000,
-                    ReadTimeout = 3 * 1000,
-                    ReceivedBytesThreshold = 16
+                    ReadTimeout = 3 * 1000
                 };
+                //Mono 的串口没有 ReceivedBytesThreshold（NotImplementedException），也从不触发 DataReceived
+                bool mono = Type.GetType("Mono.Runtime") != null;
+                if (!mono)
+                    _serialPort.ReceivedBytesThreshold = 16;
                 iscale = new ScaleFactory().GetScale(_model.dzc_pp);
                 if (_model.dzc_send_type == 1)
                 {
                     _serialPort.Handshake = Handshake.XOnXOff;
-                    _serialPort.ReceivedBytesThreshold = 10; //得到10个字符就来触发时间
+                    if (!mono)
+                        _serialPort.ReceivedBytesThreshold = 10; //得到10个字符就来触发时间
                     _timer = new System.Windows.Forms.Timer() { Interval = 400 };
                     _timer.Tick += Timer_Tick;
                     _timer.Start();
@@ -116,6 +120,8 @@ namespace UI
                 else
                 {
                     _serialPort.DataReceived += SerialPort_DataReceived;
+                    if (mono)
+                        PollSerialPort(_serialPort);
                 }
                 if (!(_serialPort.IsOpen) && iscale == null)
                 {
@@ -604,6 +610,32 @@ namespace UI
                         Logscale.Error("电子秤异常:" + ex.Message);
                     }
                     Thread.Sleep(500);
+                }
+            })
+            { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Mono 下代替 DataReceived：串口有数据（或要停）时调用 SerialPort_DataReceived，直到换了串口且本串口已关
+        /// </summary>
+        private void PollSerialPort(SerialPort port)
+        {
+            new Thread(() =>
+            {
+                while (_serialPort == port || port.IsOpen)
+                {
+                    try
+                    {
+                        if (port.IsOpen && (_stop || port.BytesToRead > 0))
+                        {
+                            SerialPort_DataReceived(port, null);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Logscale.Error("电子秤异常:" + ex.Message);
+                    }
+                    Thread.Sleep(100);
                 }
             })
             { IsBackground = true }.Start();
