@@ -14,7 +14,8 @@ using Xunit;
 namespace Pos.Tests
 {
     /// <summary>
-    /// 设置里的页面：界面设置的常用菜品（FrmSettingLayout）、设置列表里的快捷键设置（FrmSetting → FrmSettingShortcuts）。数据由测试写入，经窗体自己的事件处理办事
+    /// 设置里的页面：界面设置的常用菜品（FrmSettingLayout）、设置列表里的快捷键设置（FrmSetting → FrmSettingShortcuts）、
+    /// 语言包（LangPacketBLL，后台替身的系统语言包）。数据由测试写入，经窗体自己的事件处理办事
     /// </summary>
     [Collection("Database")]
     public class SettingsPagesTests
@@ -95,7 +96,46 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void System_language_pack_of_the_back_office_translates_the_menu()
+        {
+            //语言包文件：程序写、读的都是 BaseDirectory + "Files\\<id>.xlsx"（Mono 下不预载 libiomap.so 时就是这个文件名）
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Files") + "\\3.xlsx";
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                try
+                {
+                    List<Ts_Langpack> packs = new LangPacketBLL().getlist();    //语言包页的列表，同时下载系统语言包
+                    Ui.Pump(() => Readable(file));    //后台线程写下的语言包文件
+                    File.WriteAllText(PublicUtil.SettingIni, "[Remember]\r\nLang=3\r\n");    //语言包页“使用”写的设置
+
+                    Assert.Equal(new[] { "1", "3" }, packs.Select(p => p.id).OrderBy(id => id));
+                    Assert.Equal("English", packs.Single(p => p.id == "3").name);
+                    Assert.Equal("Tables", LangUtil.GetLanguageText("桌台"));
+                    Assert.Equal("Settings", LangUtil.GetLanguageText("设置"));
+                }
+                finally
+                {
+                    File.Delete(PublicUtil.SettingIni);
+                    File.Delete(file);
+                }
+            }
+        }
+
         #region 帮助
+
+        private static bool Readable(string file)
+        {
+            try
+            {
+                return File.Exists(file) && NPOIUtil.ReadExcelWithNPOI(file).Count > 0;
+            }
+            catch (Exception)    //写了一半的文件
+            {
+                return false;
+            }
+        }
 
         private static Control Find(Control form, string name)
         {
