@@ -15,7 +15,7 @@ namespace BackOffice
                 //没人开过的桌台是空闲的（flag_state 1）
                 foreach (JObject table in Store.Rows("tb_dinnertable").Where(t => Store.SameShop(t, q) && !Store.Rows("tb_dinnertable_state").Any(s => (string)s["dinnertable"] == (string)t["id"])).ToList())
                 {
-                    Store.Add("tb_dinnertable_state", new JObject { ["id"] = Store.NewId(), ["id_masteruser"] = table["id_masteruser"], ["id_shop"] = table["id_shop"], ["dinnertable"] = table["id"], ["flag_state"] = 1, ["dinnerrs"] = 0, ["je_dinner"] = 0, ["flag_delete"] = 0, ["nlast"] = Store.NextNlast() });
+                    Store.Add("tb_dinnertable_state", new JObject { ["id"] = Store.NewId(), ["id_masteruser"] = table["id_masteruser"], ["id_shop"] = table["id_shop"], ["dinnertable"] = table["id"], ["flag_state"] = 1, ["dinnerrs"] = 0, ["je_dinner"] = 0, ["maindinnertable"] = "", ["flag_delete"] = 0, ["nlast"] = Store.NextNlast() });
                 }
                 return Reply.Done(new JArray(Store.Rows("tb_dinnertable_state").Where(t => (long?)t["nlast"] > q.Long("nlast") && Store.SameShop(t, q))));
             });
@@ -41,6 +41,7 @@ namespace BackOffice
                 s["id_shop"] = q["id_shop"];
                 s["id_masteruser"] = q["id_masteruser"];
                 s["nlast"] = Store.NextNlast();
+                s["maindinnertable"] = (string)s["maindinnertable"] ?? "";    //没有主桌记为空串（程序按 maindinnertable == "" 认非并台的桌，如 GetUsedList、并台）
                 old?.Remove();
                 Store.Add("tb_dinnertable_state", s);
             }

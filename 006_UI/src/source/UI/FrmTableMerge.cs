@@ -467,7 +467,7 @@ namespace UI
 
                     _bz = _head.bz;
                     _flag_type = _head?.flag_type ?? 1;
-                    _user = new Tb_UserBLL().GetItem(new { id_user = _head?.id_jbr });
+                    _user = new Tb_UserBLL().GetItem(new { id = _head?.id_jbr });
 
                 }
                 return br;
@@ -508,7 +508,7 @@ namespace UI
 
                     _bz = _headMerge.bz;
                     _flag_type = _headMerge?.flag_type ?? 1;
-                    _user = new Tb_UserBLL().GetItem(new { id_user = _headMerge?.id_jbr });
+                    _user = new Tb_UserBLL().GetItem(new { id = _headMerge?.id_jbr });
 
                 }
                 return br;
