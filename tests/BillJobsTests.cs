@@ -64,6 +64,105 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void Table_turn_reads_the_dish_of_a_line_by_its_id()
+        {
+            //FrmTableTurn 按明细的 id_sp 取菜品：GetItem(data.id_sp)
+            Assert.Equal("鱼香肉丝", new Tb_ShopspBLL().GetItem("p2")?.mc);
+        }
+
+        [Fact]
+        public void Recheckout_brings_the_dishes_of_the_bill_back_to_the_order_screen()
+        {
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, paihao, je_ys, id_user) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 'A002', 50, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values
+                    ('S001', 'l1', 'b1', 1, 'p1', 'p1', 1, 28, 28, 28, 28), ('S001', 'l2', 'b1', 2, 'p2', 'p2', 1, 22, 22, 22, 22);");
+            using (FrmOrder frm = new FrmOrder())
+            using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                frm.ReCheckOut(new Td_Ls_1c { id = "b1", dh = "D1", flag_type = 1, paihao = "A002" });
+                Ui.Pump(() => false, 300);
+
+                Control[] rows = Find(frm, "flpCart").Controls.Cast<Control>().Where(r => r.Visible).ToArray();
+                Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, rows.Select(r => Find(r, "ctl1").Text));
+            }
+        }
+
+        [Fact]
+        public void Bill_reupload_sends_the_chosen_bills_with_their_lines_and_payments()
+        {
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values
+                    ('S001', 'b1', 'D1', '" + Now + "', '" + Now + "', 'LS010', 1, 28, 'u1'), ('S001', 'b2', 'D2', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values
+                    ('S001', 'l1', 'b1', 1, 'p1', 'p1', 1, 28, 28, 28, 28), ('S001', 'l2', 'b2', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_ls_skc (id_shop, id, id_bill, xh, id_pay, je, flag_sk) values ('S001', 'k1', 'b1', 1, 'pay1', 28, 1), ('S001', 'k2', 'b2', 1, 'pay1', 22, 1);");
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+
+                BaseResult sent = new Td_Ls_1cBLL().BillReUploadByAPI(new List<string> { "b1" });    //单据重传勾选了 D1
+
+                Assert.True(sent.Success, string.Join(";", sent.Message));
+                JObject bill = JArray.Parse((string)JArray.Parse(standIn.Requests("/lsservice/AddMTdLs")).Single()["form"]["json_data"]).Cast<JObject>().Single();
+                Assert.Equal("D1", (string)bill["ls1"]["dh"]);
+                Assert.Equal("l1", (string)bill["ls2"].Single()["id"]);
+                Assert.Equal("k1", (string)bill["ls3"].Single()["id"]);
+            }
+        }
+
+        [Fact]
+        public void Payment_exceptions_list_the_scan_payment_that_the_gateway_reports_paid()
+        {
+            //扫码付款时没等到结果的单据：留在 td_pos_*，记在 ts_exception；后来顾客的付款到了网关
+            Databases.Exec("yposbill", @"insert into td_pos_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'e1', 'D9', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_pos_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'e1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_pos_sk (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay) values ('S001', 'k1', 'e1', 1, 'pay2', 22, 1, 'PAY0001');
+                insert into ts_exception (id, id_bill, dh, flag_type, flag_solved, rq_create) values ('x1', 'e1', 'D9', 0, 0, '" + Now + "');");
+            Databases.Exec("yposmain", "insert into tb_pay_config (id_shop, flag_type, parmcode, parmvalue) values ('S001', 5, 'pay_wx_mch_id_child', '1900000001');");
+            using (StandIn standIn = new StandIn())
+            {
+                File.WriteAllText(PublicUtil.SettingIni, "[Url]\r\nUnifiedPayUrl=" + standIn.PayUrl + "\r\n");
+                try
+                {
+                    standIn.MarkPaid("PAY0001");
+                    using (FrmException frm = new FrmException())
+                    using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                    {
+                        frm.Show();
+                        Ui.Pump(() => Find(frm, "label1").Text.Contains("（1）"));
+
+                        Assert.Contains(Texts(Find(frm, "body")), t => t.Contains("鱼香肉丝"));
+                    }
+                    JObject query = JArray.Parse(standIn.Requests("/pay/gateway")).Cast<JObject>().Single();
+                    Assert.Equal("orderquery", (string)query["form"]["method"]);
+                    Assert.Equal("PAY0001", (string)query["form"]["transaction_id"]);
+                }
+                finally
+                {
+                    File.Delete(PublicUtil.SettingIni);
+                }
+            }
+        }
+
+        [Fact]
+        public void Prebill_of_a_table_order_is_printed()
+        {
+            //预结单模板（200）印牌号一栏，打到 PDF 打印机
+            Databases.Exec("yposmain", "update ts_print_template set attribute = '"
+                + JsonConvert.SerializeObject(new[] { new TemplateAttribute { Field = "head", Text = "预结单", FontSize = 12, StringAlignment = "1" }, new TemplateAttribute { Field = "paihao" } })
+                + "', style = '1', printname = 'PDF', count = 1 where id = '200';");
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { id = "t1", dh = "0001D0001", id_table = "T01", paihao = "A1", flag_type = 1, rq = Now, je_mxtotal = 22, je_ys = 22 } },
+                { "_lines", new List<Line> { new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 } } }
+            };
+
+            BaseResult printed = new PrinterBLL().Print_Yjd(ht);    //桌台单上的“打预结单”：牌号一栏按 id_table 查桌台
+
+            Assert.True(printed.Success, string.Join(";", printed.Message));
+        }
+
         #region 帮助
 
         private static Control Find(Control parent, string name)

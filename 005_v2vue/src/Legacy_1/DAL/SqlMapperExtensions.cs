@@ -226,7 +226,7 @@ namespace DAL
         public static IEnumerable<T> QueryList<T>(this IDbConnection connection, object whereObj = null, string orderStr = null, string selectFields = "*", IDbTransaction transaction = null, int? commandTimeout = null)
         {
             DynamicParameters args = new DynamicParameters();
-            string where = Where(whereObj, args);
+            string where = Where(whereObj, args, null, typeof(T));
             string sql = "select " + selectFields + " from " + Quote(typeof(T).Name);
             if (where.Length > 0)
             {
@@ -255,7 +255,7 @@ namespace DAL
         public static int Count<T>(this IDbConnection connection, object param = null, IDbTransaction transaction = null, int? commandTimeout = null)
         {
             DynamicParameters args = new DynamicParameters();
-            string where = Where(param, args);
+            string where = Where(param, args, null, typeof(T));
             string sql = "select count(*) from " + Quote(typeof(T).Name) + (where.Length > 0 ? " where " + where : string.Empty);
             return Convert.ToInt32(SqlMapper.ExecuteScalar(connection, sql, args, transaction, commandTimeout));
         }
@@ -419,9 +419,11 @@ namespace DAL
         }
 
         /// <summary>
-        /// 条件：字符串原样；匿名对象/实体的属性或Hashtable的键为列，值为相等、null、集合(in)或SqlConditBuild条件
+        /// 条件：字符串原样，只是一个值（没有空格、运算符）时为 id（GetItem(id)）；匿名对象/实体的属性或Hashtable的键为列，
+        /// 值为相等、null、集合(in)或SqlConditBuild条件；列名_array 为该列的集合；单据的 id（Dh_Syd_1）、单据 id 的集合（idList）
+        /// 在以 id_bill 连到单据的表（明细、收款，entity 有 id_bill）是 id_bill，在单据表是 id
         /// </summary>
-        private static string Where(object param, DynamicParameters args, ICollection<string> skip = null)
+        private static string Where(object param, DynamicParameters args, ICollection<string> skip = null, Type entity = null)
         {
             if (param == null)
             {
@@ -429,7 +431,7 @@ namespace DAL
             }
             if (param is string)
             {
-                return (string)param;
+                return Regex.IsMatch((string)param, @"^[\w-]+$") ? Where(new { id = param }, args) : (string)param;
             }
             List<KeyValuePair<string, object>> pairs = new List<KeyValuePair<string, object>>();
             if (param is IDictionary)
@@ -455,6 +457,10 @@ namespace DAL
             {
                 string column = pairs[i].Key;
                 object value = pairs[i].Value;
+                if (column == "Dh_Syd_1" || column == "idList")
+                {
+                    column = entity != null && entity.GetProperty("id_bill") != null ? "id_bill" : "id";
+                }
                 string name = "w" + i + "_" + Regex.Replace(column, @"\W", "_");
                 if (value is SqlTextCondition)
                 {
@@ -489,7 +495,7 @@ namespace DAL
                 }
                 else if (value is IEnumerable && !(value is string))
                 {
-                    conditions.Add(column + " in @" + name);
+                    conditions.Add(Regex.Replace(column, "_array$", "") + " in @" + name);
                     args.Add(name, value);
                 }
                 else
