@@ -163,6 +163,42 @@ namespace Pos.Tests
             Assert.True(printed.Success, string.Join(";", printed.Message));
         }
 
+        [Fact]
+        public void Table_order_shows_the_dishes_of_the_table_bill()
+        {
+            string dataDir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dataDir);
+            //后台记着的桌台单：单头、两道菜
+            File.WriteAllText(Path.Combine(dataDir, "td_pos.json"), new JArray(new JObject
+            {
+                ["id"] = "t1",
+                ["nlast"] = 1,
+                ["head"] = JObject.FromObject(new { id = "t1", dh = "0001D0001", id_table = "T01", flag_type = 1, rq = Now, je_ys = 50, id_hy = "", id_jbr = "" }),
+                ["body"] = JArray.FromObject(new[]
+                {
+                    new { id = "l1", id_bill = "t1", xh = 1, sort_id = 1, id_shopsp = "p1", id_sp = "p1", sl = 1, dj = 28, dj_ls = 28, je = 28, je_ys = 28 },
+                    new { id = "l2", id_bill = "t1", xh = 2, sort_id = 2, id_shopsp = "p2", id_sp = "p2", sl = 1, dj = 22, dj_ls = 22, je = 22, je_ys = 22 }
+                }),
+                ["sks"] = new JArray()
+            }).ToString());
+            using (StandIn standIn = new StandIn(dataDir))
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                using (FrmTableOrder frm = new FrmTableOrder())
+                using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    //桌台页点开一张占用的桌台
+                    frm.BindData(new Tb_Dinnertable_Query { id = "T01", mc = "A1", rs = 4, dinnerrs = 2, id_bill = "t1", rq_dinner = DateTime.Now, flag_state = 2 });
+                    Control cart = Find(frm, "flpCart");
+                    Ui.Pump(() => cart.Controls.Cast<Control>().Count(r => r.Visible) == 2);
+
+                    Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, cart.Controls.Cast<Control>().Where(r => r.Visible).Select(r => Find(r, "ctl1").Text));
+                    Assert.False(Find(frm, "NotLine").Visible);    //“当前还没有点餐哦”不再盖住明细
+                }
+            }
+        }
+
         #region 帮助
 
         private static Control Find(Control parent, string name)

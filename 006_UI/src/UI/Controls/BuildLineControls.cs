@@ -633,6 +633,10 @@ namespace UI
                 Control lineNumlbl = parent.Controls.Find("linenum", true).FirstOrDefault();
                 if (lineNumlbl != null && selected != null)
                     lineNumlbl.Text = selected.sl.ToString();
+                //有明细时隐藏“还没有点餐”的提示（不重新计算合计时也一样）
+                Control NotLine = parent.Controls.Find("NotLine", true).FirstOrDefault();
+                if (NotLine != null)
+                    NotLine.Visible = lines.Count == 0;
             }
 
             if (cutTotal)
