@@ -9,7 +9,7 @@ namespace Model
     public class CpxshzModel
     {
         [Property("序号", 60, DataGridViewContentAlignment.MiddleCenter)]
-        public int xh { get; set; }
+        public object xh { get; set; } // 序号（int）；合计行由 FrmReport 写入“合计”
         [Property("编码", 120)]
         public string bm { get; set; }
         [Property("名称", 160)]

@@ -10,7 +10,7 @@ namespace Model
     public class SybbModel
     {
         [Property("序号", 60, DataGridViewContentAlignment.MiddleCenter)]
-        public int xh { get; set; }
+        public object xh { get; set; } // 序号（int）；合计行由 FrmReport 写入“合计”
         [Property("日期", 160)]
         public DateTime rq_create { get; set; }
         [Property("收银员", 100)]

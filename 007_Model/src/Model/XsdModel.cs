@@ -8,7 +8,7 @@ namespace Model
     public class XsdModel
     {
         [Property("序号", 60, DataGridViewContentAlignment.MiddleCenter)]
-        public int xh { get; set; }
+        public object xh { get; set; } // 序号（int）；合计行由 FrmReport 写入“合计”
         [Property("单号", 200)]
         public string dh { get; set; }
         [Property("日期", 160)]

@@ -8,7 +8,7 @@ namespace Model
     public class XsrbbModel
     {
         [Property("序号", 60, DataGridViewContentAlignment.MiddleCenter)]
-        public int xh { get; set; }
+        public object xh { get; set; } // 序号（int）；合计行由 FrmReport 写入“合计”
         [Property("日期", 120)]
         public string rq { get; set; }
         [Property("明细金额", 100, DataGridViewContentAlignment.MiddleRight)]

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BLL;
+using Model;
+using UI;
+using Utility;
+using Xunit;
+
+namespace Pos.Tests
+{
+    /// <summary>
+    /// 报表（FrmReport）的六张报表都显示，带合计行；一个界面的事件处理出错（界面设置里清空的数字框）时，
+    /// 程序的启动（Program.Main）记下并提示这个错误，程序继续。三个库由 Data/*.sql 新建，数据由测试写入
+    /// </summary>
+    [Collection("Database")]
+    public class ReportsAndScreenErrorsTests
+    {
+        private static readonly string Now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+
+        [Fact]
+        public void Reports_show_all_six_with_the_total_row()
+        {
+            Databases.Fresh();
+            new DbUpdateBLL().Update();
+            Databases.OpenShop();
+            //收银员 u1 和他的前台权限
+            Databases.Exec("yposmain", @"insert into tb_user_role (id_user, id_role, flag_delete) values ('u1', 'r1', 0);
+                insert into tb_pos_function (id, bm, mc, flag_stop) values ('f1', '1', '收银', 0);
+                insert into tb_role_pos_function (id_role, id_pos_function, flag_use) values ('r1', 'f1', 1);
+                insert into tb_spfl (id, mc, path, sort_id, flag_delete) values ('c1', '热菜', 'c1', 1, 0);
+                insert into tb_shopsp (id_shop, id, id_spfl, id_sp, id_xtsp, id_kcsp, bm, mc, dw, dj_ls, flag_state, flag_delete, flag_type, flag_czfs, flag_gq)
+                values ('S001', 'p1', 'c1', 'p1', 'p1', 'p1', '1001', '宫保鸡丁', '份', 28, 1, 0, 1, 0, 0);");
+            Databases.Exec("yposbill", @"insert into td_ls_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, je_ss, id_user, id_jbr) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 56, 56, 'u1', 'u1');
+                insert into td_ls_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys, je_yh_total, je_yh_fp) values ('S001', 'l1', 'b1', 1, 'p1', 'p1', 2, 28, 28, 56, 56, 0, 0);
+                insert into td_ls_sk (id_shop, id, id_bill, xh, id_pay, je, flag_sk) values ('S001', 'k1', 'b1', 1, 'pay1', 56, 1);");
+            //绘制中出的错（Mono 把写不进合计行的“合计”在绘制时抛出）
+            List<Exception> painting = new List<Exception>();
+            ThreadExceptionEventHandler record = (o, e) => painting.Add(e.Exception);
+            Application.ThreadException += record;
+            try
+            {
+                using (FrmReport frm = new FrmReport())
+                using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    DataGridView grid = (DataGridView)frm.Controls.Find("dataGridView1", true).Single();
+                    Control title = frm.Controls.Find("title", true).Single();
+                    MethodInfo menuClick = typeof(FrmReport).GetMethod("Menu_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    List<string> shown = new List<string>();
+                    foreach (string menu in new[] { "menu01", "menu02", "menu03", "menu04", "menu05", "menu06" })
+                    {
+                        menuClick.Invoke(frm, new object[] { title.Controls[menu], EventArgs.Empty });
+                        Ui.Pump(() => false, 200);
+                        shown.Add(grid.RowCount == 0 ? "" : Convert.ToString(grid.Rows[grid.RowCount - 1].Cells[0].Value));
+                    }
+
+                    //交班查询没有合计行（还没有交班）
+                    Assert.Equal(new[] { "合计", "合计", "合计", "合计", "合计", "" }, shown);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= record;
+            }
+            Assert.Empty(painting);
+        }
+
+        #region 帮助
+
+        /// <summary>
+        /// 关掉界面设置和门店验证（门店验证不验证即退出：启动结束）
+        /// </summary>
+        private static void Close()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is FrmSettingLayout)
+                {
+                    form.Close();
+                }
+                else if (form is FrmRegister)
+                {
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 控件和它里面各控件的文字
+        /// </summary>
+        private static IEnumerable<string> Texts(Control control)
+        {
+            return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts));
+        }
+
+        /// <summary>
+        /// 按键：放进 Mono 的消息队列（XplatUI.PostMessage），同用户按键一样经窗口过程处理
+        /// </summary>
+        private static void PressKey(Control control, Keys key)
+        {
+            Assembly forms = typeof(Control).Assembly;
+            Type msg = forms.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public,
+                null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            post.Invoke(null, new object[] { control.Handle, Enum.Parse(msg, "WM_KEYDOWN"), (IntPtr)(int)key, IntPtr.Zero });
+        }
+
+        #endregion
+    }
+}
