@@ -70,6 +70,61 @@ namespace Pos.Tests
             Assert.Empty(painting);
         }
 
+        [Fact]
+        public void Error_in_a_screen_handler_is_shown_and_the_program_goes_on()
+        {
+            foreach (string name in new[] { "yposmain", "yposbill", "poslite" })
+            {
+                File.Delete(Path.Combine(Databases.Dir, name + ".db"));
+                Databases.Exec(name, File.ReadAllText(Path.Combine(Databases.Dir, name + ".sql")));
+            }
+            BaseBLL._id_shop = null;
+            BaseBLL._id_masteruser = null;
+            string parseError = null;
+            try
+            {
+                int.Parse("");
+            }
+            catch (FormatException e)
+            {
+                parseError = e.Message;
+            }
+            List<string> shown = new List<string>();
+            bool screensOpen = false;
+            using (StandIn standIn = new StandIn())
+            {
+                File.WriteAllText(PublicUtil.SettingIni, "[Url]\r\nSSOUrl=" + standIn.Url + "\r\nApiywUrl=" + standIn.Url + "\r\n");
+                //启动停在门店验证（新装的店）；其间打开界面设置，清空“横向菜品数”（用户按退格）
+                using (Answer.When<FrmRegister>(f =>
+                {
+                    FrmSettingLayout layout = new FrmSettingLayout();
+                    layout.Show();
+                    TextBox xcount = (TextBox)layout.Controls.Find("lbldc_xcount", true).Single();
+                    xcount.Focus();
+                    xcount.SelectAll();
+                    PressKey(xcount, Keys.Back);
+                }))
+                using (Answer.When<Messages>(m =>
+                {
+                    shown.AddRange(m.Controls.Cast<Control>().SelectMany(Texts));
+                    screensOpen = Application.OpenForms.OfType<FrmSettingLayout>().Any(f => f.Visible) && Application.OpenForms.OfType<FrmRegister>().Any(f => f.Visible);
+                    m.DialogResult = DialogResult.OK;
+                    Close();
+                }))
+                using (System.Windows.Forms.Timer stop = new System.Windows.Forms.Timer { Interval = 20000 })
+                {
+                    stop.Tick += (o, e) => Close();    //提示一直没有出来时也结束启动
+                    stop.Start();
+                    typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                }
+                Application.ThreadException -= Program.OnThreadException;
+                File.Delete(PublicUtil.SettingIni);
+            }
+
+            Assert.Contains(parseError, shown);
+            Assert.True(screensOpen, "提示时界面设置和门店验证都还开着");
+        }
+
         #region 帮助
 
         /// <summary>

@@ -7,6 +7,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Utility;
 
@@ -23,6 +24,7 @@ namespace UI
             ConfigureLog();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += OnThreadException;
             try
             {
                 Log.Info("程序启动");
@@ -35,6 +37,18 @@ namespace UI
                 {
                     m.ShowDialog();
                 }
+            }
+        }
+
+        /// <summary>
+        /// 界面线程上未处理的异常（窗体事件处理中的错误）：记日志、提示，程序继续
+        /// </summary>
+        public static void OnThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            Log.Error("未处理的异常" + e.Exception.Message + e.Exception.StackTrace);
+            using (Messages m = new Messages(e.Exception.Message, true))
+            {
+                m.ShowDialog();
             }
         }
 
