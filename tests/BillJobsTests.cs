@@ -1,0 +1,219 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BLL;
+using Model;
+using Newtonsoft.Json.Linq;
+using UI;
+using Utility;
+using Xunit;
+
+namespace Pos.Tests
+{
+    /// <summary>
+    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut），
+    /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单，预结单查到桌台，
+    /// 桌台点单（FrmTableOrder）显示桌台单的菜。三个库由 Data/*.sql 新建、经 DbUpdateBLL 升级，数据由测试写入，
+    /// 经窗体自己的处理或它调用的 BLL 办事
+    /// </summary>
+    [Collection("Database")]
+    public class BillJobsTests
+    {
+        private static readonly string Now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+
+        public BillJobsTests()
+        {
+            Databases.Fresh();
+            new DbUpdateBLL().Update();
+            Databases.OpenShop();
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, mc, path, sort_id, flag_delete) values ('c1', '热菜', 'c1', 1, 0);
+                insert into tb_shopsp (id_shop, id, id_spfl, id_sp, id_xtsp, id_kcsp, bm, mc, dw, dj_ls, flag_state, flag_delete, flag_type, flag_czfs, flag_gq)
+                values ('S001', 'p1', 'c1', 'p1', 'p1', 'p1', '1001', '宫保鸡丁', '份', 28, 1, 0, 1, 0, 0),
+                       ('S001', 'p2', 'c1', 'p2', 'p2', 'p2', '1002', '鱼香肉丝', '份', 22, 1, 0, 1, 0, 0);
+                insert into tb_dinnerarea (id, mc, sort_id, flag_delete, flag_stop) values ('a1', '大厅', 1, 0, 0);
+                insert into tb_dinnertable (id_masteruser, id, mc, rs, id_area, id_shop, sort_id, flag_delete, flag_stop) values ('M001', 'T01', 'A1', 4, 'a1', 'S001', 1, 0, 0);");
+            //Mono 把异步回调（DoWorkAsync 的 BackgroundWorker）送到一个静态控件所在的线程：换成本线程上的控件
+            new WindowsFormsSynchronizationContext().Dispose();
+            FieldInfo invoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (invoke != null)
+            {
+                Control control = new Control();
+                IntPtr handle = control.Handle;
+                invoke.SetValue(null, control);
+            }
+        }
+
+        [Fact]
+        public void Held_order_of_a_dish_without_taste_is_shown_for_taking_back()
+        {
+            Line dish = new Line { xh = 1, id_shopsp = "p2", id_sp = "p2", mc = "鱼香肉丝", sl = 1, dj = 22, dj_ls = 22, je = 22, je_ys = 22 };    //没选口味：taste 为 null
+            Assert.True(new Td_Ls_Gd_1BLL().Save(new List<Line> { dish }, null, "A001", 1, "").Success);
+
+            using (FrmOrderGd frm = new FrmOrderGd())
+            using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+            {
+                frm.Show();    //打开即是第一张待结单的明细
+                Ui.Pump(() => false, 300);
+
+                Assert.Equal("1.00", Find(frm, "body02").Text);
+                Assert.Equal("¥22.00", Find(frm, "body03").Text);
+            }
+        }
+
+        [Fact]
+        public void Table_turn_reads_the_dish_of_a_line_by_its_id()
+        {
+            //FrmTableTurn 按明细的 id_sp 取菜品：GetItem(data.id_sp)
+            Assert.Equal("鱼香肉丝", new Tb_ShopspBLL().GetItem("p2")?.mc);
+        }
+
+        [Fact]
+        public void Recheckout_brings_the_dishes_of_the_bill_back_to_the_order_screen()
+        {
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, paihao, je_ys, id_user) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 'A002', 50, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values
+                    ('S001', 'l1', 'b1', 1, 'p1', 'p1', 1, 28, 28, 28, 28), ('S001', 'l2', 'b1', 2, 'p2', 'p2', 1, 22, 22, 22, 22);");
+            using (FrmOrder frm = new FrmOrder())
+            using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                frm.ReCheckOut(new Td_Ls_1c { id = "b1", dh = "D1", flag_type = 1, paihao = "A002" });
+                Ui.Pump(() => false, 300);
+
+                Control[] rows = Find(frm, "flpCart").Controls.Cast<Control>().Where(r => r.Visible).ToArray();
+                Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, rows.Select(r => Find(r, "ctl1").Text));
+            }
+        }
+
+        [Fact]
+        public void Bill_reupload_sends_the_chosen_bills_with_their_lines_and_payments()
+        {
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values
+                    ('S001', 'b1', 'D1', '" + Now + "', '" + Now + "', 'LS010', 1, 28, 'u1'), ('S001', 'b2', 'D2', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values
+                    ('S001', 'l1', 'b1', 1, 'p1', 'p1', 1, 28, 28, 28, 28), ('S001', 'l2', 'b2', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_ls_skc (id_shop, id, id_bill, xh, id_pay, je, flag_sk) values ('S001', 'k1', 'b1', 1, 'pay1', 28, 1), ('S001', 'k2', 'b2', 1, 'pay1', 22, 1);");
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+
+                BaseResult sent = new Td_Ls_1cBLL().BillReUploadByAPI(new List<string> { "b1" });    //单据重传勾选了 D1
+
+                Assert.True(sent.Success, string.Join(";", sent.Message));
+                JObject bill = JArray.Parse((string)JArray.Parse(standIn.Requests("/lsservice/AddMTdLs")).Single()["form"]["json_data"]).Cast<JObject>().Single();
+                Assert.Equal("D1", (string)bill["ls1"]["dh"]);
+                Assert.Equal("l1", (string)bill["ls2"].Single()["id"]);
+                Assert.Equal("k1", (string)bill["ls3"].Single()["id"]);
+            }
+        }
+
+        [Fact]
+        public void Payment_exceptions_list_the_scan_payment_that_the_gateway_reports_paid()
+        {
+            //扫码付款时没等到结果的单据：留在 td_pos_*，记在 ts_exception；后来顾客的付款到了网关
+            Databases.Exec("yposbill", @"insert into td_pos_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'e1', 'D9', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_pos_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'e1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_pos_sk (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay) values ('S001', 'k1', 'e1', 1, 'pay2', 22, 1, 'PAY0001');
+                insert into ts_exception (id, id_bill, dh, flag_type, flag_solved, rq_create) values ('x1', 'e1', 'D9', 0, 0, '" + Now + "');");
+            Databases.Exec("yposmain", "insert into tb_pay_config (id_shop, flag_type, parmcode, parmvalue) values ('S001', 5, 'pay_wx_mch_id_child', '1900000001');");
+            using (StandIn standIn = new StandIn())
+            {
+                File.WriteAllText(PublicUtil.SettingIni, "[Url]\r\nUnifiedPayUrl=" + standIn.PayUrl + "\r\n");
+                try
+                {
+                    standIn.MarkPaid("PAY0001");
+                    using (FrmException frm = new FrmException())
+                    using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                    {
+                        frm.Show();
+                        Ui.Pump(() => Find(frm, "label1").Text.Contains("（1）"));
+
+                        Assert.Contains(Texts(Find(frm, "body")), t => t.Contains("鱼香肉丝"));
+                    }
+                    JObject query = JArray.Parse(standIn.Requests("/pay/gateway")).Cast<JObject>().Single();
+                    Assert.Equal("orderquery", (string)query["form"]["method"]);
+                    Assert.Equal("PAY0001", (string)query["form"]["transaction_id"]);
+                }
+                finally
+                {
+                    File.Delete(PublicUtil.SettingIni);
+                }
+            }
+        }
+
+        [Fact]
+        public void Prebill_of_a_table_order_is_printed()
+        {
+            //预结单模板（200）印牌号一栏，打到 PDF 打印机
+            Databases.Exec("yposmain", "update ts_print_template set attribute = '"
+                + JsonConvert.SerializeObject(new[] { new TemplateAttribute { Field = "head", Text = "预结单", FontSize = 12, StringAlignment = "1" }, new TemplateAttribute { Field = "paihao" } })
+                + "', style = '1', printname = 'PDF', count = 1 where id = '200';");
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { id = "t1", dh = "0001D0001", id_table = "T01", paihao = "A1", flag_type = 1, rq = Now, je_mxtotal = 22, je_ys = 22 } },
+                { "_lines", new List<Line> { new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 } } }
+            };
+
+            BaseResult printed = new PrinterBLL().Print_Yjd(ht);    //桌台单上的“打预结单”：牌号一栏按 id_table 查桌台
+
+            Assert.True(printed.Success, string.Join(";", printed.Message));
+        }
+
+        [Fact]
+        public void Table_order_shows_the_dishes_of_the_table_bill()
+        {
+            string dataDir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dataDir);
+            //后台记着的桌台单：单头、两道菜
+            File.WriteAllText(Path.Combine(dataDir, "td_pos.json"), new JArray(new JObject
+            {
+                ["id"] = "t1",
+                ["nlast"] = 1,
+                ["head"] = JObject.FromObject(new { id = "t1", dh = "0001D0001", id_table = "T01", flag_type = 1, rq = Now, je_ys = 50, id_hy = "", id_jbr = "" }),
+                ["body"] = JArray.FromObject(new[]
+                {
+                    new { id = "l1", id_bill = "t1", xh = 1, sort_id = 1, id_shopsp = "p1", id_sp = "p1", sl = 1, dj = 28, dj_ls = 28, je = 28, je_ys = 28 },
+                    new { id = "l2", id_bill = "t1", xh = 2, sort_id = 2, id_shopsp = "p2", id_sp = "p2", sl = 1, dj = 22, dj_ls = 22, je = 22, je_ys = 22 }
+                }),
+                ["sks"] = new JArray()
+            }).ToString());
+            using (StandIn standIn = new StandIn(dataDir))
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                using (FrmTableOrder frm = new FrmTableOrder())
+                using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    //桌台页点开一张占用的桌台
+                    frm.BindData(new Tb_Dinnertable_Query { id = "T01", mc = "A1", rs = 4, dinnerrs = 2, id_bill = "t1", rq_dinner = DateTime.Now, flag_state = 2 });
+                    Control cart = Find(frm, "flpCart");
+                    Ui.Pump(() => cart.Controls.Cast<Control>().Count(r => r.Visible) == 2);
+
+                    Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, cart.Controls.Cast<Control>().Where(r => r.Visible).Select(r => Find(r, "ctl1").Text));
+                    Assert.False(Find(frm, "NotLine").Visible);    //“当前还没有点餐哦”不再盖住明细
+                }
+            }
+        }
+
+        #region 帮助
+
+        private static Control Find(Control parent, string name)
+        {
+            return parent.Controls.Find(name, true).First();
+        }
+
+        /// <summary>
+        /// 控件和它里面各控件的文字
+        /// </summary>
+        private static IEnumerable<string> Texts(Control control)
+        {
+            return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts));
+        }
+
+        #endregion
+    }
+}
