@@ -11,9 +11,9 @@ namespace Utility.Properties
         private static readonly Dictionary<string, Bitmap> _images = new Dictionary<string, Bitmap>();
 
         /// <summary>
-        /// 取（首次生成）一张空白占位图
+        /// 取（首次生成）一张空白占位图；button 处是按钮的蓝底（图上的按钮是白字）
         /// </summary>
-        private static Bitmap Blank(string name, int width, int height, Color color)
+        private static Bitmap Blank(string name, int width, int height, Color color, Rectangle button = default(Rectangle))
         {
             lock (_images)
             {
@@ -21,8 +21,10 @@ namespace Utility.Properties
                 {
                     bmp = new Bitmap(width, height);
                     using (Graphics g = Graphics.FromImage(bmp))
+                    using (SolidBrush blue = new SolidBrush(Color.FromArgb(43, 143, 255)))
                     {
                         g.Clear(color);
+                        g.FillRectangle(blue, button);
                     }
                     _images[name] = bmp;
                 }
@@ -72,17 +74,17 @@ namespace Utility.Properties
 
         internal static Bitmap messagebox
         {
-            get { return Blank("messagebox", 372, 275, Color.White); }
+            get { return Blank("messagebox", 372, 275, Color.White, new Rectangle(186, 212, 176, 63)); }
         }
 
         internal static Bitmap messagebox_multi
         {
-            get { return Blank("messagebox_multi", 372, 275, Color.White); }
+            get { return Blank("messagebox_multi", 372, 275, Color.White, new Rectangle(248, 212, 114, 63)); }
         }
 
         internal static Bitmap messageboxone
         {
-            get { return Blank("messageboxone", 372, 275, Color.White); }
+            get { return Blank("messageboxone", 372, 275, Color.White, new Rectangle(10, 212, 352, 63)); }
         }
 
         internal static Bitmap messagetips

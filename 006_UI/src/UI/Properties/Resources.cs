@@ -4,7 +4,7 @@ namespace UI.Properties
 {
     /// <summary>
     /// 资源图片：原图没有随代码交付，这里是空白占位图（透明）。
-    /// 图上带着按钮外观的几张（门店验证、登录按钮，关闭、键盘图标）和桌台底图（空闲、占用、待清台、选中，
+    /// 图上带着按钮外观的几张（门店验证、登录、下单按钮，关闭、键盘图标，单据抬头）和桌台底图（空闲、占用、待清台、选中，
     /// 上面是白字）填了底色，才看得见。
     /// 和资源生成的类一样，每次取都是一张新图
     /// </summary>
@@ -43,7 +43,7 @@ namespace UI.Properties
 
         internal static Bitmap bill_head
         {
-            get { return Blank(); }
+            get { return Blank(310, 76, Color.FromArgb(43, 143, 255)); }
         }
 
         internal static Bitmap btn_border_xs
@@ -163,7 +163,7 @@ namespace UI.Properties
 
         internal static Bitmap btn_xiadan
         {
-            get { return Blank(); }
+            get { return Blank(290, 54, Color.FromArgb(43, 143, 255)); }
         }
 
         internal static Bitmap btn_yclx1
