@@ -195,6 +195,7 @@ namespace Pos.Tests
 
                     Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, cart.Controls.Cast<Control>().Where(r => r.Visible).Select(r => Find(r, "ctl1").Text));
                     Assert.False(Find(frm, "NotLine").Visible);    //“当前还没有点餐哦”不再盖住明细
+                    Assert.Equal("50.00", Find(frm, "lblAmountTotal").Text);    //结账按钮上的合计
                 }
             }
         }

@@ -451,7 +451,7 @@ namespace UI
         /// <param name="pagesize">每页行数</param>
         /// <param name="pageindex">当前页</param>
         /// <param name="line">要选中的行；为空时保持原来选中的行</param>
-        /// <param name="cutTotal">是否重新计算合计（Statistical）</param>
+        /// <param name="cutTotal">调用方传的是否重算合计；桌台点单（FrmTableOrder、FrmTableQc 传 false）也显示合计，合计每次都按明细重算</param>
         /// <param name="flag_type">1堂食 2外带（外带计打包费）</param>
         /// <param name="editTake">等叫选择：每行显示勾选框</param>
         /// <param name="editQc">起菜选择：只有等叫的行显示勾选框</param>
@@ -633,14 +633,9 @@ namespace UI
                 Control lineNumlbl = parent.Controls.Find("linenum", true).FirstOrDefault();
                 if (lineNumlbl != null && selected != null)
                     lineNumlbl.Text = selected.sl.ToString();
-                //有明细时隐藏“还没有点餐”的提示（不重新计算合计时也一样）
-                Control NotLine = parent.Controls.Find("NotLine", true).FirstOrDefault();
-                if (NotLine != null)
-                    NotLine.Visible = lines.Count == 0;
             }
 
-            if (cutTotal)
-                Statistical(container, lines, flag_type);
+            Statistical(container, lines, flag_type);
         }
 
         void Line_MouseClick(object sender, MouseEventArgs e)
