@@ -91,8 +91,7 @@ namespace Pos.Tests
                 insert into td_ls_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys, je_yh_total, je_yh_fp) values
                     ('s1', 'l1', 'b1', 1, 'p1', 'p1', 2, 28, 28, 56, 56, 0, 0), ('s1', 'l2', 'b1', 2, 'p2', 'p2', 1, 22, 22, 22, 22, 0, 0),
                     ('s1', 'l3', 'b2', 1, 'p1', 'p1', -1, 28, 28, -28, -28, 0, 0), ('s1', 'l0', 'b0', 1, 'p2', 'p2', 5, 22, 22, 110, 110, 0, 0);");
-            //合计行的首列是 int 的序号：.NET 的 DataGridView 把写不进去的“合计”交给 DataError（窗体不理会），
-            //Mono 在绘制时抛出 ArgumentException、不处理就关掉窗体。这里只记下，不让它关窗体
+            //界面线程上的异常（如绘制合计行时）记下，不让它关窗体：不应有
             List<Exception> painting = new List<Exception>();
             ThreadExceptionEventHandler record = (o, e) => painting.Add(e.Exception);
             Application.ThreadException += record;
@@ -113,7 +112,7 @@ namespace Pos.Tests
             {
                 Application.ThreadException -= record;
             }
-            Assert.All(painting, e => Assert.IsType<ArgumentException>(e));
+            Assert.Empty(painting);
         }
 
         [Fact]

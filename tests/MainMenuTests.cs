@@ -52,7 +52,7 @@ namespace Pos.Tests
         [Fact]
         public void Menu_buttons_open_their_screens_and_a_refused_right_asks_for_a_grant()
         {
-            //报表合计行把“合计”写进 int 列：Mono 在绘制时抛 ArgumentException（.NET 交给窗体不理会的 DataError），只记下
+            //界面线程上的异常（如报表绘制合计行时）记下：不应有
             List<Exception> painting = new List<Exception>();
             ThreadExceptionEventHandler record = (o, e) => painting.Add(e.Exception);
             Application.ThreadException += record;
@@ -74,7 +74,7 @@ namespace Pos.Tests
                 Assert.Equal(1, grant.Count);
             }
             Application.ThreadException -= record;
-            Assert.All(painting, e => Assert.IsType<ArgumentException>(e));
+            Assert.Empty(painting);
         }
 
         /// <summary>
