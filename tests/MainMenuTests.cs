@@ -47,6 +47,11 @@ namespace Pos.Tests
             BaseBLL._id_shop = null;
             BaseBLL._id_masteruser = null;
             LogonModel.user = new Tb_User { id = "u1", name = "张三" };
+            //NavbarController 记着的页面随上一个主窗体释放了：清掉，重新建
+            foreach (FieldInfo field in typeof(NavbarController).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                field.SetValue(null, null);
+            }
         }
 
         [Fact]
@@ -77,6 +82,30 @@ namespace Pos.Tests
             Assert.Empty(painting);
         }
 
+        [Fact]
+        public void A_settings_page_left_through_the_menu_comes_back_with_its_return_to_the_list()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                Ui.Pump(() => false, 300);
+                Click(main, "FrmSetting");
+                Click(main, "FrmTable");
+                Form list = Click(main, "FrmSetting");
+                Assert.Single(list.Controls.Find("关于我们", true));    //设置列表切回来还是原样，没有再建一遍
+
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list.Controls.Find("关于我们", true)[0], new object[] { EventArgs.Empty });
+                Form about = (Form)main.mainBody.Controls[0];
+                Control back = about.Controls.Find("btnExit", true).Single();
+                IntPtr window = back.Handle;
+                Click(main, "FrmTable");
+                Assert.Same(about, Click(main, "FrmSetting"));
+                Assert.Equal(window, back.Handle);    //返回还是原来那个窗口（Mono 重建的压在标题下面）
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(back, new object[] { EventArgs.Empty });
+                Assert.IsType<FrmSetting>(main.mainBody.Controls[0]);
+            }
+        }
+
         /// <summary>
         /// 在菜单按钮（flpMenu 里以页面命名的 Label）上按下鼠标，返回主体里显示的页面
         /// </summary>
@@ -85,7 +114,7 @@ namespace Pos.Tests
             Control menu = main.Controls.Find("flpMenu", true).Single().Controls[code];
             typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             Ui.Pump(() => false, 300);
-            return main.mainBody.Controls.OfType<Form>().Single();
+            return (Form)main.mainBody.Controls[0];    //显示的页面在最前
         }
 
         private static void Exec(string db, string sql)

@@ -83,7 +83,7 @@ namespace Pos.Tests
                     Control item = frm.Controls.Find("快捷键设置", true).Single();
                     Raise(item, "OnClick", EventArgs.Empty);
 
-                    Assert.IsType<FrmSettingShortcuts>(main.mainBody.Controls.OfType<Form>().Single());
+                    Assert.IsType<FrmSettingShortcuts>(main.mainBody.Controls[0]);
                 }
             }
             finally

@@ -193,8 +193,9 @@ namespace UI
 
         #region 嵌入显示
         /// <summary>
-        /// 把窗体嵌入面板显示（主窗体的内容区）。面板里原来的窗体移出但不释放：
-        /// 各页面的实例由 NavbarController 保存，切回时再放进来
+        /// 把窗体嵌入面板显示（主窗体的内容区）。面板里原来的窗体隐藏但不移出、不释放：
+        /// 各页面的实例由 NavbarController 保存，切回时再显示（Mono 下把已有句柄的窗体重新放进面板会重建句柄、
+        /// 再次触发 Load，子控件叠放次序颠倒，旧窗口残留）
         /// </summary>
         /// <param name="panel"></param>
         /// <param name="form"></param>
@@ -202,7 +203,7 @@ namespace UI
         {
             foreach (Form old in panel.Controls.OfType<Form>().Where(t => t != form).ToList())
             {
-                panel.Controls.Remove(old);
+                old.Hide();
             }
             if (!panel.Controls.Contains(form))
             {
