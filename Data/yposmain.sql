@@ -53,6 +53,10 @@ create table ts_key (
     key_name varchar,
     sort_id int
 );
+-- Shortcuts (快捷键设置): shipped rows, one for each function of the main window's menu, named and
+-- ordered as FrmMain shows them, with no key ("无").
+insert into ts_key (id, mc, key_name, sort_id)
+values ('1', '桌台', '无', 1), ('2', '点餐', '无', 2), ('3', '订单', '无', 3), ('4', '估清', '无', 4), ('5', '会员', '无', 5), ('6', '报表', '无', 6), ('7', '设置', '无', 7);
 
 create table tb_shop (
     id varchar primary key,

@@ -97,6 +97,41 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Shortcut_page_lists_the_main_menu_saves_a_key_and_refuses_a_repeated_one()
+        {
+            List<string> said = new List<string>();
+            try
+            {
+                using (FrmMain main = new FrmMain())    //保存后返回设置列表，经主窗体
+                using (FrmSettingShortcuts frm = new FrmSettingShortcuts())
+                using (Answer answer = Answer.When<Messages>(f => { said.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.DialogResult = DialogResult.OK; }))
+                {
+                    frm.Show();
+                    List<Control> rows = Find(frm, "container").Controls.Cast<Control>().Skip(1).Where(r => r.Visible).ToList();
+                    Func<int, TextBox> key = i => rows[i].Controls.Find("body03", true).OfType<TextBox>().Single();
+                    Assert.Equal(new[] { "桌台 无", "点餐 无", "订单 无", "估清 无", "会员 无", "报表 无", "设置 无" }, rows.Select((r, i) => r.Controls["body02"].Text + " " + key(i).Text));
+
+                    Call(frm, "BodyText_KeyClick", key(0), new KeyEventArgs(Keys.F2));
+                    Call(frm, "BodyText_KeyClick", key(6), new KeyEventArgs(Keys.F2));
+                    Raise(Find(frm, "btnSave"), "OnClick", EventArgs.Empty);
+                    Assert.Contains("快捷键重复:F2", said.Single());    //同一个键给了两个功能：不存
+
+                    Call(frm, "BodyText_KeyClick", key(6), new KeyEventArgs(Keys.F3));
+                    Raise(Find(frm, "btnSave"), "OnClick", EventArgs.Empty);
+                    Ui.Pump(() => answer.Count == 2);
+                }
+                Assert.Equal(new[] { "桌台 F2", "点餐 无", "订单 无", "估清 无", "会员 无", "报表 无", "设置 F3" }, new Ts_KeyBLL().Get().OrderBy(t => t.sort_id).Select(t => t.mc + " " + t.key_name));
+            }
+            finally
+            {
+                foreach (FieldInfo field in typeof(NavbarController).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    field.SetValue(null, null);
+                }
+            }
+        }
+
+        [Fact]
         public void System_language_pack_of_the_back_office_translates_the_menu()
         {
             //语言包文件：程序写、读的都是 BaseDirectory + "Files\\<id>.xlsx"（Mono 下不预载 libiomap.so 时就是这个文件名）

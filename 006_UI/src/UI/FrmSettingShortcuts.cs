@@ -213,7 +213,7 @@ namespace UI
         private void FrmShortcuts_Load(object sender, EventArgs e)
         {
             var list = new Ts_KeyBLL().Get().OrderBy(t => t.sort_id).ToList();
-            _bodysize = list.Count - 1;
+            _bodysize = list.Count;
             container.Width = container.ClientSize.Width;
             BuildBody(container);//构建列表
             container.AutoScroll = true;
