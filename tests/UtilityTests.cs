@@ -1,7 +1,10 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Utility;
 using Xunit;
 
@@ -86,6 +89,35 @@ namespace Pos.Tests
             Assert.Equal(-2.35m, (-2.345m).Digit(2));
             Assert.Equal(3.46m, 3.456m.Digit());          // 不传位数：至多两位
             Assert.Equal(2.34m, 2.349m.Digit(2, false));  // 不四舍五入：截断
+        }
+
+        [Fact]
+        public void SystemUtil_Restart_starts_the_program_again_in_its_folder()
+        {
+            //程序：再次启动时（带参数）写下参数和工作目录就退出，否则调 Restart（它结束自己）
+            string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            string exe = Path.Combine(dir, "restart.exe"), said = Path.Combine(dir, "restart.txt");
+            CompilerResults built = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(new[] { Path.Combine(dir, "Pos.exe") }, exe) { GenerateExecutable = true },
+                "class P { static void Main(string[] a) { if (a.Length > 0) System.IO.File.WriteAllText(\"restart.txt\", a[0] + \" \" + System.Environment.CurrentDirectory); else Utility.SystemUtil.Restart(\"again\"); } }");
+            Assert.Empty(built.Errors);
+            try
+            {
+                using (Process first = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetTempPath() }))
+                {
+                    first.WaitForExit(30000);
+                }
+                for (int i = 0; i < 150 && !File.Exists(said); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Thread.Sleep(200);
+                Assert.Equal("again " + dir, File.ReadAllText(said));
+            }
+            finally
+            {
+                File.Delete(exe);
+                File.Delete(said);
+            }
         }
     }
 }

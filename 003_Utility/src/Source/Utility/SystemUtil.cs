@@ -36,13 +36,16 @@ namespace Utility
         private static extern int RegEnumValue(int hKey, int dwIndex, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpValueName, ref int lpcbValueName, int lpReserved, int lpType, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpData, ref int lpcbData);
         public static void Restart(string param = null)
         {
+            //Mono 下当前进程是 mono 本身：把程序交给它再启动；工作目录要是程序的文件夹（给文件 Mono 起不来）
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            string exe = System.Reflection.Assembly.GetEntryAssembly().Location;
             var process = new Process
             {
                 StartInfo =
                 {
                     FileName = Process.GetCurrentProcess().MainModule.FileName,
-                    WorkingDirectory = Application.ExecutablePath,
-                    Arguments = param
+                    WorkingDirectory = mono ? Path.GetDirectoryName(exe) : Application.ExecutablePath,
+                    Arguments = mono ? "\"" + exe + "\" " + param : param
                 }
             };
             process.Start();
