@@ -31,7 +31,7 @@ namespace Pos.Tests
             //宫保鸡丁今天特价 20（所有门店、所有顾客）
             Databases.Exec("yposmain", @"insert into tb_promote (id_bill, id_billmx, yxj, day_b, day_e, time_b, time_e, weeks, days, rule_name, id_object, style, preferential, strategy,
                     result_1, id_hyfl_list, sl_billxl, flag_stop, flag_delete, rq_create)
-                values ('cx1', 'cx1-1', 1, '2020-01-01 00:00:00', '2099-12-31 00:00:00', '00:00:00', '23:59:59', '1,2,3,4,5,6,7', '', '宫保鸡丁特价', 'p1', 'dp', 'tj', 'tj',
+                values ('cx1', 'cx1-1', 1, '2020-01-01 00:00:00', '2099-12-31 00:00:00', '0000', '2359', '1,2,3,4,5,6,7', '', '宫保鸡丁特价', 'p1', 'dp', 'tj', 'tj',
                     '20', ',all,', 0, 0, 0, '2024-01-01 00:00:00');
                 insert into tb_promote_shop (id_bill, id_shop, flag_delete) values ('cx1', '0', 0);");
         }
