@@ -19,7 +19,7 @@ namespace Pos.Tests
 {
     /// <summary>
     /// 打印设置：小票设置（FrmSettingTicketNew）存结账单、预结单模板，结账、预结按它们打印；厨打设置里新增的打印机
-    /// （FrmSettingKitchenPrinter）打测试小票和单据的厨打小票。都经 CUPS 的 PDF 打印机打出、读回（同一台打印机上
+    /// （FrmSettingKitchenPrinter）打测试小票和单据的厨打小票，在线（后台下发的）厨打模板打出桌号、服务员。都经 CUPS 的 PDF 打印机打出、读回（同一台打印机上
     /// 也有别的打印，按内容认出本测试的 PDF）。每个测试用由 Data/*.sql 新建、再经 DbUpdateBLL 升级的三个库
     /// </summary>
     [Collection("Database")]
@@ -163,6 +163,38 @@ namespace Pos.Tests
                 Assert.Matches(@"宫保鸡丁\s+1\.00份", t);
                 Assert.DoesNotContain("扬州炒饭", t);
             });
+        }
+
+        [Fact]
+        public void Kitchen_ticket_of_a_table_order_on_an_online_template_names_its_table_and_waiter()
+        {
+            //后台的厨打模板（在线模板）：桌/牌号、服务员、单号各一行，再是菜品；组件都带 user_label（没改名的为空）
+            Func<string, string> line = p => "{\"blankNumber\":0,\"showLine\":false,\"components\":[{\"type\":\"text\",\"label\":\"" + p + "\",\"user_label\":\"\",\"value\":\"\",\"placeholder\":\"#{" + p + "}\",\"isShow\":true,\"width\":0,\"valueStyle\":{\"fontSize\":\"1\",\"fontWeight\":\"\",\"align\":\"left\"}}]}";
+            Func<string, string, string> column = (label, align) => "{\"label\":\"" + label + "\",\"value\":\"\",\"width\":\"50\",\"isShow\":true,\"valueStyle\":{\"fontSize\":\"1\",\"fontWeight\":\"\",\"align\":\"" + align + "\"}}";
+            string grid = "{\"blankNumber\":0,\"showLine\":false,\"components\":[{\"type\":\"gridShowChildren\",\"label\":\"菜品\",\"user_label\":\"\",\"isShow\":true,\"width\":0,\"valueStyle\":{\"fontSize\":\"1\",\"fontWeight\":\"\",\"align\":\"left\"},"
+                + "\"thead\":{\"tableRowSet\":{\"columnSet\":[" + column("品名", "left").Replace("\"value\":\"\"", "\"value\":\"品名\"") + "," + column("数量", "right").Replace("\"value\":\"\"", "\"value\":\"数量\"") + "]}},"
+                + "\"tbody\":{\"tableRowSet\":[{\"columnSet\":[" + column("flag_typecp", "left") + "," + column("flag_typesl", "right") + "]}]}}]}";
+            string attribute = "[{\"moduleId\":1,\"rows\":[" + line("paihao") + "," + line("fwy") + "," + line("dh") + "," + grid + "]}]";
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, id_father, mc, path, sort_id, flag_delete, flag_kitchen) values ('F01', '0', '热菜', '/F01/', 1, 0, 1);
+                insert into tb_dinnertable (id_masteruser, id, mc, rs, id_area, id_shop, sort_id, flag_delete, flag_stop) values ('M001', 'T01', 'A1', 4, 'a1', 'S001', 1, 0, 0);
+                insert into tb_print_template (id, id_masteruser, name, size, attribute, type, rq_create, flag_delete, nlast) values ('TPL301', 'M001', '厨打单', '80', '" + attribute + @"', 3, '2024-01-01 00:00:00', 0, 1);
+                insert into ts_local (bm, value) values ('kitchen_flag_print', '1'), ('kitchen_flag_type', ',1');
+                insert into ts_print_config (id, name, printername, printtype, printstyle, templatetype, id_spfl, id_template, sort_id, flag_delete, rq_create, flag_stop, print_count, flag_online, size, id_area, id_sps, printflorsp)
+                values ('k1', '', 'PDF', 1, 2, 1, '''F01'',', 'TPL301', 0, 0, '2024-01-01 00:00:00', 0, 1, 1, '80', '', '', 0);");
+            //桌台 A1 上服务员张三（u1）的单下单
+            string dh = "0001D" + DateTime.Now.Ticks % 1000000000;
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = dh, id_table = "T01", paihao = "A1", id_jbr = "u1", flag_type = 1, rq = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), je_ys = 28m } },
+                { "_lines", new List<Line> { new Line { id_sp = "p1", id_spfl = "F01", mc = "宫保鸡丁", dw = "份", sl = 1m, dj = 28m, je = 28m, je_ys = 28m } } },
+                { "_sks", new List<Td_Pos_Sk>() }
+            };
+
+            string ticket = Printed("订单号:" + dh.Substring(4), 1, () => new PrinterBLL().Print_Cf(ht)).Single();
+
+            Assert.Contains("桌号:A1", ticket);
+            Assert.Contains("服务员：张三", ticket);
+            Assert.Contains("宫保鸡丁", ticket);
         }
 
         #region 辅助

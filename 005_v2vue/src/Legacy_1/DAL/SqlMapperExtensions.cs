@@ -421,7 +421,7 @@ namespace DAL
         /// <summary>
         /// 条件：字符串原样，只是一个值（没有空格、运算符）时为 id（GetItem(id)）；匿名对象/实体的属性或Hashtable的键为列，
         /// 值为相等、null、集合(in)或SqlConditBuild条件；列名_array 为该列的集合；单据的 id（Dh_Syd_1）、单据 id 的集合（idList）
-        /// 在以 id_bill 连到单据的表（明细、收款，entity 有 id_bill）是 id_bill，在单据表是 id
+        /// 在以 id_bill 连到单据的表（明细、收款，entity 有 id_bill）是 id_bill，在单据表是 id；记录的 guid 是它的 id（没有表有 guid 列）
         /// </summary>
         private static string Where(object param, DynamicParameters args, ICollection<string> skip = null, Type entity = null)
         {
@@ -460,6 +460,10 @@ namespace DAL
                 if (column == "Dh_Syd_1" || column == "idList")
                 {
                     column = entity != null && entity.GetProperty("id_bill") != null ? "id_bill" : "id";
+                }
+                if (column == "guid")
+                {
+                    column = "id";
                 }
                 string name = "w" + i + "_" + Regex.Replace(column, @"\W", "_");
                 if (value is SqlTextCondition)
