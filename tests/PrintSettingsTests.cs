@@ -19,7 +19,7 @@ namespace Pos.Tests
 {
     /// <summary>
     /// 打印设置：小票设置（FrmSettingTicketNew）存结账单、预结单模板，结账、预结按它们打印；厨打设置里新增的打印机
-    /// （FrmSettingKitchenPrinter）打测试小票和单据的厨打小票，在线（后台下发的）厨打模板打出桌号、服务员。都经 CUPS 的 PDF 打印机打出、读回（同一台打印机上
+    /// （FrmSettingKitchenPrinter）打测试小票和单据的厨打小票，在线（后台下发的）厨打模板打出桌号、服务员、订单号。都经 CUPS 的 PDF 打印机打出、读回（同一台打印机上
     /// 也有别的打印，按内容认出本测试的 PDF）。每个测试用由 Data/*.sql 新建、再经 DbUpdateBLL 升级的三个库
     /// </summary>
     [Collection("Database")]
@@ -195,6 +195,32 @@ namespace Pos.Tests
             Assert.Contains("桌号:A1", ticket);
             Assert.Contains("服务员：张三", ticket);
             Assert.Contains("宫保鸡丁", ticket);
+        }
+
+        [Fact]
+        public void Kitchen_ticket_on_the_template_the_back_office_hands_down_prints_the_order_number_under_its_label()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "'), ('posediadress', '" + standIn.Url + "');");
+                LogonModel.user = new Tb_User { id = "U001" };
+                BaseResult downloaded = new DataAsyncBLL().Download();    //登录时下载主数据：桌台、菜品、后台的厨打模板 TPL301
+                Assert.True(downloaded.Success, string.Join(" ", downloaded.Message));
+            }
+            Databases.Exec("yposmain", @"insert into ts_local (bm, value) values ('kitchen_flag_print', '1'), ('kitchen_flag_type', ',1');
+                insert into ts_print_config (id, name, printername, printtype, printstyle, templatetype, id_spfl, id_template, sort_id, flag_delete, rq_create, flag_stop, print_count, flag_online, size, id_area, id_sps, printflorsp)
+                values ('k1', '', 'PDF', 1, 2, 1, '''F01'',', 'TPL301', 0, 0, '2024-01-01 00:00:00', 0, 1, 1, '80', '', '', 0);");
+            string dh = "0001D" + DateTime.Now.Ticks % 1000000000;
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = dh, id_table = "T01", paihao = "A1", flag_type = 1, rq = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), je_ys = 38m } },
+                { "_lines", new List<Line> { new Line { id_sp = "SP001", id_spfl = "F01", mc = "宫保鸡丁", dw = "份", sl = 1m, dj = 38m, je = 38m, je_ys = 38m } } },
+                { "_sks", new List<Td_Pos_Sk>() }
+            };
+
+            string ticket = Printed(dh.Substring(4), 1, () => new PrinterBLL().Print_Cf(ht)).Single();
+
+            Assert.Contains("订单号:" + dh.Substring(4), ticket);
         }
 
         #region 辅助
