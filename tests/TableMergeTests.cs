@@ -13,7 +13,7 @@ using Xunit;
 namespace Pos.Tests
 {
     /// <summary>
-    /// 并台（FrmTableMerge）：两张已下单的桌台经后台替身合成一张单，源桌为主桌，目标桌挂在它下面。
+    /// 并台（FrmTableMerge）：两张已下单的桌台经后台替身合成一张单，源桌为主桌，目标桌挂在它下面；转台（FrmTableTurn）后再并台，人数照转过去的算。
     /// 桌台状态、单据都经替身（测试自己启动），本地桌台状态按桌台页的刷新（Tb_Dinnertable_StateBLL.Get）取回
     /// </summary>
     [Collection("Database")]
@@ -88,10 +88,67 @@ namespace Pos.Tests
             Assert.Equal(50m, bill.head.je_ys);
         }
 
+        [Fact]
+        public void A_table_moved_by_turn_keeps_its_guests_and_a_merge_after_it_adds_them()
+        {
+            Databases.Exec("yposmain", "insert into tb_dinnertable (id_masteruser, id, mc, rs, id_area, id_shop, sort_id, flag_delete, flag_stop) values ('M001', 'T03', 'A3', 2, 'A01', 'S001', 3, 0, 0);");
+            new Tb_Dinnertable_StateBLL().Get();
+            Order("T01", "p1", 28m, 3);    //A1：3 人，4 座
+            Order("T02", "p2", 22m);       //A2：2 人
+            new Tb_Dinnertable_StateBLL().Get();
+            Tb_Dinnertable_Query moved;
+            try
+            {
+                //转台 A1 → A3，转完回到桌台点单页（主窗体不显示）
+                using (FrmMain main = new FrmMain())
+                using (FrmTableTurn frm = new FrmTableTurn())
+                using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    frm.RefreshTable();
+                    frm.BindData(new Tb_DinnertableBLL().GetTableDetail("T01"));
+                    Control tables = Find(frm, "flpTables");
+                    Func<Control> a3 = () => tables.Controls.Cast<Control>().FirstOrDefault(c => c.Visible && Find(c, "table_name").Text == "A3");
+                    Ui.Pump(() => Field<Td_Pos_1>(frm, "_head") != null && a3() != null);
+                    Raise(Find(a3(), "table_amount"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                    Raise(Find(frm, "btnConfirm"), "OnClick", EventArgs.Empty);
+                    Ui.Pump(() => frm.DialogResult == DialogResult.OK);
+                    moved = Field<Tb_Dinnertable_Query>(new NavbarController().FrmTableorder, "_table");
+                }
+            }
+            finally
+            {
+                //NavbarController 记着的页面和主窗体随主窗体一起释放了：清掉，后面的测试重新建
+                foreach (FieldInfo field in typeof(NavbarController).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    field.SetValue(null, null);
+                }
+            }
+            //桌台点单页上的“并台”：A3 并 A2
+            using (FrmTableMerge frm = new FrmTableMerge())
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                frm.RefreshTable();
+                frm.BindData(moved);
+                Control tables = Find(frm, "flpTables");
+                Func<IEnumerable<Control>> offered = () => tables.Controls.Cast<Control>().Where(c => c.Visible);
+                Ui.Pump(() => Field<Tb_User>(frm, "_user") != null && offered().Count() == 1);
+                Raise(Find(offered().Single(), "table_amount"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                Ui.Pump(() => Field<Td_Pos_1>(frm, "_headMerge") != null);
+                Raise(Find(frm, "btnConfirm"), "OnClick", EventArgs.Empty);
+                Ui.Pump(() => frm.DialogResult == DialogResult.OK);
+            }
+
+            new Tb_Dinnertable_StateBLL().Get();
+            Assert.Equal(5, new Tb_DinnertableBLL().GetTableDetail("T03").dinnerrs);    //3 + 2
+            Assert.Equal("3/2", moved.dinnerrs + "/" + moved.rs);    //桌台点单页上 A3 的人数/座位
+        }
+
         /// <summary>
         /// 开台点一道菜下单（同桌台点单页的下单：单据和桌台状态一起送后台，状态里没有主桌）
         /// </summary>
-        private static string Order(string table, string sp, decimal dj)
+        private static string Order(string table, string sp, decimal dj, int rs = 2)
         {
             string id = Guid.NewGuid().ToString();
             Td_Pos_1 head = new Td_Pos_1 { id = id, id_table = table, id_jbr = "u1", flag_type = 1, je_mxtotal = dj, je_ys = dj, rq_create = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
@@ -101,7 +158,7 @@ namespace Pos.Tests
             };
             List<Tb_Dinnertable_State> states = new List<Tb_Dinnertable_State>
             {
-                new Tb_Dinnertable_State { id_masteruser = "M001", id_shop = "S001", dinnertable = table, dinnerrs = 2, rq_dinner = DateTime.Now, je_dinner = dj, flag_state = (byte)FlagTableState.Used, id_bill = id }
+                new Tb_Dinnertable_State { id_masteruser = "M001", id_shop = "S001", dinnertable = table, dinnerrs = rs, rq_dinner = DateTime.Now, je_dinner = dj, flag_state = (byte)FlagTableState.Used, id_bill = id }
             };
             BaseResult br = new Td_Pos_1tBLL().AddPosLsAndUpdateFoodTableState(states, FlagTableType.Open, head, body);
             Assert.True(br.Success, string.Join(";", br.Message));

@@ -705,7 +705,7 @@ namespace UI
                             this._head.paihao = this._tableTarget.mc;
                             br = new Td_Pos_1tBLL().Upload(this._head, this._body, null);
                             List<Tb_Dinnertable_Query> list = new Tb_DinnertableBLL().GetTableDetailIsMain(this._table.id);
-                            this._tableTarget.dinnerrs = this._table.rs;
+                            this._tableTarget.dinnerrs = this._table.dinnerrs;
                             this._tableTarget.rq_dinner = this._table.rq_dinner;
                             this._tableTarget.je_dinner = 0M;
                             this._tableTarget.dh_ls = this._table.dh_ls;
