@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -120,6 +121,35 @@ namespace Pos.Tests
                     File.Delete(PublicUtil.SettingIni);
                     File.Delete(file);
                 }
+            }
+        }
+
+        [Fact]
+        public void System_language_pack_is_written_into_Files_at_the_first_login()
+        {
+            //程序预载 libiomap.so 运行（README 的启动命令），Files\3.xlsx 就是 Files 目录里的 3.xlsx；新装时还没有 Files 目录
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Files");
+            if (Directory.Exists(dir))
+            {
+                Directory.Delete(dir, true);
+            }
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "'), ('mac', '" + SystemUtil.GetMacLocal() + "');");
+                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Pos.exe") + "\"") { UseShellExecute = false };
+                start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libiomap.so");
+                using (Process pos = Process.Start(start))    //登录窗体打开时取语言包列表，后台写下系统语言包
+                {
+                    try
+                    {
+                        Ui.Pump(() => Readable(Path.Combine(dir, "3.xlsx")), 30000);
+                    }
+                    finally
+                    {
+                        pos.Kill();
+                    }
+                }
+                Assert.Contains(NPOIUtil.ReadExcelWithNPOI(Path.Combine(dir, "3.xlsx")), t => t.key == "桌台" && t.value == "Tables");
             }
         }
 

@@ -116,11 +116,12 @@ namespace Utility
         }
 
         /// <summary>
-        /// 写入文件（目录不存在时建立）
+        /// 写入文件（目录不存在时建立）。程序给的路径用 \ 分隔（Files\语言.xlsx），Mono 下 Path 不在 \ 处分开：
+        /// 目录按换成本机分隔符的路径取，文件仍写到给的路径（读的也是它）
         /// </summary>
         internal static void Save(IWorkbook workbook, string file)
         {
-            string dir = Path.GetDirectoryName(Path.GetFullPath(file));
+            string dir = Path.GetDirectoryName(Path.GetFullPath(file.Replace('\\', Path.DirectorySeparatorChar)));
             if (!Directory.Exists(dir))
             {
                 Directory.CreateDirectory(dir);
