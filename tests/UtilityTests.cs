@@ -80,6 +80,34 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Messages_box_collects_an_untranslated_text_into_the_language_pack()
+        {
+            string ini = PublicUtil.SettingIni;
+            string pack = AppDomain.CurrentDomain.BaseDirectory + "Files\\u28test.xlsx";
+            string saved = File.Exists(ini) ? File.ReadAllText(ini) : null;
+            try
+            {
+                var table = new DataTable();
+                table.Columns.Add("key");
+                table.Columns.Add("value");
+                table.Rows.Add("确定", "OK");
+                NPOIUtil.TableToExcel(table, pack);
+                File.WriteAllText(ini, "[Remember]\r\nLang=u28test\r\n");
+
+                using (new Messages(LangUtil.GetLanguageText("语言包里没有的提示"), false))    //提示框把没有译文的文本记进语言包（LangUtil.ToSimplified 比较原文）
+                {
+                }
+
+                Assert.Contains(NPOIUtil.ReadExcelWithNPOI(pack), t => t.key == "语言包里没有的提示");
+            }
+            finally
+            {
+                if (saved == null) File.Delete(ini); else File.WriteAllText(ini, saved);
+                File.Delete(pack);
+            }
+        }
+
+        [Fact]
         public void DecimalExtension_Digit_rounds_amounts_half_away_from_zero()
         {
             Assert.Equal(2.35m, 2.345m.Digit(2));

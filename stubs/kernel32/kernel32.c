@@ -2,8 +2,9 @@
  * Stand-in for the Windows kernel32.dll profile (ini file) functions that
  * DAL.IniUtils (005_v2vue/src/Legacy_1/DAL/IniUtils.cs) P/Invokes: Setting.ini
  * is read (BaseDAL._IsDemo, IniUtils.GetValue) and written (IniUtils.SetValue)
- * through them under Mono.  Built by Pos.csproj into the output as
- * libkernel32.so; Pos.dll.config maps "kernel32" to it.
+ * through them under Mono; and for LCMapStringW (Utility.LangUtil, below).
+ * Built by Pos.csproj into the output as libkernel32.so; Pos.dll.config maps
+ * "kernel32" to it.
  *
  * Exported: GetPrivateProfileString, WritePrivateProfileString (returning a
  * 64-bit value, as IniUtils declares it).  Strings arrive as UTF-8 (Mono
@@ -17,6 +18,14 @@
  * sets key=value in its section (added at the end of the section, or a new
  * section at the end of the file, the file created if missing), a NULL value
  * deletes the key, a NULL key the whole section; other lines are kept.
+ *
+ * LCMapStringW, for Utility.LangUtil.ToSimplified (LCMAP_SIMPLIFIED_CHINESE,
+ * which Messages uses to compare a language pack's keys with the texts it
+ * collects): UTF-16 in and out, as Windows.  Windows maps traditional Chinese
+ * characters to simplified ones; this stand-in has no such table and copies
+ * the text unchanged (the packs' keys are the program's own simplified texts),
+ * whatever the locale and flags.  cchSrc -1: up to and with the terminating
+ * null; cchDest 0: returns the length needed; 0 when dest is too small.
  */
 #include <ctype.h>
 #include <stdint.h>
@@ -293,4 +302,21 @@ int64_t WritePrivateProfileString(const char *section, const char *key, const ch
     free(lines);
     free(text);
     return ok ? 1 : 0;
+}
+
+int LCMapStringW(int locale, int flags, const uint16_t *src, int src_len, uint16_t *dest, int dest_len)
+{
+    (void)locale;
+    (void)flags;
+    if (src == NULL || src_len == 0 || dest_len < 0)
+        return 0;
+    if (src_len < 0)
+        for (src_len = 0; src[src_len++] != 0;)
+            ;
+    if (dest_len == 0)
+        return src_len;
+    if (dest == NULL || dest_len < src_len)
+        return 0;
+    memcpy(dest, src, (size_t)src_len * sizeof(uint16_t));
+    return src_len;
 }
