@@ -69,13 +69,16 @@ namespace BLL
             if (sr.Data == null || string.IsNullOrEmpty(sr.Data.ToString()))
             {
                 Log.Info("     没有需要下载的资料");
+                result.Message.Add("没有需要下载的资料");
                 return result;
             }
             #endregion
 
-            #region 解压收到的数据库
-            string zipFile = Path.Combine(data_temp, "receive.zip");
-            string receivePath = Path.Combine(data_temp, "receive");
+            #region 解压收到的数据库（不放在 Data\Temp：上传单据时把那个目录整个打包）
+            string receiveDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Receive");
+            Directory.CreateDirectory(receiveDir);
+            string zipFile = Path.Combine(receiveDir, "receive.zip");
+            string receivePath = Path.Combine(receiveDir, "receive");
             File.WriteAllBytes(zipFile, Convert.FromBase64String(sr.Data.ToString()));
             ZipFileUtil.ExeAllDeComp(zipFile, receivePath, true);
             string receiveDb = Directory.GetFiles(receivePath, "*.db", SearchOption.AllDirectories).FirstOrDefault();
@@ -117,6 +120,7 @@ namespace BLL
             }
             #endregion
             Log.Info("下载资料结束");
+            result.Message.Add("下载资料成功");
             return result;
         }
 
