@@ -319,6 +319,26 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Douyin_set_coupon_of_the_back_office_is_redeemed_on_a_bill()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "'), ('posediadress', '" + standIn.Url + "');");
+                new DataAsyncBLL().Download();    //菜品、付款方式“抖音券”
+                BaseResult found = new DouyinBLL().CheckCoupon(new System.Collections.Hashtable { { "app_type", "0" }, { "object_id", "DY0000000001" } });
+                douyinCoupon coupon = Newtonsoft.Json.JsonConvert.DeserializeObject<List<douyinCoupon>>(found.Data.ToString()).Single();
+                using (FrmDouyinCouponSpSelect frm = new FrmDouyinCouponSpSelect(coupon, null, LogonModel.user, null))
+                using (Answer answered = Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    Call(frm, "btnConfirm_Click", null, EventArgs.Empty);
+                    Ui.Pump(() => answered.Count == 2);    //确定核销吗、核销的结果
+                }
+            }
+            Assert.Equal("88|SP001 1 80,SP003 2 8", Databases.Scalar("yposbill", "select je_ys || '|' || (select group_concat(id_sp || ' ' || sl || ' ' || je) from td_ls_2) from td_ls_1"));
+        }
+
+        [Fact]
         public void Forms_open()
         {
             Line line = new Line { xh = 1, id_shopsp = "p1", id_sp = "p1", id_xtsp = "p1", mc = "宫保鸡丁", sl = 1, dj = 28 };
