@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using BLL;
+using Model;
 using UI;
 using Xunit;
 
@@ -43,6 +46,40 @@ namespace Pos.Tests
             {
                 frm.Show();
                 Ui.Pump(() => frm.lblWeight.Text == "1.05");
+            }
+        }
+
+        [Fact]
+        public void Weighed_dish_of_the_back_office_is_ordered_with_the_weight_on_the_scale()
+        {
+            File.WriteAllText(Path.Combine(_devices, "scale"), "1.05");
+            Databases.Exec("yposmain", @"insert into ts_local (bm, value) values ('dzc_is_link', '1'), ('dzc_show_type', '0'), ('dzc_pp', '3'),
+                ('dzc_port', 'COM3'), ('dzc_parm_set', '9600,N,8,1'), ('dzc_send_type', '0');");    //顶尖 PBX，点餐上方实时显示重量
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "'), ('posediadress', '" + standIn.Url + "');");
+                new DataAsyncBLL().Download();
+                Tb_Shopsp dish = new Tb_ShopspBLL().GetList(new { id = "SP004" }).Single();    //扬州炒饭，按重量卖
+                try
+                {
+                    using (FrmOrder frm = new FrmOrder())
+                    using (Answer.When<FrmTaste>(f => f.GetType().GetMethod("btnConfirm_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty })))
+                    {
+                        frm.Show();
+                        Ui.Pump(() => new NavbarController().FrmScale.lblWeight.Text == "1.05");
+                        typeof(FrmOrder).GetMethod("ViewLine", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { dish });    //点了这道菜
+
+                        Line line = frm._lines.Single();
+                        Assert.Equal(new[] { 1.05m, 18.9m }, new[] { line.sl, line.je });
+                    }
+                }
+                finally
+                {
+                    foreach (FieldInfo field in typeof(NavbarController).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    {
+                        field.SetValue(null, null);    //秤随点餐窗体释放了：后面的测试重新建
+                    }
+                }
             }
         }
 
