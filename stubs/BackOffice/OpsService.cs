@@ -1,6 +1,7 @@
 // 替身：运维服务（PublicUtil.ApiywUrl：/LogDownloadService/GetAll、UpdateLogDownload，
-// /Utility/UploadFilesByLog）。后台要收银端上传日志的任务记在 log_tasks 表（测试可放自己的）；
-// 上传的日志文件存到数据目录的 logs/ 下，任务记为已上传。
+// /Utility/UploadFilesByLog）。后台要收银端上传日志的任务记在 log_tasks 表（替身自带 Data/log_tasks.json：
+// 一个待上传的任务，测试可放自己的）；上传的日志文件存到数据目录的 logs/ 下，任务记为已上传。
+using System;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -11,9 +12,19 @@ namespace BackOffice
     {
         public static void Map(Routes r)
         {
-            r.Add("/LogDownloadService/GetAll", q => Reply.Done(new JArray(Store.Rows("log_tasks").Where(t => Store.SameShop(t, q)
-                && (string.IsNullOrEmpty((string)t["mac"]) || (string)t["mac"] == q["mac"])
-                && ((long?)t["nlast"] ?? 1) > q.Long("nlast")))));
+            r.Add("/LogDownloadService/GetAll", q =>
+            {
+                //替身自带的任务没写日期：第一次查到时算作那天建的任务，要的是当天的日志
+                foreach (JObject t in Store.Rows("log_tasks").Where(t => t["rq_begin"] == null).ToList())
+                {
+                    t["rq_create"] = Store.Now();
+                    t["rq_begin"] = t["rq_end"] = DateTime.Today.ToString("yyyy-MM-dd");
+                    Store.Save("log_tasks");
+                }
+                return Reply.Done(new JArray(Store.Rows("log_tasks").Where(t => Store.SameShop(t, q)
+                    && (string.IsNullOrEmpty((string)t["mac"]) || (string)t["mac"] == q["mac"])
+                    && ((long?)t["nlast"] ?? 1) > q.Long("nlast"))));
+            });
             r.Add("/LogDownloadService/UpdateLogDownload", q =>
             {
                 int n = 0;
