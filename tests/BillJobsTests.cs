@@ -15,7 +15,7 @@ using Xunit;
 namespace Pos.Tests
 {
     /// <summary>
-    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut），
+    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut），结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），
     /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单，预结单查到桌台，
     /// 桌台点单（FrmTableOrder）显示桌台单的菜。三个库由 Data/*.sql 新建、经 DbUpdateBLL 升级，数据由测试写入，
     /// 经窗体自己的处理或它调用的 BLL 办事
@@ -86,6 +86,37 @@ namespace Pos.Tests
 
                 Control[] rows = Find(frm, "flpCart").Controls.Cast<Control>().Where(r => r.Visible).ToArray();
                 Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, rows.Select(r => Find(r, "ctl1").Text));
+            }
+        }
+
+        [Fact]
+        public void A_deposit_pays_part_of_a_bill_and_cash_the_rest()
+        {
+            Databases.Exec("yposmain", "insert into ts_parm (parmcode, parmvalue) values ('yj', '1'); insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('P105', '105', '押金', 105, 0, 3);");
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                Assert.True(new Tz_YjBLL().Add(new Tz_Yj { phone = "13900000009", kh_name = "赵六", paihao = "A001", bz = "", je = 200m, id_pay = "pay1" }, "").Success);
+                List<Line> lines = new List<Line> { new Line { id = "n1", xh = 1, id_shop = "S001", id_shopsp = "p1", id_sp = "p1", id_spfl = "c1", bm = "1001", mc = "宫保鸡丁", dw = "份", sl = 10, dj = 28, dj_ls = 28, zk = 1, rq_create = Now } };
+                using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                using (Answer.When<FrmYjUse>(f =>
+                {
+                    ListView yjs = (ListView)Find(f, "lvYj");
+                    Ui.Pump(() => yjs.Items.Count > 0);
+                    yjs.Items[0].Selected = true;
+                    Call(f, "btnConfirm_Click", null, EventArgs.Empty);
+                }))
+                using (FrmPayment frm = new FrmPayment(null, lines, null, LogonModel.user, "A001", 1, ""))
+                {
+                    frm.Show();
+                    Call(frm, "labelYj_Click", null, EventArgs.Empty);    //¥280 的单，更多→押金：选 200 的押金抵扣
+                    Ui.Pump(() => Find(frm, "lblYishou").Text == "200.00");
+                    Call(frm, "btnConfirm_Click", null, EventArgs.Empty);    //其余 80 收现金
+                    Ui.Pump(() => frm.DialogResult == DialogResult.OK);
+                }
+                JObject use = JArray.Parse(standIn.Requests("/YJService/Use")).Cast<JObject>().Single();
+                Assert.Equal(200m, decimal.Parse((string)use["form"]["je"]));
+                Assert.Equal("P105:200|pay1:80", Databases.Scalar("yposbill", "select group_concat(id_pay || ':' || je, '|') from (select id_pay, sum(je) je from td_ls_sk group by id_pay order by id_pay)"));
             }
         }
 
@@ -205,6 +236,11 @@ namespace Pos.Tests
         private static Control Find(Control parent, string name)
         {
             return parent.Controls.Find(name, true).First();
+        }
+
+        private static void Call(object form, string name, params object[] args)
+        {
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
         /// <summary>

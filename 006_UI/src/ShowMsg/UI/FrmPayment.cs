@@ -80,11 +80,11 @@ namespace UI
                             var onpayBack = lblCZK.Parent as XPanel;
                             if (onpayBack != null)
                             {
-                                var backObj = PNLPAYTYPE.Controls.Find<XPanel>().FirstOrDefault(a => a._BackColor == Color.FromArgb(85, 155, 225));
+                                var backObj = PNLPAYTYPE.Controls.Find<XPanel>(false).FirstOrDefault(a => a._BackColor == Color.FromArgb(85, 155, 225));
                                 if (backObj != null)
                                 {
                                     BindControls(false, true, false);
-                                    var payObj = backObj.Controls.Find<Label>().FirstOrDefault();
+                                    var payObj = backObj.Controls.Find<Label>(false).FirstOrDefault();
                                     payObj.ForeColor = Color.FromArgb(85, 155, 225);
                                     backObj._BackColor = Color.White;
                                     Tb_Pay backPay = payObj.Tag as Tb_Pay;
@@ -242,7 +242,7 @@ namespace UI
                 }
                 else
                 {
-                    br = new Td_Pos_SkBLL().Update(_sks, _head, yjypay, daishou, ref msg1, ref yishou, decimal.Zero, membercard, string.Empty, string.Empty, "");
+                    br = new Td_Pos_SkBLL().Update(_sks, _head, yjypay, _tz_yj.je, ref msg1, ref yishou, decimal.Zero, membercard, string.Empty, string.Empty, "");
                 }
                 if (_sks.Sum(a => a.je) == _head.je_ys)
                 {

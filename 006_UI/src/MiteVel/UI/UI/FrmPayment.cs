@@ -142,7 +142,7 @@ namespace UI
                 // 200217 第二小票
                 res.TransfEvent += (Tz_Yj model) =>
                 {
-                    _tz_yj = model;
+                    open_ykCallBacks(model);
                 };
 
                 if (res.ShowDialog(this) != DialogResult.OK)
@@ -205,6 +205,7 @@ namespace UI
                     if (br.Success)
                     {
                         Log.Info("退回押金支付成功");
+                        this.DoWorkAsync(open_ykCallBack, open_ykPaymentCallBack);
                     }
                     else
                     {
