@@ -108,6 +108,19 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void A_bill_paid_after_a_later_opened_one_does_not_set_the_bill_number_back()
+        {
+            string merged = new SaveBillBLL().BuildBillDhNumber;
+            new Td_Pos_1tBLL().BuildBillNumber = merged;    //开台（FrmTableOpen）：先开的桌台单取号记下，后来并了台
+            Td_Pos_1 later = Pay(Price(null, Order()), "pay1");    //后开的单先付
+            new Td_Pos_1BLL().BuildBillDhNumber = merged;    //并台的单付款后记下它的单号（FrmPayment）
+
+            string next = new SaveBillBLL().BuildBillDhNumber;
+
+            Assert.True(string.CompareOrdinal(next, later.dh) > 0, next + " 不在 " + later.dh + " 之后");
+        }
+
+        [Fact]
         public void A_bill_whose_payments_do_not_cover_it_is_not_saved()
         {
             List<Line> lines = Price(null, Order());

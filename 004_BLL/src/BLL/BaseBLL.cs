@@ -310,7 +310,11 @@ namespace BLL
             }
             set
             {
-                new Ts_LocalDAL(dbType).Add(new Ts_Local() { bm = "last_dh", value = value });
+                //只往前记：先开的单（如并台的单）后付款时，单号不退回，下一单不重用已用过的单号
+                if (string.CompareOrdinal(value, GetLocal("last_dh") ?? "") > 0)
+                {
+                    new Ts_LocalDAL(dbType).Add(new Ts_Local() { bm = "last_dh", value = value });
+                }
             }
         }
 
