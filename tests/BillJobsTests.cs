@@ -15,7 +15,7 @@ using Xunit;
 namespace Pos.Tests
 {
     /// <summary>
-    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut），结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），
+    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut）、结账后它们是新单自己的明细，结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），
     /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单，预结单查到桌台，
     /// 桌台点单（FrmTableOrder）显示桌台单的菜。三个库由 Data/*.sql 新建、经 DbUpdateBLL 升级，数据由测试写入，
     /// 经窗体自己的处理或它调用的 BLL 办事
@@ -86,6 +86,15 @@ namespace Pos.Tests
 
                 Control[] rows = Find(frm, "flpCart").Controls.Cast<Control>().Where(r => r.Visible).ToArray();
                 Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, rows.Select(r => Find(r, "ctl1").Text));
+
+                //结账（FrmOrder 以点餐的明细开收款界面）收现金：新单的两行各有自己的 id（退货、补打按它们读新单的明细）
+                using (FrmPayment pay = new FrmPayment(null, frm._lines, null, LogonModel.user, "A002", 1, ""))
+                {
+                    pay.Show();
+                    Call(pay, "btnConfirm_Click", null, EventArgs.Empty);
+                    Ui.Pump(() => pay.DialogResult == DialogResult.OK);
+                }
+                Assert.Equal("2|2", Databases.Scalar("yposbill", "select count(b.id) || '|' || count(distinct b.id) from td_ls_1 a join td_ls_2 b on b.id_bill = a.id"));
             }
         }
 

@@ -707,6 +707,7 @@ namespace UI
                         };
                     }
                     Line line = new Line();
+                    line.id = Guid.NewGuid().ToString();
                     line.id_sp = item.id_sp;
                     line.mc = tb_Shopsp?.mc;
                     line.gg = tb_Shopsp?.gg;
