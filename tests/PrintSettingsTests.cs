@@ -106,6 +106,28 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Shift_ticket_tab_opens_and_keeps_its_printer()
+        {
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            {
+                using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+                {
+                    frm.Show();
+                    Call(frm, "TabType_Click", Field<Label>(frm, "tab4"), EventArgs.Empty);    //交班单
+                    Field<ComboBox>(frm, "printName").SelectedItem = PdfPrinter;
+                    Call(frm, "btnSave_Click", null, EventArgs.Empty);
+                }
+                using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+                {
+                    frm.Show();
+                    Call(frm, "TabType_Click", Field<Label>(frm, "tab4"), EventArgs.Empty);
+
+                    Assert.Equal(PdfPrinter, Field<ComboBox>(frm, "printName").Text);
+                }
+            }
+        }
+
+        [Fact]
         public void Kitchen_printer_added_for_a_category_prints_its_test_ticket_and_an_orders_ticket_with_its_copies()
         {
             string attribute = "[" + string.Join(",", new[] { "pai", "pt", "dh", "sj", "slt", "pmt", "czy" }.Select(n => "{\"Name\":\"" + n + "\",\"FontSize\":10}")) + "]";

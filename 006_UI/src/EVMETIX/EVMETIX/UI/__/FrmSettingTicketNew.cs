@@ -254,7 +254,7 @@ namespace UI
                     new Model.DataSourceModel(){name=iszfhide==1?"***":(queryModel.body_ls.je_zfb+queryModel.body_cz.je_zfb+queryModel.body_yj.je_zfb+queryModel.body_hygz.je_zfb).Digit(2).ToString(),field="je_yh",width=(int)(widthx*0.45),textalign=2,sort=450},
                     new Model.DataSourceModel(){name="银行卡缴款",field="je_qm" ,width=(int)(widthx*0.45),sort=460},
                     new Model.DataSourceModel(){name=iszfhide==1?"***":(queryModel.body_ls.je_yhk+queryModel.body_cz.je_yhk+queryModel.body_yj.je_yhk+queryModel.body_hygz.je_yhk).Digit(2).ToString(),field="je_yh",width=(int)(widthx*0.45),textalign=2,sort=470},
-                    new Model.DataSourceModel(){name=" ",field="headpic",sort=480},
+                    new Model.DataSourceModel(){name=" ",field="footpic",sort=480},
 
                 };
                 conlist = litTemp1.ToList();
