@@ -110,19 +110,23 @@ namespace Pos.Tests
         {
             using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
             {
-                using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+                foreach (string tab in new[] { "tab4", "tab5" })    //交班单、会员充值单
                 {
-                    frm.Show();
-                    Call(frm, "TabType_Click", Field<Label>(frm, "tab4"), EventArgs.Empty);    //交班单
-                    Field<ComboBox>(frm, "printName").SelectedItem = PdfPrinter;
-                    Call(frm, "btnSave_Click", null, EventArgs.Empty);
-                }
-                using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
-                {
-                    frm.Show();
-                    Call(frm, "TabType_Click", Field<Label>(frm, "tab4"), EventArgs.Empty);
+                    using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+                    {
+                        frm.Show();
+                        Call(frm, "TabType_Click", Field<Label>(frm, tab), EventArgs.Empty);
+                        Field<ComboBox>(frm, "printName").SelectedItem = PdfPrinter;
+                        Field<TextBox>(frm, "printCount").Text = "1";
+                        Call(frm, "btnSave_Click", null, EventArgs.Empty);
+                    }
+                    using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+                    {
+                        frm.Show();
+                        Call(frm, "TabType_Click", Field<Label>(frm, tab), EventArgs.Empty);
 
-                    Assert.Equal(PdfPrinter, Field<ComboBox>(frm, "printName").Text);
+                        Assert.Equal(PdfPrinter, Field<ComboBox>(frm, "printName").Text);
+                    }
                 }
             }
         }

@@ -411,7 +411,8 @@ namespace UI
                     new Model.DataSourceModel(){name="现金: 20.00",field="foot1"},
                     new Model.DataSourceModel(){name="----------------------------------------------------------------------------------"},
                     new Model.DataSourceModel(){name="谢谢惠顾!",field="foot1"},
-                    new Model.DataSourceModel(){name="----------------------------------------------------------------------------------"}
+                    new Model.DataSourceModel(){name="----------------------------------------------------------------------------------"},
+                    new Model.DataSourceModel(){name="",field="footpic"}
                 };
                 conlist = litTemp1.ToList();
             }
