@@ -53,7 +53,7 @@ namespace Pos.Tests
         }
 
         [Fact]
-        public void LangUtil_translates_from_the_language_pack_and_falls_back_to_the_text()
+        public void LangUtil_translates_from_the_language_pack_falls_back_to_the_text_and_a_message_box_collects_it()
         {
             string ini = PublicUtil.SettingIni;
             string pack = AppDomain.CurrentDomain.BaseDirectory + "Files\\u1test.xlsx";
@@ -74,33 +74,10 @@ namespace Pos.Tests
                 Assert.Equal("取消", LangUtil.GetLanguageText("取消"));         // 没有译文
                 Assert.Equal("未翻译的文本", LangUtil.GetLanguageText("未翻译的文本")); // 语言包里没有
                 Assert.Contains(LangUtil.multiLang.langs, t => t.key == "未翻译的文本");
-            }
-            finally
-            {
-                if (saved == null) File.Delete(ini); else File.WriteAllText(ini, saved);
-                File.Delete(pack);
-            }
-        }
-
-        [Fact]
-        public void Messages_box_collects_an_untranslated_text_into_the_language_pack()
-        {
-            string ini = PublicUtil.SettingIni;
-            string pack = AppDomain.CurrentDomain.BaseDirectory + "Files\\u28test.xlsx";
-            string saved = File.Exists(ini) ? File.ReadAllText(ini) : null;
-            try
-            {
-                var table = new DataTable();
-                table.Columns.Add("key");
-                table.Columns.Add("value");
-                table.Rows.Add("确定", "OK");
-                NPOIUtil.TableToExcel(table, pack);
-                File.WriteAllText(ini, "[Remember]\r\nLang=u28test\r\n");
 
                 using (new Messages(LangUtil.GetLanguageText("语言包里没有的提示"), false))    //提示框把没有译文的文本记进语言包（LangUtil.ToSimplified 比较原文）
                 {
                 }
-
                 Assert.Contains(NPOIUtil.ReadExcelWithNPOI(pack), t => t.key == "语言包里没有的提示");
             }
             finally
