@@ -121,6 +121,28 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void A_member_is_added_with_a_level_downloaded_from_the_back_office()
+        {
+            using (StandIn standIn = Start())
+            {
+                Exec("yposmain", "insert into ts_local (bm, value) values ('posediadress', '" + standIn.Url + "');");
+                Assert.True(new DataAsyncBLL().Download().Success);    //等级列表是下载下来的 tb_hyfl 里 flag_is_delete = 0 的
+                using (FrmMemberAdd frm = new FrmMemberAdd())
+                using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    frm.Controls.Find("txtName", true).Single().Text = "王五";
+                    frm.Controls.Find("txtPhone", true).Single().Text = "13900000003";
+                    ((ComboBox)frm.Controls.Find("cmbHyfl", true).Single()).SelectedValue = "L02";
+                    Click(frm, "btnConfirm");
+                    Ui.Pump(() => frm.DialogResult == DialogResult.OK);
+                }
+
+                Assert.Equal("L02", Scalar("yposmain", "select id_hyfl from tb_hy where phone = '13900000003'"));
+            }
+        }
+
         #region 帮助
 
         private static StandIn Start()
