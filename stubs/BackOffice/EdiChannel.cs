@@ -92,7 +92,7 @@ namespace BackOffice
                         }
                         var columns = rows.SelectMany(x => x.Properties()).Select(p => p.Name).Distinct().ToList();
                         using (SQLiteTransaction tran = conn.BeginTransaction())
-                        using (SQLiteCommand create = new SQLiteCommand("create table \"" + table + "\" (\"" + string.Join("\",\"", columns) + "\")", conn, tran))
+                        using (SQLiteCommand create = new SQLiteCommand("create table \"" + table + "\" (" + string.Join(",", columns.Select(c => "\"" + c + "\" " + ColumnType(rows.Select(x => x[c])))) + ")", conn, tran))
                         {
                             create.ExecuteNonQuery();
                             foreach (JObject row in rows)
@@ -132,6 +132,20 @@ namespace BackOffice
                 SQLiteConnection.ClearAllPools();
                 File.Delete(db);
             }
+        }
+
+        /// <summary>
+        /// 列的类型，如后台的表有类型：按各行的值，有小数的是 decimal，全是整数的是 integer，其余 varchar
+        /// （没有类型时，程序读进 DataTable 的列随第一行：1 和 0.9 的列成了整数列）
+        /// </summary>
+        private static string ColumnType(IEnumerable<JToken> values)
+        {
+            var types = values.Where(v => v != null && v.Type != JTokenType.Null).Select(v => v.Type).ToList();
+            if (types.Count > 0 && types.All(t => t == JTokenType.Integer || t == JTokenType.Boolean))
+            {
+                return "integer";
+            }
+            return types.Count > 0 && types.All(t => t == JTokenType.Integer || t == JTokenType.Float) ? "decimal(28,7)" : "varchar";
         }
 
         /// <summary>
