@@ -18,7 +18,7 @@ using Xunit;
 namespace Pos.Tests
 {
     /// <summary>
-    /// 打印设置：小票设置（FrmSettingTicketNew）存结账单、预结单模板，结账、预结按它们打印；厨打设置里新增的打印机
+    /// 打印设置：小票设置（FrmSettingTicketNew）存结账单、预结单、交班单模板，结账、预结、交班按它们打印；厨打设置里新增的打印机
     /// （FrmSettingKitchenPrinter）打测试小票和单据的厨打小票，在线（后台下发的）厨打模板打出桌号、服务员、订单号。都经 CUPS 的 PDF 打印机打出、读回（同一台打印机上
     /// 也有别的打印，按内容认出本测试的 PDF）。每个测试用由 Data/*.sql 新建、再经 DbUpdateBLL 升级的三个库
     /// </summary>
@@ -129,6 +129,29 @@ namespace Pos.Tests
                     }
                 }
             }
+        }
+
+        [Fact]
+        public void Shift_ticket_prints_with_the_shift_ticket_tabs_printer_copies_and_paper()
+        {
+            string cashier = "交班员" + DateTime.Now.Ticks % 100000;
+            LogonModel.user.name = cashier;
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            using (FrmSettingTicketNew frm = new FrmSettingTicketNew())
+            {
+                frm.Show();
+                Call(frm, "TabType_Click", Field<Label>(frm, "tab4"), EventArgs.Empty);    //交班单：58mm
+                Field<ComboBox>(frm, "printName").SelectedItem = PdfPrinter;
+                Field<TextBox>(frm, "printCount").Text = "2";
+                Call(frm, "btnSave_Click", null, EventArgs.Empty);
+            }
+            new Td_Ls_Jb_1BLL().Add(0);
+            Lsjb_Query lsjb = new Td_Ls_Jb_1BLL().GetList();    //交班并打印（FrmNextshift）打的
+            Hashtable ht = new Hashtable { { "_head", lsjb.jb_1 }, { "_body", lsjb.jb_2 }, { "_lsjb", lsjb } };
+
+            List<string> tickets = Printed(cashier, 2, () => Assert.True(new PrinterBLL().Print_Jb(ht).Success));
+
+            Assert.All(tickets, t => Assert.Matches(@"打印时间:\S+\r?\n", t));    //58mm 纸上时间折行
         }
 
         [Fact]
