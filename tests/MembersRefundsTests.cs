@@ -15,7 +15,7 @@ using Xunit;
 namespace Pos.Tests
 {
     /// <summary>
-    /// 会员列表打开的窗体办的事（退卡、挂账还款、寄货后查寄存单据），经替身后台；
+    /// 会员列表打开的窗体办的事（退卡、挂账还款、充值记入交班、寄货后查寄存单据），经替身后台；
     /// 每个测试用由 Data/*.sql 新建、再经 DbUpdateBLL 升级的三个库
     /// </summary>
     [Collection("Database")]
@@ -89,6 +89,26 @@ namespace Pos.Tests
                 Assert.Equal(150m, (decimal)Member(standIn)["hycredit"]["je_qm"]);
                 Assert.Equal("HK|pay1|50", Scalar("yposmain", "select group_concat(op_type || '|' || id_pay || '|' || je) from tz_hy_gzflow"));
             }
+        }
+
+        [Fact]
+        public void A_cash_recharge_counts_in_the_shift()
+        {
+            Exec("yposmain", "insert into ts_local (bm, value) values ('id_lszd', 'Z001');");
+            new Td_Ls_Jb_1BLL().Add(0);    //开班
+            using (StandIn standIn = Start())
+            using (FrmMemberJeCz frm = new FrmMemberJeCz(Hy001(0, 0, 0)))
+            using (Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                frm.Controls.Find("txtJe", true).Single().Text = "100";
+                Click(frm, "btnConfirm");
+                Ui.Pump(() => frm.DialogResult == DialogResult.OK);
+            }
+
+            Lsjb_Query shift = new Td_Ls_Jb_1BLL().GetList();
+            Assert.Equal(new[] { 100m, 100m }, new[] { shift.body_cz.je, shift.head.je_xj_sk });
+            Assert.Equal(1, shift.jb_1.bs_cz);
         }
 
         [Fact]

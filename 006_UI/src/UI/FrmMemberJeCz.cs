@@ -269,6 +269,8 @@ namespace UI
                 br = new MemberBLL().MemberJeCz(ht);
                 if (br.Success)
                 {
+                    //充值流水记入本班，交班按它统计充值
+                    new Tz_Hy_CzflowBLL().Add(new Tz_Hy_Czflow { id_hy = member.baseinfo.id, id_pay = pay.id, flag_pay_type = pay.flag_type, je = je, je_zs = je_zs, bz = dh });
                     BaseResult brMember = new MemberBLL().GetMemberById(member.baseinfo.id);
                     Member newMember = brMember.Data as Member;
                     decimal je_qm = newMember?.je != null ? (newMember.je.je_qm ?? 0m) + (newMember.je.je_qm_zs ?? 0m) : je_pre + je + je_zs;
