@@ -106,6 +106,31 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void Saved_shortcut_keys_open_their_menu_functions_with_the_grant_check()
+        {
+            Exec("yposmain", "update ts_key set key_name = 'F6' where mc = '设置'; update ts_key set key_name = 'Ctrl+F5' where mc = '估清';");    //快捷键设置里保存的键
+            using (FrmMain main = new FrmMain())
+            using (Answer grant = Answer.When<FrmGrant>(f => f.DialogResult = DialogResult.Cancel))
+            {
+                main.Show();
+                Ui.Pump(() => false, 300);
+                Assert.IsType<FrmSetting>(Press(main, Keys.F6));
+                Assert.IsType<FrmSetting>(Press(main, Keys.Control | Keys.F5));    //估清不许用：先问授权，不授权不打开
+                Assert.Equal(1, grant.Count);
+            }
+        }
+
+        /// <summary>
+        /// 在主窗体上按下键（ProcessCmdKey），返回主体里显示的页面
+        /// </summary>
+        private static Form Press(FrmMain main, Keys keys)
+        {
+            typeof(FrmMain).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { new Message(), keys });
+            Ui.Pump(() => false, 300);
+            return (Form)main.mainBody.Controls[0];
+        }
+
         /// <summary>
         /// 在菜单按钮（flpMenu 里以页面命名的 Label）上按下鼠标，返回主体里显示的页面
         /// </summary>

@@ -28,6 +28,7 @@ namespace UI
         private int timeAP = 30 * 60 * 1000;
         private DateTime _MaxTime = Convert.ToDateTime("2020-07-01 00:00:00");
         private string _is_auto_wlddjd;
+        private List<Ts_Key> _keys = new Ts_KeyBLL().GetCustomList();//快捷键，重启系统生效
         public FrmMain()
         {
             this.InitializeComponent();
@@ -60,6 +61,7 @@ namespace UI
                     Label label = new Label
                     {
                         Name = menu.Code,
+                        Tag = menu.Name,
                         BackColor = ColorTranslator.FromHtml("#14468D"),
                         Font = new Font(PublicUtil.DefaultFontName, 14f, FontStyle.Regular, GraphicsUnit.Pixel),
                         ForeColor = Color.White,
@@ -965,6 +967,13 @@ namespace UI
                 {
                     frmDatabase.ShowDialog(this);
                 }
+            }
+            //快捷键：按下保存的键，同点击对应的菜单（"无"不对应任何键）
+            Control menu = flpMenu.Controls.Cast<Control>().FirstOrDefault(c => c.Visible && _keys.Exists(t => t.mc == (string)c.Tag && Enum.TryParse(t.key_name.Replace('+', ','), out Keys key) && key == keyData));
+            if (menu != null)
+            {
+                Menus_MouseDown(menu, null);
+                return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }
