@@ -56,7 +56,7 @@ namespace Pos.Tests
         public void Two_ordered_tables_merge_into_one_bill_with_the_other_table_linked()
         {
             new Tb_Dinnertable_StateBLL().Get();    //桌台页打开时取桌台状态（都空闲）
-            string billA1 = Order("T01", "p1", 28m), billA2 = Order("T02", "p2", 22m);
+            string billA1 = Order("T01", "p1", 28m, 3), billA2 = Order("T02", "p2", 22m);
             new Tb_Dinnertable_StateBLL().Get();    //桌台页刷新
             Tb_Dinnertable_Query source = new Tb_DinnertableBLL().GetTableDetail("T02");
 
@@ -86,6 +86,7 @@ namespace Pos.Tests
             Td_Pos_1_Query bill = (Td_Pos_1_Query)new Td_Pos_1tBLL().Get(billA2, true, "-1").Data;
             Assert.Equal(new[] { "p1", "p2" }, bill.body.Select(b => b.id_sp).OrderBy(id => id));
             Assert.Equal(50m, bill.head.je_ys);
+            Assert.Equal(5, bill.head.rs_table);    //单据的就餐人数：2 + 3
         }
 
         [Fact]
@@ -151,7 +152,7 @@ namespace Pos.Tests
         private static string Order(string table, string sp, decimal dj, int rs = 2)
         {
             string id = Guid.NewGuid().ToString();
-            Td_Pos_1 head = new Td_Pos_1 { id = id, id_table = table, id_jbr = "u1", flag_type = 1, je_mxtotal = dj, je_ys = dj, rq_create = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            Td_Pos_1 head = new Td_Pos_1 { id = id, id_table = table, id_jbr = "u1", flag_type = 1, rs_table = rs, je_mxtotal = dj, je_ys = dj, rq_create = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
             List<Td_Pos_2_Query> body = new List<Td_Pos_2_Query>
             {
                 new Td_Pos_2_Query { id = Guid.NewGuid().ToString(), id_bill = id, id_shop = "S001", id_sp = sp, id_shopsp = sp, xh = 1, sort_id = 1, sl = 1, dj = dj, dj_ls = dj, je = dj, je_ys = dj }

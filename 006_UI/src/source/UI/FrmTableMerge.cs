@@ -845,6 +845,7 @@ namespace UI
                         _tableTarget.rq_dinner = _table.rq_dinner; //开台用桌台时间
                         _tableTarget.je_dinner = 0;//总合台
                         _tableTarget.id_bill = _head.id; //开台用的单据ID
+                        _head.rs_table = _table.dinnerrs + tableoldsinfo.Sum(a => a.dinnerrs);//总用餐人数
                         tableStates.Add(new Tb_Dinnertable_State()
                         {
                             id_masteruser = _table.id_masteruser,
