@@ -143,7 +143,7 @@ namespace Pos.Tests
 
             new Tb_Dinnertable_StateBLL().Get();
             Assert.Equal(5, new Tb_DinnertableBLL().GetTableDetail("T03").dinnerrs);    //3 + 2
-            Assert.Equal("3/2", moved.dinnerrs + "/" + moved.rs);    //桌台点单页上 A3 的人数/座位
+            Assert.Equal("5/2", moved.dinnerrs + "/" + moved.rs);    //桌台点单页上 A3 的人数/座位（结账按这个人数）
         }
 
         /// <summary>

@@ -894,6 +894,7 @@ namespace UI
                         if (br.Success)
                         {
                             FrmBase.Log.Info(string.Format("并台成功  原桌名:{0},原桌号id:{1},目标桌名:{2},目标桌号id:{3},POST1_ID:{4},订单号:{5}", _table.mc, _table.id, _tableTarget.mc, _tableTarget.id, _head.id, _head.dh));
+                            _table.dinnerrs = _head.rs_table;//并台后的总用餐人数：桌台点单页显示、结账按它
                             this.DialogResult = DialogResult.OK;
                             {
                                 NavbarController navbarCtrl = new NavbarController();
