@@ -142,7 +142,7 @@ namespace Pos.Tests
         }
 
         [Fact]
-        public void A_member_is_added_with_a_level_downloaded_from_the_back_office()
+        public void A_member_added_with_a_downloaded_level_is_still_found_after_the_next_download()
         {
             using (StandIn standIn = Start())
             {
@@ -160,6 +160,31 @@ namespace Pos.Tests
                 }
 
                 Assert.Equal("L02", Scalar("yposmain", "select id_hyfl from tb_hy where phone = '13900000003'"));
+                Assert.True(new DataAsyncBLL().Download().Success);    //下载回来的这一行仍是本地查会员时认的：未删、未停用
+                Assert.Equal("1", Scalar("yposmain", "select count(*) from tb_hy where phone = '13900000003' and flag_delete = 0 and flag_stop = 0"));
+            }
+        }
+
+        [Fact]
+        public void A_members_new_level_is_kept_at_the_back_office_and_downloaded_by_the_other_terminals()
+        {
+            using (StandIn standIn = Start())
+            {
+                Exec("yposmain", "insert into ts_local (bm, value) values ('posediadress', '" + standIn.Url + "');");
+                Assert.True(new DataAsyncBLL().Download().Success);
+                Exec("yposmain", "delete from tb_hy where id = 'HY002';");    //这次编辑不在本机记下，像另一台收银机
+                Member member = new Member { baseinfo = new Baseinfo { id = "HY002", id_shop_create = "S001", name = "李四", phone = "13800000002", membercard = "80000002", id_hyfl = "L01" } };
+                using (FrmMemberEdit frm = new FrmMemberEdit(member))
+                using (Answer saved = Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    ((ComboBox)frm.Controls.Find("comboBox1", true).Single()).SelectedValue = "L02";
+                    Click(frm, "btnConfirm");
+                    Ui.Pump(() => saved.Count > 0);
+                }
+                Assert.True(new DataAsyncBLL().Download().Success);
+
+                Assert.Equal("0.9", Scalar("yposmain", "select zk from tb_hy where id = 'HY002'"));    //金卡会员 9 折
             }
         }
 

@@ -27,6 +27,8 @@ namespace BackOffice
                         m["baseinfo"][f] = q[f];
                     }
                 }
+                Level((JObject)m["baseinfo"]);
+                m["baseinfo"]["nlast"] = Store.NextNlast();
                 return Saved(m, "会员信息已修改");
             }, q["id"]));
             r.Add("/MemberService/CheckHY", q => Found(q, m => PwdOk(m, q["password"]) ? Reply.Done(Public(m)) : Reply.Fail("会员密码错误")));
@@ -143,18 +145,13 @@ namespace BackOffice
                 return Reply.Fail("手机号或卡号已是会员：" + q["phone"]);
             }
             string id = Store.NewId();
-            JObject baseinfo = new JObject { ["id"] = id, ["id_shop"] = q["id_shop"], ["id_shop_create"] = q["id_shop"], ["flag_yhlx"] = 1, ["zk"] = 1, ["flag_jf"] = 1, ["flag_cz"] = 1 };
+            JObject baseinfo = new JObject { ["id"] = id, ["id_shop"] = q["id_shop"], ["id_shop_create"] = q["id_shop"], ["flag_yhlx"] = 1, ["zk"] = 1, ["flag_jf"] = 1, ["flag_cz"] = 1,
+                ["flag_delete"] = 0, ["flag_stop"] = 0, ["nlast"] = Store.NextNlast() };
             foreach (string f in new[] { "membercard", "phone", "name", "id_hyfl", "birthday", "flag_nl", "flag_sex", "rq_b", "rq_e", "credentialno" })
             {
                 baseinfo[f] = q[f];
             }
-            JObject hyfl = Store.Find("tb_hyfl", "id", q["id_hyfl"]);
-            if (hyfl != null)
-            {
-                baseinfo["mc_hyfl"] = hyfl["mc"];
-                baseinfo["zk"] = hyfl["zk"];
-                baseinfo["flag_yhlx"] = hyfl["flag_yhlx"];
-            }
+            Level(baseinfo);
             Store.Add("members", new JObject
             {
                 ["baseinfo"] = baseinfo,
@@ -164,6 +161,20 @@ namespace BackOffice
                 ["hycredit"] = new JObject { ["je_ed"] = 0m, ["je_qm"] = 0m }
             });
             return Reply.Done(id, "会员已开卡");
+        }
+
+        /// <summary>
+        /// 会员等级的名称、优惠取自 tb_hyfl 里它的 id_hyfl
+        /// </summary>
+        private static void Level(JObject baseinfo)
+        {
+            JObject hyfl = Store.Find("tb_hyfl", "id", (string)baseinfo["id_hyfl"]);
+            if (hyfl != null)
+            {
+                baseinfo["mc_hyfl"] = hyfl["mc"];
+                baseinfo["zk"] = hyfl["zk"];
+                baseinfo["flag_yhlx"] = hyfl["flag_yhlx"];
+            }
         }
 
         /// <summary>

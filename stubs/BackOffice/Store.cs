@@ -23,7 +23,7 @@ namespace BackOffice
         {
             Dir = dir;
             Directory.CreateDirectory(dir);
-            long.TryParse(ReadText("nlast.txt"), out _nlast);
+            _nlast = long.TryParse(ReadText("nlast.txt"), out long nlast) ? nlast : 1;    //替身自带的行 nlast 是 1
         }
 
         /// <summary>
