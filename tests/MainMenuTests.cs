@@ -121,6 +121,20 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void A_saved_key_is_left_to_the_shortcut_page_while_it_is_shown()
+        {
+            Exec("yposmain", "update ts_key set key_name = 'F6' where mc = '设置'; update ts_key set key_name = 'F5' where mc = '桌台';");
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                Ui.Pump(() => false, 300);
+                Control item = Press(main, Keys.F6).Controls.Find("快捷键设置", true).Single();
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, new object[] { EventArgs.Empty });
+                Assert.IsType<FrmSettingShortcuts>(Press(main, Keys.F5));    //F5 留给页面上的键框记下，不打开桌台
+            }
+        }
+
         /// <summary>
         /// 在主窗体上按下键（ProcessCmdKey），返回主体里显示的页面
         /// </summary>

@@ -968,9 +968,9 @@ namespace UI
                     frmDatabase.ShowDialog(this);
                 }
             }
-            //快捷键：按下保存的键，同点击对应的菜单（"无"不对应任何键）
+            //快捷键：按下保存的键，同点击对应的菜单（"无"不对应任何键）；快捷键设置页显示时键留给它
             Control menu = flpMenu.Controls.Cast<Control>().FirstOrDefault(c => c.Visible && _keys.Exists(t => t.mc == (string)c.Tag && Enum.TryParse(t.key_name.Replace('+', ','), out Keys key) && key == keyData));
-            if (menu != null)
+            if (menu != null && !mainBody.Controls.OfType<FrmSettingShortcuts>().Any(f => f.Visible))
             {
                 Menus_MouseDown(menu, null);
                 return true;
