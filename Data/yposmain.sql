@@ -383,6 +383,7 @@ create table tb_hy (
     flag_nl tinyint,
     id_hyfl varchar,
     zk decimal(28,7),
+    flag_yhlx tinyint,
     rq_b varchar,
     rq_e varchar,
     flag_stop int,

@@ -188,6 +188,20 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void The_member_list_shows_the_discount_of_each_downloaded_members_level()
+        {
+            using (StandIn standIn = Start())
+            {
+                Exec("yposmain", "insert into ts_local (bm, value) values ('posediadress', '" + standIn.Url + "');");
+                Assert.True(new DataAsyncBLL().Download().Success);
+
+                List<Baseinfo> list = new MemberBLL().GetList("");
+                Assert.StartsWith("9", list.Single(b => b.id == "HY001").mc_zk);    //金卡会员 9 折
+                Assert.Equal("无折扣", list.Single(b => b.id == "HY002").mc_zk);    //普通会员
+            }
+        }
+
         #region 帮助
 
         private static StandIn Start()
