@@ -276,7 +276,7 @@ namespace EDI
                 string sql_table = "select id from td_ls_1c where id =@id";
                 DataTable table_o = helper.ExecuteDataTable(sql_table, new SQLiteParameter("@id", dt.Rows[i]["id"]));
 
-                if (dt.Rows.Count == 1)
+                if (table_o.Rows.Count == 1)
                 {
                     string sql = "delete from td_ls_1 where id=@id;";
                     if (helper.ExecuteNonQuery(sql, new SQLiteParameter("@id", dt.Rows[i]["id"])) == 1)
