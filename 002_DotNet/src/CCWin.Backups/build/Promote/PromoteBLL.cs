@@ -854,7 +854,7 @@ namespace Promote
                 //筛选促销方案
                 var promotes = DAL.GetPromoteTheme<Tb_Promote>(ht).ToList();
                 promotes = promotes
-                    .Where(t => t.id_hyfl_list.Contains(",all,") || t.id_hyfl_list.Contains(id_hyfl)).ToList();
+                    .Where(t => t.id_hyfl_list.Contains(",all,") || t.id_hyfl_list.Contains("," + (string.IsNullOrEmpty(id_hyfl) ? "nohy" : id_hyfl) + ",")).ToList();
                 if (promotes.Count <= 0)
                 {
                     return false;
@@ -1002,7 +1002,7 @@ namespace Promote
                 //筛选促销方案
                 var promotes = DAL.GetPromoteTheme<Tb_Promote>(ht).ToList();
                 var id_hyfl = ht["id_hyfl"].ToString(); //调用方法库传入的会员分类
-                promotes = promotes.Where(t => t.id_hyfl_list.Contains(",all,") || t.id_hyfl_list.Contains(id_hyfl))
+                promotes = promotes.Where(t => t.id_hyfl_list.Contains(",all,") || t.id_hyfl_list.Contains("," + id_hyfl + ","))
                     .ToList();
                 if (promotes.Count <= 0)
                 {
