@@ -17,7 +17,7 @@ namespace Promote
                 y.Key.is_group,
                 sl = y.Sum(x => x.id_sl)
             }).ToList();           
-            is_examine = ls_sl.FirstOrDefault().sl.ToString();
+            is_examine = ls_sl.Sum(y => y.sl).ToString();
         }
 
         public override string MatchCondition(List<PromoteRule> rules)
