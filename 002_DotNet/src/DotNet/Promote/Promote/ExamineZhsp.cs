@@ -30,17 +30,16 @@ namespace Promote
 
         public override string MatchCondition(List<PromoteRule> promoteRuleList)
         {           
-            Dictionary<string,string> conditionTpye = new Dictionary<string, string>();
-            decimal count=0;
             foreach (var r in promoteRuleList)
             {
+                Dictionary<string,string> conditionTpye = new Dictionary<string, string>();
+                decimal count=0;
                 var condition = r.is_condition;
                 count = r.ii_count;
                 foreach (string realCondition in condition.Split('+'))
                 {
                     conditionTpye.Add(realCondition.Substring(realCondition.Length-1, 1),realCondition.Substring(0,realCondition.Length-1));
                 }
-            }
 
             List<decimal> listRealCondition=new List<decimal>();
             foreach (var t in conditionTpye)
@@ -54,22 +53,21 @@ namespace Promote
                 ldSl.Add(Convert.ToDecimal(t.Value));
             }
 
-            foreach (var r in promoteRuleList)
-            {
+            var conditionKeys = new List<string>(conditionTpye.Keys);
                 decimal ldSlA = 0;
                 decimal ldSlB = 0;
                 decimal ldSlC = 0;
                 for (int i = 0; i < conditionTpye.Count; i++)
                 {
-                    if (i == 0)
+                    if (conditionKeys[i] == "A")
                     {
                         ldSlA = id_group_a - Convert.ToDecimal(listRealCondition[i].ToString());
                     }
-                    if (i == 1)
+                    if (conditionKeys[i] == "B")
                     {
                         ldSlB = id_group_b - Convert.ToDecimal(listRealCondition[i].ToString());
                     }
-                    if (i == 2)
+                    if (conditionKeys[i] == "C")
                     {
                         ldSlC = id_group_c - Convert.ToDecimal(listRealCondition[i].ToString()); ;
                     }
@@ -78,7 +76,7 @@ namespace Promote
                 bool isConditionOk = false;
                 for (int i = 0; i < conditionTpye.Count; i++)
                 {
-                    if (i == 0)
+                    if (conditionKeys[i] == "A")
                     {
                         if (ldSlA >= Convert.ToDecimal(ldSl[i].ToString()))
                         {
@@ -91,7 +89,7 @@ namespace Promote
                         }
                     }
 
-                    if (i == 1)
+                    if (conditionKeys[i] == "B")
                     {
                         if (ldSlB >= Convert.ToDecimal(ldSl[i].ToString()))
                         {
@@ -104,7 +102,7 @@ namespace Promote
                         }
                     }
 
-                    if (i == 2)
+                    if (conditionKeys[i] == "C")
                     {
                         if (ldSlC >= Convert.ToDecimal(ldSl[i].ToString()))
                         {
