@@ -42,6 +42,8 @@ namespace Promote
             decimal ld_je_zkh = 0;
             promote.in_promote_sps.ForEach(m =>
             {
+                moling = 0;
+                ld_je_zkh = 0;
                 results.ForEach(res =>
                 {
                     if (res.ii_xh == m.ii_xh)
