@@ -223,7 +223,7 @@ namespace Promote
         public static string ToMinDateTimeString(System.DateTime value)
         {
             return value.Year + "-" + value.Month.ToString().PadLeft(2, '0') + "-" + value.Day.ToString().PadLeft(2, '0')
-            + " 0:00:01";
+            + " 0:00:00";
 
         }
 
