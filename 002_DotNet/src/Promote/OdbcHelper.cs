@@ -36,6 +36,7 @@ namespace Promote
                 {
                     tran.Rollback();
                     conn.Close();
+                    throw;
                 }
                 return result;
             }
