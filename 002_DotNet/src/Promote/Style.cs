@@ -43,8 +43,7 @@ namespace Promote
 
             Tb_Promote zhCxsl = new Tb_Promote();
             zhCxsl = (from t in promotes
-                      orderby t.yxj
-                      orderby t.sort_id descending
+                      orderby t.yxj, t.sort_id descending
                       select t).FirstOrDefault();
             promoteTheme.dh = zhCxsl.id_bill;
             promoteTheme.rule_name = zhCxsl.rule_name;
