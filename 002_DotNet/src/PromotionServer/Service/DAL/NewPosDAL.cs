@@ -14,6 +14,10 @@ namespace Promote {
             helper = new SQLiteHelper(connection_string);
         }
 
+        private static string Esc(object value) {
+            return Convert.ToString(value).Replace("'", "''");
+        }
+
         /// <summary>
         /// 获取当前有效优惠主题
         /// </summary>
@@ -54,7 +58,7 @@ namespace Promote {
                 , dt.time
                 , dt.weeks
                 , dt.days
-                , ht["id_shop"]
+                , Esc(ht["id_shop"])
                 , sql_dp);
             IList<Tb_Promote> list = helper.ExecuteList<Tb_Promote>(sql_theme);
             return list;
@@ -101,7 +105,7 @@ namespace Promote {
         /// <returns></returns>
         public override IList<LargessDetail> GetPromoteLargess<T>(Hashtable ht) {
             string sql_lwsp = string.Format(@"select id_sp from tb_promote_largess where zs_group='{0}' and id_bill='{1}'",
-                ht["zs_group"], ht["id_bill"]);
+                Esc(ht["zs_group"]), Esc(ht["id_bill"]));
             return helper.ExecuteList<LargessDetail>(sql_lwsp);
         }
 
@@ -115,9 +119,9 @@ namespace Promote {
             PromoteTime dt = DateTimeUtil.GetDateTime(Convert.ToDateTime(ht["datetime"].ToString()));
             string sql_row_hyfl = "(";
             //会员分类
-            string id_shop = Convert.ToString(ht["id_shop"]);
+            string id_shop = Esc(ht["id_shop"]);
             string id_object = Convert.ToString(ht["id_object_tj"]);
-            string id_hyfl = Convert.ToString(ht["id_hyfl"]);
+            string id_hyfl = Esc(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
                 sql_row_hyfl = string.Format("(instr(id_hyfl_list,'{0}') > 0 or", id_hyfl);
             } else {
