@@ -34,7 +34,7 @@ namespace Promote {
             and (weeks like '%{2}%' or days like '%{3}%') and flag_stop = 0
             and exists (select id_bill from tb_promote_shop where id_bill = tb_promote.id_bill and (id_shop = '0' or id_shop = '{4}') 
             and flag_delete = 0)
-            {6}", dt.date, dt.time, dt.weeks, dt.days, ht["id_shop"], ht["id_masteruser"], sql_dp);
+            {6}", dt.date, dt.time, dt.weeks, dt.days, SqlStr(ht["id_shop"]), ht["id_masteruser"], sql_dp);
             IList<Tb_Promote> list = helper.ExecuteList<Tb_Promote>(sql_theme);
             return list;
         }
@@ -87,7 +87,7 @@ namespace Promote {
         public override IList<LargessDetail> GetPromoteLargess<T>(Hashtable ht) {
             string sql_lwsp = string.Format(@"
             select id_sp from tb_promote_largess where zs_group='{0}' and id_bill='{1}'",
-                ht["zs_group"], ht["id_bill"]);
+                SqlStr(ht["zs_group"]), SqlStr(ht["id_bill"]));
             return helper.ExecuteList<LargessDetail>(sql_lwsp);
         }
 
@@ -101,9 +101,9 @@ namespace Promote {
             PromoteTime dt = DateTimeUtil.GetDateTime(Convert.ToDateTime(ht["datetime"].ToString()));
             string sql_row_hyfl = "(";
             //会员分类
-            string id_shop = Convert.ToString(ht["id_shop"]);
+            string id_shop = SqlStr(ht["id_shop"]);
             string id_object = Convert.ToString(ht["id_object_tj"]);
-            string id_hyfl = Convert.ToString(ht["id_hyfl"]);
+            string id_hyfl = SqlStr(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
                 sql_row_hyfl = string.Format("(charindex('{0}',id_hyfl_list) > 0 or", id_hyfl);
             }
@@ -126,6 +126,10 @@ namespace Promote {
             and (id_shop = '0' or id_shop = '{4}') and flag_delete = 0)
             order by rq_create desc", id_object, dt.date, dt.time, sql_row_hyfl, id_shop);
             return helper.ExecuteList<PromoteTj>(sql_json_t);
+        }
+
+        private static string SqlStr(object value) {
+            return Convert.ToString(value).Replace("'", "''");
         }
     }
 }
