@@ -72,5 +72,22 @@ namespace Utility
                 return dt;
             }
         }
+
+        /// <summary>
+        /// 农历月日（MMdd）：农历有二月廿九、三十，不能构成公历日期，直接按月日拼
+        /// </summary>
+        public static string LunarMMdd(DateTime dt)
+        {
+            ChineseLunisolarCalendar cc = new ChineseLunisolarCalendar();
+            int year = cc.GetYear(dt);//获得农历年
+            int month = cc.GetMonth(dt);//获得农历月
+            int day = cc.GetDayOfMonth(dt);//获得农历日
+            int leapMonth = cc.GetLeapMonth(year);//获得闰月
+            if (leapMonth > 0 && leapMonth <= month)
+            {
+                month--;
+            }
+            return month.ToString().PadLeft(2, '0') + day.ToString().PadLeft(2, '0');
+        }
     }
 }
