@@ -25,7 +25,18 @@ namespace Utility
         {
             func.BeginInvoke(result =>
             {
-                var jsonResult = func.EndInvoke(result);
+                BaseResult jsonResult;
+                try
+                {
+                    jsonResult = func.EndInvoke(result);
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("AsyncExtension.AsynFunc" + ex.Message + ex.StackTrace);
+                    jsonResult = new BaseResult();
+                    jsonResult.Message.Add(ex.Message);
+                    jsonResult.Level = ErrorLevel.Error;
+                }
                 control.BeginInvoke(act, jsonResult);
             }, null);
         }
@@ -240,7 +251,18 @@ namespace Utility
             func.BeginInvoke(obj =>
             {
                 var syncronizeContext = obj.AsyncState as SynchronizationContext;
-                var jsonResult = func.EndInvoke(obj);
+                BaseResult jsonResult;
+                try
+                {
+                    jsonResult = func.EndInvoke(obj);
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("AsyncExtension.PostAsync" + ex.Message + ex.StackTrace);
+                    jsonResult = new BaseResult();
+                    jsonResult.Message.Add(ex.Message);
+                    jsonResult.Level = ErrorLevel.Error;
+                }
                 syncronizeContext.Post(act, jsonResult);
 
                 syncronizeContext.Post(_ =>
