@@ -146,7 +146,7 @@ namespace Utility
 
         private void Timers_Tick(object sender, EventArgs e)
         {
-            _interval -= 1;
+            _interval -= timers.Interval;
             if (_interval <= 0)
             {
                 timers.Stop();
