@@ -23,17 +23,17 @@ namespace Utility
         /// 关闭注册键
         /// </summary>
         [DllImport("advapi32.dll", EntryPoint = "RegCloseKey", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int RegCloseKey(int hKey);
+        private static extern int RegCloseKey(IntPtr hKey);
         /// <summary>
         /// 打开注册键
         /// </summary>
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int RegOpenKey(uint hKey, string lpSubKey, ref int phkResult);
+        private static extern int RegOpenKey(IntPtr hKey, string lpSubKey, ref IntPtr phkResult);
         /// <summary>
         /// 枚举注册键的值
         /// </summary>
         [DllImport("advapi32.dll", EntryPoint = "RegEnumValueA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int RegEnumValue(int hKey, int dwIndex, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpValueName, ref int lpcbValueName, int lpReserved, int lpType, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpData, ref int lpcbData);
+        private static extern int RegEnumValue(IntPtr hKey, int dwIndex, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpValueName, ref int lpcbValueName, int lpReserved, int lpType, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpData, ref int lpcbData);
         public static void Restart(string param = null)
         {
             //Mono 下当前进程是 mono 本身：把程序交给它再启动；工作目录要是程序的文件夹（给文件 Mono 起不来）
@@ -56,11 +56,11 @@ namespace Utility
         {
             String[] strReturns = null;
             List<String> strKeyValueList = new List<string>();
-            int hKey = -2147483646; //HKEY_LOCAL_MACHINE
-            int hOpenKey = -1;
+            IntPtr hKey = new IntPtr(-2147483646); //HKEY_LOCAL_MACHINE
+            IntPtr hOpenKey = IntPtr.Zero;
             const int ERROR_SUCCESS = 0;
             const int ERROR_NO_MORE_ITEMS = 259;
-            int opResult = RegOpenKey((uint) hKey, "Hardware\\DEVICEMAP\\SERIALCOMM", ref hOpenKey);
+            int opResult = RegOpenKey(hKey, "Hardware\\DEVICEMAP\\SERIALCOMM", ref hOpenKey);
             try
             {
                 if (opResult == ERROR_SUCCESS)
