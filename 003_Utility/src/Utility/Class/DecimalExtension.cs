@@ -54,7 +54,7 @@ namespace Utility
         {
             if (flag)
                 return Digit(value, lenght);
-            var str = string.Empty;
+            var str = "1";
             if (lenght > 0)
                 str = "1" + "0".PadRight(lenght, '0');
             return Convert.ToDecimal((decimal)(int)(value * Convert.ToDecimal(str)) / Convert.ToDecimal(str));
