@@ -145,7 +145,7 @@ namespace Utility
 
                 if (classAttr2 != null && classAttr2.Count() > 0)
                 {
-                    foreach (Model.PropertyAttribute attr in classAttr2)
+                    foreach (Model.PropertyAttribute attr in classAttr2.OfType<Model.PropertyAttribute>())
                     {
 
                         if (!string.IsNullOrEmpty(attr.Name))
