@@ -145,7 +145,7 @@ namespace BLL
                 { "method", "refund" },
                 { "agent_id", PublicUtil.AgentID },
                 { "version", VersionUtil.APIVERSION },
-                { "paytype", pay_type },
+                { "paytype", GetPayType(pay_type) },
                 { "mch_id", mch_id }
             };
             if (ht.ContainsKey("transaction_id") && !ht.ContainsKey("out_trade_no"))
