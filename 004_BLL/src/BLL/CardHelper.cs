@@ -116,6 +116,10 @@ namespace BLL
                 {
                     ret = icard.checkpassword(Convert.ToByte(paramModel.card_sqaddress ?? "0"));
                 }
+                else if (paramModel.card_cardmodel == "1")
+                {
+                    result.Success = false; result.Message.Add(errmsg); return result;
+                }
                 if (paramModel.card_cardmodel == "1")
                 {
                     result.Success = true;
@@ -194,19 +198,7 @@ namespace BLL
         /// <returns></returns>
         private string RemoveF(string val)
         {
-            while (true)
-            {
-                var index = val.LastIndexOf("F");
-                if (index == -1)
-                {
-                    break;
-                }
-                else
-                {
-                    val = val.Remove(index, 1);
-                }
-            }
-            return val;
+            return val.TrimEnd('F');
         }
         /// <summary>
         /// 插入F
