@@ -44,7 +44,7 @@ namespace BLL
         {
             BaseResult br = new BaseResult();
             decimal je_total = _lines.Sum(t => t.je_ys);
-            decimal je_paid = _sks.Sum(t => t.je);
+            decimal je_paid = _sks.Where(t => t.flag_sk == 1).Sum(t => t.je);
             decimal daishou = je_total - je_paid;
             DateTime now = DateTime.Now;
             DateTime rq;
