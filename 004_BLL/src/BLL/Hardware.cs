@@ -162,7 +162,7 @@ namespace BLL
             var yj_qx_type = list.FirstOrDefault(t => t.bm == "yj_qx_type")?.value;
             var yj_qx_command = list.FirstOrDefault(t => t.bm == "yj_qx_command")?.value;
             if (yj_qx_command == null) { result.Success = false; return result; }
-            var templist = yj_qx_command.Split(',').Select(x => Convert.ToInt32(x)).ToList();
+            var templist = yj_qx_command.Split(',').All(x => int.TryParse(x, out _)) ? yj_qx_command.Split(',').Select(x => Convert.ToInt32(x)).ToList() : new List<int>();
             var printerName = list.FirstOrDefault(t => t.bm == "printname")?.value;
             if (yj_qx_type == "1")
             {
