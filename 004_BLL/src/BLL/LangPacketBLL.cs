@@ -195,6 +195,14 @@ namespace BLL
                 { "flag_state", flag_state }
             };
             var sr = WebPost<ServiceResult>(ApiUrl.LangSave, dic);
+            if (sr == null)
+            {
+                sr = new ServiceResult()
+                {
+                    State = (ServiceState.Fail),
+                    Message = "请求失败"
+                };
+            }
 
             result.Success = sr.State == ServiceState.Done;
             result.Message.Add(sr.Message);
@@ -234,6 +242,14 @@ namespace BLL
                 { "id_user", id_user }
             };
             var sr = WebPost<ServiceResult>(ApiUrl.LangDel, dic);
+            if (sr == null)
+            {
+                sr = new ServiceResult()
+                {
+                    State = (ServiceState.Fail),
+                    Message = "请求失败"
+                };
+            }
 
             result.Success = sr.State == ServiceState.Done;
             result.Message.Add(sr.Message);
