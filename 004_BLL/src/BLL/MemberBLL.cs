@@ -388,7 +388,7 @@ namespace BLL
                     member.baseinfo = list[0];
                 }
             }
-            if (member == null)
+            if (member == null || member.baseinfo == null)
             {
                 result.Success = false;
                 result.Message.Add("未获取到相关会员信息");
