@@ -50,7 +50,7 @@ namespace BLL
                     continue;
                 }
 
-                var spfl = spfls.FirstOrDefault(t => t.id.Contains(line?.id_spfl ?? string.Empty));
+                var spfl = spfls.FirstOrDefault(t => t.id == line?.id_spfl);
                 var jfrulesSpfl = new List<Tb_Hy_Jfrule>();
 
                 if (spfl != null)
