@@ -103,7 +103,7 @@ namespace BLL
             new RefreshFormula().Refresh(ref list);
             this.PromoteSpecial(member, ref list, "3");
             decimal.TryParse(GetParamShopList("hy_sr_zk"), out num);
-            if (num > 0 && num < 1 && member != null && list.All(a => a.exec_hy))
+            if (num > 0 && num < 1 && member != null && member.baseinfo != null && list.All(a => a.exec_hy))
             {
                 DateTime dt = DateTime.Now;
                 DateTime dateTime = DateTimeUtil.LunarCalendar(dt);
