@@ -92,7 +92,7 @@ namespace BLL
                     text = (component.user_label == "" ? "时间" : component.user_label) + "：" + head.rq;
                     break;
                 case "hy":
-                    string v = component.value.Replace((component.user_label == "" ? "会员姓名" : component.user_label) ?? "", "");
+                    string v = component.value.Replace(string.IsNullOrEmpty(component.user_label) ? "会员姓名" : component.user_label, "");
                     if (v.Length != component.value.Length)
                     {
                         text = member?.name;
@@ -126,7 +126,7 @@ namespace BLL
                     }
                     else
                     {
-                        string phone = component.value.Replace((component.user_label == "" ? "会员手机号" : component.user_label) ?? "", "");
+                        string phone = component.value.Replace(string.IsNullOrEmpty(component.user_label) ? "会员手机号" : component.user_label, "");
                         if (phone.Length != component.value.Length)
                         {
                             text = member?.phone;
@@ -151,7 +151,7 @@ namespace BLL
                         }
                         else 
                         {
-                            string cardNo = component.value.Replace((component.user_label == "" ? "会员卡号" : component.user_label) ?? "", "");
+                            string cardNo = component.value.Replace(string.IsNullOrEmpty(component.user_label) ? "会员卡号" : component.user_label, "");
                             if (cardNo.Length != component.value.Length) 
                             {
                                 text = member?.membercard;
