@@ -51,7 +51,7 @@ namespace BLL
                     }
 
                     IPrinter printer = null;
-                    if (ts_Print_Template.Style == "1")
+                    if (ts_Print_Template == null || ts_Print_Template.Style == "1")
                     {
                         printer = new PrinterFactory().GetPrinter(printName, width);
                     }
