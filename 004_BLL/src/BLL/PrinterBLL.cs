@@ -588,7 +588,7 @@ namespace BLL
                         }
 
 
-                        foreach (string item in td_Ls_Dd_Wm.userNote.Split(','))
+                        foreach (string item in td_Ls_Dd_Wm.userNote?.Split(',') ?? new string[0])
                         {
                             printer.NewRow();
                             printer.PrintText(item, nums, StringAlignment.Near, 1f, 0f, false);
@@ -659,6 +659,7 @@ namespace BLL
             }
             catch (Exception ex)
             {
+                result.Success = false;
                 result.Message.Add(ex.Message);
                 Log.Error(ex);
             }
