@@ -408,6 +408,7 @@ namespace BLL
             }
             catch (Exception e)
             {
+                br.Success = false;
                 br.Message.Add(e.Message);
                 BaseBLL.Log.Error(e);
             }
