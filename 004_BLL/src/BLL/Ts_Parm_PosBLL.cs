@@ -84,8 +84,8 @@ namespace BLL
             {
                 foreach (var item in list)
                 {
-                    ExecuteSql(conn, tran, "update  ts_parm_pos set parmvalue =@parmvalue where id=@id;", new Dictionary<string, object> { { "@parmvalue", item.parmvalue }, { "@id", item.id } });
-                    conn.Insert(item, tran);
+                    if (ExecuteSql(conn, tran, "update  ts_parm_pos set parmvalue =@parmvalue where id=@id;", new Dictionary<string, object> { { "@parmvalue", item.parmvalue }, { "@id", item.id } }) == 0)
+                        conn.Insert(item, tran);
                 }
 
             });
