@@ -213,7 +213,7 @@ namespace BLL
 
                     var l_header = ms.FirstOrDefault(t => t.Field == "head");
                     //打单
-                    if (!string.IsNullOrEmpty(l_header.Text))
+                    if (!string.IsNullOrEmpty(l_header?.Text))
                     {
                         printer.NewRow();
 
@@ -374,7 +374,7 @@ namespace BLL
                                           (string.IsNullOrEmpty(item2.taste) && string.IsNullOrEmpty(item.taste)) ||
                                           (!string.IsNullOrEmpty(item2.taste) && !string.IsNullOrEmpty(item.taste) && item2.taste.Equals(item.taste)) //备注相等
                                       ) &&
-                                    item2.zk.Equals(item.zk) && item2.bz.Equals(item.bz) && item2.dj.Equals(item.dj)//折扣，价格，金额相等
+                                    item2.zk.Equals(item.zk) && string.Equals(item2.bz, item.bz) && item2.dj.Equals(item.dj)//折扣，价格，金额相等
                                    )
                                 {
                                     item.sl = item.sl + item2.sl;
@@ -499,20 +499,21 @@ namespace BLL
                         printer.NewRow();
                     }
 
+                    var je_dabao_total = head.je_dabao_total;
                     if (refund == "退单")
                     {
                         printer.PrintText($"合计数量 {lines.Sum(t => t.sl).Digit(sl_digit)}", ZB_font, StringAlignment.Near);
-                        head.je_dabao_total = -head.je_dabao_total;
+                        je_dabao_total = -je_dabao_total;
                     }                    
                     else
                     {
                         printer.PrintText($"合计数量 {Math.Abs((lines.Sum(t => t.sl).Digit(sl_digit)))}", ZB_font, StringAlignment.Near);
                     }
                     printer.PrintText($"合计金额 {head.je_mxtotal.Digit(BaseBLL.je_digit)}", ZB_font, StringAlignment.Far);
-                    if (head.je_dabao_total > 0)
+                    if (je_dabao_total > 0)
                     {
                         printer.NewRow();
-                        printer.PrintText($"打包费 {head.je_dabao_total.Digit(BaseBLL.je_digit)}", ZB_font, StringAlignment.Near);
+                        printer.PrintText($"打包费 {je_dabao_total.Digit(BaseBLL.je_digit)}", ZB_font, StringAlignment.Near);
                     }
 
                     if (head.je_fy_ps > 0)
@@ -550,7 +551,7 @@ namespace BLL
                     if (model_wm != null)
                     {
                         //外卖小票上面的预计总额和小字都比外面的大
-                        fontSize = l_head1.FontSize;
+                        fontSize = l_head1?.FontSize ?? ZB_font;
 
                         printer.PrintText($"付款 {sks.Sum(t => t.je).Digit(2)}", fontSize, StringAlignment.Near);
                         printer.NewRow();
@@ -617,7 +618,7 @@ namespace BLL
                             printer.PrintText($"{sendTime.ToString("HH:mm:ss")}送达", fontSize, StringAlignment.Near);
                         }
 
-                        foreach (var remark in model_wm.userNote.Split(','))
+                        foreach (var remark in model_wm.userNote?.Split(',') ?? new string[0])
                         {
                             printer.NewRow();
                             printer.PrintText($"{remark}", fontSize, StringAlignment.Near);
@@ -676,6 +677,7 @@ namespace BLL
             }
             catch (Exception ex)
             {
+                result.Success = false;
                 result.Message.Add(ex.Message);
                 Log.Error(ex);
             }
