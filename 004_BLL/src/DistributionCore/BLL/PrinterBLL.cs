@@ -231,7 +231,7 @@ namespace BLL
                                     {
                                         if (((l.taste == null || l.taste == "") && (first.taste == null || first.taste == "")) || (l.taste != null && first.taste != null && l.taste.Equals(first.taste)))
                                         {
-                                            if (l.zk.Equals(first.zk) && l.bz.Equals(first.bz))
+                                            if (l.zk.Equals(first.zk) && object.Equals(l.bz, first.bz))
                                             {
                                                 if (l.dj.Equals(first.dj))
                                                 {
