@@ -31,7 +31,7 @@ namespace  BLL
                 if (tb_Fwf_Rule_s.Count<Tb_Fwf_Rule_1>() > 0)
                 {
                     IEnumerable<Tb_Fwf_Rule_1> source = from a in tb_Fwf_Rule_s
-                        where string.IsNullOrEmpty(a.day_b) && string.IsNullOrEmpty(a.day_e) || ((Convert.ToDateTime(a.day_b) <= now) && (Convert.ToDateTime(a.day_e) >= now) && (Convert.ToDateTime(now.ToString("yyyy-MM-dd").Substring(0, 10) + " " + a.time_b.Insert(2, ":")) <= now)) && (Convert.ToDateTime(now.ToString("yyyy-MM-dd").Substring(0, 10) + " " + a.time_e.Insert(2, ":")) >= now)
+                        where (string.IsNullOrEmpty(a.day_b) && string.IsNullOrEmpty(a.day_e) || ((Convert.ToDateTime(a.day_b) <= now) && (Convert.ToDateTime(a.day_e) >= now))) && (string.IsNullOrEmpty(a.time_b) || string.IsNullOrEmpty(a.time_e) || (Convert.ToDateTime(now.ToString("yyyy-MM-dd").Substring(0, 10) + " " + a.time_b.Insert(2, ":")) <= now) && (Convert.ToDateTime(now.ToString("yyyy-MM-dd").Substring(0, 10) + " " + a.time_e.Insert(2, ":")) >= now))
                         select a;
                     if (source.Count<Tb_Fwf_Rule_1>() > 0)
                     {
