@@ -41,6 +41,8 @@ namespace  BLL
         foreach (Sellout_result sellout_result in selloutResultList)
         {
           Tb_Shopsp tbShopsp = this.DAL.GetList((object) new { id_sp = sellout_result.id_sp }).FirstOrDefault<Tb_Shopsp>();
+          if (tbShopsp == null)
+            continue;
           tbShopsp.sl_sellout = sellout_result.sl;
           tbShopsp.sl_dd = sellout_result.sl_dd + sellout_result.sl_dd_taocan;
           tbShopspList.Add(tbShopsp);
@@ -98,7 +100,8 @@ namespace  BLL
             sellout.id_shopsp
           }
         };
-        this.RemoveGqSp(ht);
+        if (!this.RemoveGqSp(ht))
+          baseResult.Success = false;
       }
       return baseResult;
     }
