@@ -66,6 +66,7 @@ namespace BLL
                     int old_num = Convert.ToInt32(allList.Where(s => s.id_bill == item.Key  ).Sum(s => s.sl));
                     data.Add(0- old_num);
                 }
+                if (data.Count > 1) data.Add(data.Sum());
                 if (data.Contains(now_goodnum))
                 {
                     return false;
@@ -208,7 +209,7 @@ namespace BLL
                      BaseBLL.Log.Info($"     开始保存本地LS单据,dh:{_dh},refundBillId:{refundBillId},id_bill:{id_bill}");
                      //写入LS单据 并修改退货订单数量为负数
                      string sql = $@"insert into td_ls_1(dh,id,id_shop, rq, id_bill_origin, zk,id_lszd,id_lsjb,id_hy, je_yhzd, je_ys, je_ss, je_zh, id_user, je_yh_mxtotal, je_yh_total,je_mxtotal,je_ys_mxtotal,bm_djlx,bm_djlx_origin,bz,jf_sp_mxtotal,jf_yd_mxtotal,paihao,flag_type,je_cl,id_jbr,softversion,id_table,rs_table,flag_channel,je_dabao_total)
-                select @dh,@refundBillId,id_shop, @rq, @id_bill, zk,id_lszd,id_lsjb,id_hy, -je_yhzd, -je_ys, -je_ss, -je_zh, id_user, -je_yh_mxtotal, -je_yh_total, -je_mxtotal,-je_ys_mxtotal,@djlx,bm_djlx,@remark,jf_sp_mxtotal,-jf_yd_mxtotal,paihao,flag_type,je_cl,id_jbr,softversion,id_table,rs_table,flag_channel,je_dabao_total
+                select @dh,@refundBillId,id_shop, @rq, @id_bill, zk,id_lszd,id_lsjb,id_hy, -je_yhzd, -je_ys, -je_ss, -je_zh, id_user, -je_yh_mxtotal, -je_yh_total, -je_mxtotal,-je_ys_mxtotal,@djlx,bm_djlx,@remark,jf_sp_mxtotal,-jf_yd_mxtotal,paihao,flag_type,je_cl,id_jbr,softversion,id_table,rs_table,flag_channel,-je_dabao_total
                 from td_ls_1c 
                 where id =@id_bill and bm_djlx!=@djlx;";
                      conn.Execute(sql, args, tran);
@@ -216,7 +217,7 @@ namespace BLL
                      string sql2 = $@"insert into td_ls_2(id_shop, id,id_bill,xh, id_shopsp,id_sp,sl,dj,dj_ls,dj_hy,zk,je, je_zk,je_yh,je_yh_total, je_yh_fp, je_ys, jf_sp,jf_yd,bz,dw,sl_cx,  
                 id_billcx, rulename_cx, je_yh_cx, sl_cx_zsz, id_billcx_zsz, je_yh_cx_zsz, rulename_cx_zsz,dj_tj,sl_tuicai, je_tuicai, cause_tuicai, dj_jl, taste, dj_dabao, je_dabao, je_payyh_fp, taocan)		
                 select id_shop, hex(randomblob(16)) ,@refundBillId,xh, id_shopsp,id_sp,-sl,dj,dj_ls,dj_hy,zk,-je, -je_zk,-je_yh, -je_yh_total,-je_yh_fp, -je_ys,jf_sp,-jf_yd, bz, dw, sl_cx,  
-                id_billcx,rulename_cx, -je_yh_cx, sl_cx_zsz,id_billcx_zsz,-je_yh_cx_zsz,rulename_cx_zsz, dj_tj,0,0, NULL, dj_jl, taste, dj_dabao, je_dabao, je_payyh_fp, taocan
+                id_billcx,rulename_cx, -je_yh_cx, sl_cx_zsz,id_billcx_zsz,-je_yh_cx_zsz,rulename_cx_zsz, dj_tj,0,0, NULL, dj_jl, taste, dj_dabao, -je_dabao, -je_payyh_fp, taocan
                 from td_ls_2c  
                 where id_bill =@id_bill;";
                      conn.Execute(sql2, args, tran);
@@ -416,7 +417,7 @@ namespace BLL
                     }
                     decimal je_all = sks.Where(t => t.id_pay == payType2.id).Sum(t => t.je);
                     //dh_pay传的是flag_type为 1 的支付订单  ，如果退款需要以使用微信扫码或支付宝扫码，dh_pay应该传微信或支付宝的订单号
-                    string dh = sks.FirstOrDefault().dh_pay;
+                    string dh = sk.dh_pay;
                     int retryCount = 1;
                     if (payType2.flag_type == PayType.WxPay.GetHashCode())
                     {
