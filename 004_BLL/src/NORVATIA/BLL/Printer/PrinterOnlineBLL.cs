@@ -19,7 +19,7 @@ namespace BLL
             br.Success = true;
             try
             {
-                List<Model.Ts_Print_Config_Query> configs = ht["_print_config_" + 2] as List<Model.Ts_Print_Config_Query>;
+                List<Model.Ts_Print_Config_Query> configs = ht["_print_config_2_" + printtype] as List<Model.Ts_Print_Config_Query>;
                 List<Model.Ts_Print_Template> templateList = ht["_print_templateList"] as List<Model.Ts_Print_Template>;
 
                 if (configs == null || templateList == null)
@@ -35,7 +35,7 @@ namespace BLL
                         configs = Dal.Ts_Print_ConfigDal.Instance.GetList(printtype, 2);
                     }
                     );
-                    ht["_print_config_" + 2] = configs;
+                    ht["_print_config_2_" + printtype] = configs;
                     ht["_print_templateList"] = templateList;
                 }
 
@@ -66,7 +66,7 @@ namespace BLL
                         List<Model.MealItem> mealItem = Utility.JsonConvert.DeserializeObject<List<Model.MealItem>>(item.taocan ?? "");
                         if (mealItem == null)
                             continue;
-                        _linessPrint = _linessPrint.Where(t => t.taocan == null).ToList();
+                        _linessPrint = _linessPrint.Where(t => string.IsNullOrEmpty(t.taocan) || t.taocan == "[]").ToList();
                         foreach (var item2 in mealItem)
                         {
                             string text = string.Empty;
@@ -228,7 +228,7 @@ namespace BLL
                                             printVal += "/" + (line.gg ?? "份");
                                             break;
                                         case "金额":
-                                            printVal = line.sl.Digit(sl_digit).ToString();
+                                            printVal = (line.sl * line.dj).Digit(je_digit).ToString();
                                             if (IsTakeoutPlatform(_head.bm_djlx_origin))
                                             {
                                                 break;
@@ -296,7 +296,7 @@ namespace BLL
                                     }
                                     //去除特殊字符
                                     StringBuilder result = new StringBuilder();
-                                    foreach (char c in printVal)
+                                    foreach (char c in printVal ?? "")
                                     {
                                         if (c >= 0x0020 && c <= 0x9FA5)
                                         {
@@ -355,26 +355,27 @@ namespace BLL
             try
             {
                 var _linesPrint = new List<Model.Line>();
-                List<Model.Ts_Print_Template> templateList = new List<Ts_Print_Template>();
-                List<Model.Ts_Print_Config_Query> configs = new List<Ts_Print_Config_Query>();
+                List<Model.Ts_Print_Template> templateList = null;
+                List<Model.Ts_Print_Config_Query> configs = null;
                 if (ht.ContainsKey("_print_config_3"))
                 {
                     configs = ht["_print_config_3"] as List<Model.Ts_Print_Config_Query>;
                 }
-                if (ht.ContainsKey("_print_templateList"))
+                if (ht.ContainsKey("_print_templateList_3"))
                 {
-                    templateList = ht["_print_templateList"] as List<Model.Ts_Print_Template>;
+                    templateList = ht["_print_templateList_3"] as List<Model.Ts_Print_Template>;
                 }
                 if (configs == null || templateList == null)
                 {
                     templateList = Dal.Ts_Print_TemplateDal.Instance.GetList("3");
                     configs = Dal.Ts_Print_ConfigDal.Instance.GetList(3, 3);
                     ht["_print_config_3"] = configs;
-                    ht["_print_templateList"] = templateList;
+                    ht["_print_templateList_3"] = templateList;
                 }
                 foreach (var config in configs)
                 {
 
+                    _linesPrint.Clear();
                     foreach (var item in pos_sks)
                     {
                         var model = tb_pays.Where(t => t.id == item.id_pay).FirstOrDefault();
@@ -963,7 +964,7 @@ namespace BLL
                                                 break;
                                             case ("尾款"):
                                                 var payInfo = wm.payInfoList[0];
-                                                var jiageCount = payInfo.influencePrice + payInfo.subsidyPrice + payInfo.shopSubPrice + payInfo.supportAmountImme + payInfo.supportAmountCoupon + payInfo.serviceFeeShopPay;
+                                                var jiageCount = payInfo.subsidyPrice + payInfo.shopSubPrice + payInfo.supportAmountImme + payInfo.supportAmountCoupon + payInfo.serviceFeeShopPay;
                                                 if (wm.vm_djlx_origin != "Xmt")
                                                 {
                                                     if (wm.platformPay && wm.vm_djlx_origin == "waimai")
@@ -1097,7 +1098,7 @@ namespace BLL
 
                                     //去除特殊字符
                                     StringBuilder result = new StringBuilder();
-                                    foreach (char c in printVal)
+                                    foreach (char c in printVal ?? "")
                                     {
                                         if (c >= 0x0020 && c <= 0x9FA5)
                                         {
