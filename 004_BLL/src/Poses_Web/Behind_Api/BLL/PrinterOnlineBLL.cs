@@ -580,7 +580,7 @@ namespace BLL
                                                 {
                                                     //不是套餐商品且菜品口味一样
                                                     var is_taste = (tagLine.taste == null || tagLine.taste == "") && (item.taste == null || item.taste == "") || (item.taste != null && !string.IsNullOrEmpty(item.taste) && item.taste.Equals(tagLine.taste));
-                                                    if ((item.taocan == null || item.taocan == "") && item.id_sp.Equals(tagLine.id_sp) && is_taste && item.zk.Equals(tagLine.zk) && item.bz.Equals(tagLine.bz) && item.dj.Equals(tagLine.dj))
+                                                    if ((item.taocan == null || item.taocan == "") && item.id_sp.Equals(tagLine.id_sp) && is_taste && item.zk.Equals(tagLine.zk) && string.Equals(item.bz, tagLine.bz) && item.dj.Equals(tagLine.dj))
                                                     {
                                                         tagLine.sl += item.sl;
                                                         tagLine.je += item.je;
@@ -937,6 +937,7 @@ namespace BLL
             }
             catch (Exception ex)
             {
+                result.Success = false;
                 result.Message.Add(ex.Message);
                 Log.Error(ex);
             }
