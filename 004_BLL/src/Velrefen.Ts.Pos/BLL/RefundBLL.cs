@@ -61,6 +61,10 @@ namespace BLL
             string respon = HttpUtil.Post(PublicUtil.UnifiedPayUrl, tmpIn, 120000, false);
             PayLog.Info("     退款返回报文：" + respon);
             PayResult queryObj = JsonConvert.DeserializeObject<PayResult>(respon) ?? new PayResult();
+            if (queryObj.state != "SUCCESS" || queryObj.trade_state != "SUCCESS" || queryObj.code != "10000")
+            {
+                result.Success = false;
+            }
             result.Message.Add(queryObj.msg);
             return result;
             
