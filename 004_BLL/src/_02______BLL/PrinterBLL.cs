@@ -67,7 +67,7 @@ namespace BLL
                     var doc = new PrintDocument();
 
 
-                    var printName = printWay?.PrintName == "" ? doc.PrinterSettings.PrinterName : printWay.PrintName;
+                    var printName = printWay == null || printWay.PrintName == "" ? doc.PrinterSettings.PrinterName : printWay.PrintName;
                     int fontSize = 9;
                     PaperWidth paperSize = PaperWidth.Size58;
                     if (printWay == null)
@@ -85,7 +85,7 @@ namespace BLL
                         fontSize = 12;
                     }
                     IPrinter printer;
-                    if (printWay.Style == "1")
+                    if (printWay == null || printWay.Style == "1")
                     {
                         printer = new PrinterFactory().GetPrinter(printName, paperSize);
                     }
@@ -301,6 +301,7 @@ namespace BLL
             }
             catch (Exception ex)
             {
+                result.Success = false;
                 result.Message.Add(ex.Message);
                 Log.Error(ex);
             }
