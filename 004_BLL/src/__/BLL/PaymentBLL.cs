@@ -48,6 +48,14 @@ namespace BLL
             {
                 pay_type = "WECHAT";
             }
+            else if (pay_type == "66")
+            {
+                pay_type = "ECNY";
+            }
+            else if (pay_type == "12")
+            {
+                pay_type = "JDPAY";
+            }
             if (mch_id == ""||bm_shop=="")
             {
                 if (ht.ContainsKey("bm_shop"))
@@ -221,7 +229,7 @@ namespace BLL
                 { "version",VersionUtil.APIVERSION },
                 { "mch_id",mch_id },
                 { "paytype",pay_type },
-                { "op_shop_id",bm_shop },
+                { "op_shop_id",ht["bm_shop"]?.ToString() ?? bm_shop },
                 { "pid","evmetix" }
             };
             if(transaction_id!="")
@@ -450,7 +458,7 @@ namespace BLL
                 { "mch_id",mch_id },
                 { "paytype",pay_type },
                 { "out_refund_no",out_refund_no },
-                { "op_shop_id", bm_shop },
+                { "op_shop_id", ht["bm_shop"]?.ToString() ?? bm_shop },
                 { "pid","evmetix" }
             };
             var sign = SignUtil.SignRequestNew(paramsDic, PublicUtil.UnifiedPayKey);
