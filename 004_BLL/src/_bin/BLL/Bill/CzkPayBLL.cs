@@ -66,11 +66,20 @@ namespace BLL
                 parameters.Add("flag_notcheck_hypwd", "1");
             }
             var r = Post(Utility.ApiUrl.JeConsume, parameters);
-            result.Success = r.State == ServiceState.Done;
-            result.Message.Clear();
-            result.Message.Add(r.Message);
-            result.Data = r.Data;
-            result.Level = r.Level;
+            if (r != null)
+            {
+                result.Success = r.State == ServiceState.Done;
+                result.Message.Clear();
+                result.Message.Add(r.Message);
+                result.Data = r.Data;
+                result.Level = r.Level;
+            }
+            else
+            {
+                result.Success = false;
+                result.Level = ErrorLevel.Info;
+                result.Message.Add("支付超时");
+            }
             return result;
         }
 
@@ -239,6 +248,9 @@ namespace BLL
                 || !ht.ContainsKey("dh")
                 || !ht.ContainsKey("bm_djlx")
                 || !ht.ContainsKey("id_bill")
+                || !ht.ContainsKey("id_hy")
+                || !ht.ContainsKey("id_bill_origin")
+                || !ht.ContainsKey("data")
                 )
             {
                 result.Success = false;
@@ -322,6 +334,9 @@ namespace BLL
                 || !ht.ContainsKey("bm_djlx")
                 || !ht.ContainsKey("id_bill")
                 || !ht.ContainsKey("je_pay")
+                || !ht.ContainsKey("je_dx")
+                || !ht.ContainsKey("je_ys")
+                || !ht.ContainsKey("data")
                 )
             {
                 result.Success = false;
@@ -343,7 +358,7 @@ namespace BLL
             var je_dx = ht["je_dx"].ToString();
             var je_ys = ht["je_ys"].ToString();
             var data = ht["data"].ToString();
-            var flag_notcheck_hypwd = ht["flag_notcheck_hypwd"].ToString();
+            var flag_notcheck_hypwd = ht.ContainsKey("flag_notcheck_hypwd") ? ht["flag_notcheck_hypwd"].ToString() : "0";
 
             var parameters = new Dictionary<string, string>
             {
