@@ -269,7 +269,7 @@ namespace BLL
                     {
                         foreach (var t in pos2list)
                         {
-                            var model_2 = line.FirstOrDefault(a => a.id_shopsp == t.id_shopsp);
+                            var model_2 = line.ElementAtOrDefault(pos2list.IndexOf(t));
                             if (model_2 != null)
                             {
                                 t.dj = model_2.dj;
