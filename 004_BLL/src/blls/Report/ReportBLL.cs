@@ -218,21 +218,22 @@ namespace BLL
 
             #endregion
 
+            var qryList = (from a in lsList
+                           join b in spList on a.id_sp equals b.id_sp
+                           orderby a.rq_create descending
+                           select (a)).ToList();
+
             total = new CpxsmxModel
             {
                 dj = null,
-                sl = Utility.DecimalExtension.Digit(lsList.Sum(t => t.sl), 0),
-                je = Utility.DecimalExtension.Digit(lsList.Sum(t => t.je), 2),
-                je_yh = Utility.DecimalExtension.Digit(lsList.Sum(t => t.je_yh_fp + t.je_yh_total), 2),
-                je_ss = Utility.DecimalExtension.Digit(lsList.Sum(t => t.je_ys - t.je_yh_fp), 2),
-                sl_tuicai = Utility.DecimalExtension.Digit(lsList.Sum(t => t.sl_tuicai), 0),
-                je_tuicai = Utility.DecimalExtension.Digit(lsList.Sum(t => t.je_tuicai), 2),
-                je_dabao_total = Utility.DecimalExtension.Digit(lsList.Sum(t => t.je_dabao), 2)
+                sl = Utility.DecimalExtension.Digit(qryList.Sum(t => t.sl), 0),
+                je = Utility.DecimalExtension.Digit(qryList.Sum(t => t.je), 2),
+                je_yh = Utility.DecimalExtension.Digit(qryList.Sum(t => t.je_yh_fp + t.je_yh_total), 2),
+                je_ss = Utility.DecimalExtension.Digit(qryList.Sum(t => t.je_ys - t.je_yh_fp), 2),
+                sl_tuicai = Utility.DecimalExtension.Digit(qryList.Sum(t => t.sl_tuicai), 0),
+                je_tuicai = Utility.DecimalExtension.Digit(qryList.Sum(t => t.je_tuicai), 2),
+                je_dabao_total = Utility.DecimalExtension.Digit(qryList.Sum(t => t.je_dabao), 2)
             };
-
-            var qryList = (from a in lsList
-                           join b in spList on a.id_sp equals b.id_sp
-                           select (a)).ToList();
 
             iRowCount = qryList.Count;
             if (pagesize != "0")
