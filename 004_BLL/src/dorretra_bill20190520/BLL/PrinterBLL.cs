@@ -166,7 +166,7 @@ namespace BLL
                     ac();
                 }
                 #endregion
-                if(printerList.Where(s => s.flag_online == 1)!=null)
+                if(printerList.Any(s => s.flag_online == 1))
                 {
                     return br =new PrinterOnlineBLL().Print_OnlineCDXP(ht, kitchen_flag_type, _title, false);
                 }
@@ -224,7 +224,7 @@ namespace BLL
                 // 判断是否指定打印机出品
                 if (ht.ContainsKey("_printId"))
                 {
-                    printer = printer.Where(a => (string.IsNullOrEmpty(a.id_sps) || a.id != ht["_printId"].ToString())).ToList();
+                    printer = printer.Where(a => a.id == ht["_printId"].ToString()).ToList();
                     if (printer == null || printer.Count <= 0)
                     {
                         br.Success = true;
@@ -398,6 +398,7 @@ namespace BLL
                             pd.PrintPage += (pe, es) =>
                             {
                                 string[] strs;
+                                y = 0;
 
                                 PrintService.PrintLine(es.Graphics, "", 5, ref y);
 
@@ -563,7 +564,7 @@ namespace BLL
                         }
                     }
                     br.Success = true;
-                    return br;
+                    continue;
                 }
                 #endregion
 
