@@ -44,7 +44,7 @@ namespace DAL.Tb
             FROM    tb_sp_tc_group g ,
                     tb_sp_tc_detail d ,
                     tb_shopsp s
-            WHERE   g.id_sp = '" + tc_sp_id + @"'
+            WHERE   g.id_sp = '" + (tc_sp_id ?? string.Empty).Replace("'", "''") + @"'
                     AND g.id = d.id_tc_group
                     AND d.id_sp = s.id_sp
                     AND d.flag_delete=0
