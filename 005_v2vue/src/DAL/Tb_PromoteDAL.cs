@@ -27,9 +27,9 @@ namespace DAL
             string sql = string.Format( @"select b.id_object,cast(b.result_1 as decimal(18,7)) as dj,day_b,day_e,time_b,time_e from tb_promote b where b.style = 'dp' 
  and b.preferential = 'tj' and b.day_b <= getdate() and getdate() <= b.day_e and b.flag_stop = 0 and b.flag_delete = 0 and exists
 (select id_bill from tb_promote_shop where id_bill = b.id_bill 
- and (id_shop = '0' or id_shop = '{0}'))", id_shop );
+ and (id_shop = '0' or id_shop = @id_shop))", id_shop );
 
-            return this.QueryList<Tb_Promote>( sql ).ToList();
+            return this.QueryList<Tb_Promote>( sql, new { id_shop = id_shop } ).ToList();
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace DAL
 		
 		public int GetPromoteLargess(string id_bill, string id_sp)
 		{
-			string sql = "select 1 from tb_promote_largess where id_sp='"+id_sp+"' and id_bill='"+id_bill+"'";
-			return this.Count(sql, null);
+			string sql = "select 1 from tb_promote_largess where id_sp=@id_sp and id_bill=@id_bill";
+			return this.Count(sql, new { id_sp = id_sp, id_bill = id_bill });
 		}
     }
 }
