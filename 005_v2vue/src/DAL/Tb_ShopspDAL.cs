@@ -83,7 +83,7 @@ namespace DAL
             WHERE sp.id_spfl='{0}' 
                 AND sp.flag_delete=0 
                 AND sp.flag_state not in ('2','9')
-               ", param ), null ).ToList();
+               ", param?.ToString()?.Replace( "'", "''" ) ), null ).ToList();
         }
 
         public bool Update( Model.Tb_Shopsp model )
