@@ -40,8 +40,8 @@ namespace DAL
 
         public Tb_User GetChild( string username, string parentname )
         {
-            string sql = string.Format( @"select * from tb_user where username='" + username + "' and exists(select 1 from tb_user where username='" + parentname + "')" );
-            return this.QueryModel( sql );
+            string sql = @"select * from tb_user where username=@username and exists(select 1 from tb_user where username=@parentname)";
+            return this.QueryModel( sql, new { username, parentname } );
         }
 
         /// <summary>
