@@ -24,7 +24,7 @@ namespace DAL
             this.ExecTransaction( delegate ( IDbConnection conn, IDbTransaction tran )
             {
                 //删除
-                string sql = "delete from ts_local where bm ='" + model.bm + "'";
+                string sql = "delete from ts_local where bm ='" + EscapeSql( model.bm ) + "'";
                 conn.Delete( sql, tran );
 
                 //添加
@@ -43,7 +43,7 @@ namespace DAL
                 foreach ( var model in list )
                 {
                     //删除
-                    string sql = "delete from ts_local where bm ='" + model.bm + "'";
+                    string sql = "delete from ts_local where bm ='" + EscapeSql( model.bm ) + "'";
                     conn.Delete( sql, tran );
                 }
 
@@ -63,9 +63,14 @@ namespace DAL
 
         public Ts_Local Get( string bm )
         {
-            string sql = string.Format( @"select * from ts_local where bm ='{0}'", bm );
+            string sql = string.Format( @"select * from ts_local where bm ='{0}'", EscapeSql( bm ) );
 
             return this.QueryModel( sql );
+        }
+
+        private static string EscapeSql( string value )
+        {
+            return value == null ? null : value.Replace( "'", "''" );
         }
 
         public bool ClearTsLocal()
