@@ -20,13 +20,13 @@ namespace DAL
 
         public tz_yj_flow GetItem( string id )
         {
-            string sql = "select * from tz_yj_flow where id_yj='" + id + "'";
+            string sql = "select * from tz_yj_flow where id_yj='" + ( id ?? string.Empty ).Replace( "'", "''" ) + "'";
             return base.QueryModel( sql );
         }
 
         public List<tz_yj_flow> GetList( string jb )
         {
-            string sql = "select * from tz_yj_flow where id_lsjb='" + jb + "'";
+            string sql = "select * from tz_yj_flow where id_lsjb='" + ( jb ?? string.Empty ).Replace( "'", "''" ) + "'";
             return this.QueryList<tz_yj_flow>( sql ).ToList();
         }
     }
