@@ -22,21 +22,21 @@ namespace DAL
         {
             this.ExecTransaction((conn, tran) =>
             {
-                conn.Execute("delete from td_id_tmp");
+                conn.Execute("delete from td_id_tmp", null, tran);
 
                 string sql = "insert into td_id_tmp (id) select id from td_pos_1 where rq <= @datetime and not exists(select * from ts_exception where ts_exception.id_bill=td_pos_1.id)";
-                conn.Execute(sql, new { datetime });
+                conn.Execute(sql, new { datetime }, tran);
 
                 sql = "delete from td_pos_1 where exists(select 1 from td_id_tmp where td_id_tmp.id=td_pos_1.id)";
-                conn.Execute(sql);
+                conn.Execute(sql, null, tran);
 
                 sql = "delete from td_pos_2 where exists(select 1 from td_id_tmp where td_id_tmp.id=td_pos_2.id_bill)";
-                conn.Execute(sql);
+                conn.Execute(sql, null, tran);
 
                 sql = "delete from td_pos_sk where exists(select 1 from td_id_tmp where td_id_tmp.id=td_pos_sk.id_bill)";
-                conn.Execute(sql);
+                conn.Execute(sql, null, tran);
 
-                conn.Execute("delete from td_id_tmp");
+                conn.Execute("delete from td_id_tmp", null, tran);
             }, System.Data.IsolationLevel.ReadCommitted);
         }
 
