@@ -17,7 +17,7 @@ namespace DAL
         public int GetCount(string id_bill)
         {
             id_bill = id_bill?.Replace("'", "''");
-            string sql = $@"select sum(t.num) from ( select count(1) as num from td_ls_dd_update where id_bill = '{id_bill}' union select count(1) as num from td_ls_dd_updatec where id_bill = '{id_bill}' ) as t";
+            string sql = $@"select sum(t.num) from ( select count(1) as num from td_ls_dd_update where id_bill = '{id_bill}' union all select count(1) as num from td_ls_dd_updatec where id_bill = '{id_bill}' ) as t";
             return Convert.ToInt32(base.ExecuteScalar(sql));
         }
         /// <summary>
