@@ -36,6 +36,8 @@ namespace UI
 
         private List<Ts_Local> localList;
 
+        private bool _loaded;
+
         private int SH = Screen.PrimaryScreen.Bounds.Height;
         private int SW = Screen.PrimaryScreen.Bounds.Width;
 
@@ -334,7 +336,8 @@ namespace UI
             if (tempXCount > 0 && tempYCount > 0)
                 _pageSize = tempXCount * tempYCount;
 
-            InitData();
+            if (!_loaded)
+                InitData();
 
             var searchTextValue = localList.FirstOrDefault(t => t.bm == "hotsptitle")?.value;
             if (localList.FirstOrDefault(t => t.bm == "hotspstart")?.value == "1")
@@ -352,15 +355,20 @@ namespace UI
                 searchText1.Text = "常用菜品";
             }
 
-            bindEvent();
+            if (!_loaded)
+                bindEvent();
             bindUI();
 
             builderUI();
 
             // 单独绑定以免重复
-            lbldc_xcount.Tvalue_Changed += (object _o, EventArgs _e) => { builderUI(); };
-            lbldc_ycount.Tvalue_Changed += (object _o, EventArgs _e) => { builderUI(); };
-            lbldc_margin.Tvalue_Changed += (object _o, EventArgs _e) => { builderUI(); };
+            if (!_loaded)
+            {
+                lbldc_xcount.Tvalue_Changed += (object _o, EventArgs _e) => { builderUI(); };
+                lbldc_ycount.Tvalue_Changed += (object _o, EventArgs _e) => { builderUI(); };
+                lbldc_margin.Tvalue_Changed += (object _o, EventArgs _e) => { builderUI(); };
+                _loaded = true;
+            }
         }
 
         private void Lbldc_pic_CheckedChanged(object sender, EventArgs e)
