@@ -108,6 +108,7 @@ namespace UI
                 table1.Add("paihao", Model.SCBuild.Like(this.txtSearch.Text.Trim()));
             }
             headList = bll1.GetList(table1).OrderByDescending(t => t.rq_create).ToList();
+            _headindex = 0;
             FillHead(this.head, headList);
             this.label1.Text = string.Format("待结单列表（{0}）", total);
         }
