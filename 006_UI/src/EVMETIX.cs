@@ -123,13 +123,20 @@ namespace UI
                      if (_listsp2s == null || _listsp2s.Count == 0)
                      {
                          br1 = td_Ls_Jc_2BLL.GetLsjcZb(_member.baseinfo.id);
-                         _listsp2s = JsonConvert.DeserializeObject<List<Td_Ls_Jc_Zb_Query>>(br1.Data.ToString());
+                         if (br1.Success && br1.Data != null)
+                         {
+                             _listsp2s = JsonConvert.DeserializeObject<List<Td_Ls_Jc_Zb_Query>>(br1.Data.ToString());
+                         }
                      }
                      return br1;
                  },
                br1 =>
                {
                    List<Tb_Shopsp_Query> shopsps = new Tb_ShopspBLL().Search();
+                   if (_listsp2s == null)
+                   {
+                       _listsp2s = new List<Td_Ls_Jc_Zb_Query>();
+                   }
                    foreach (Td_Ls_Jc_Zb_Query item in _listsp2s)
                    {
                        if (item.dw == "")
