@@ -144,6 +144,7 @@ namespace UI
         {
             if (isTableOrder)
             {
+                _headindex = 0;
                 GetPosLsListByXchf();
                 return;
             }
@@ -365,6 +366,7 @@ namespace UI
                     if (ctlth_head != null)
                     {
                         ctlth_head.Visible = false;
+                        ctlth_head.Text = LangUtil.GetLanguageText("已退货");
                         bool b = BLL.IsAlreadyRefund(item.id);
                         if (!b)
                         {
