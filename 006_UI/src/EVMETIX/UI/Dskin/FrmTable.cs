@@ -228,27 +228,20 @@ namespace UI
             {
                 var row = lbl.Tag as Tb_Dinnerarea;
                 _areaId = row.id;
+                _tableIndex = 0;
                 BindTables();
             }
-            _tableIndex = 0;
         }
         //区域容器 上一页 下一页
         private void AreaPage_MouseDown(object sender, EventArgs e)
         {
-            if (_areaIndex <= _areaCount - 1)
-            {
-                if (_areaIndex < 1)
-                {
-                    _areaIndex++;
-                }
-                else
-                {
-                    _areaIndex--;
-                }
-            }
-            else//_areaIndex == count-1
+            if ((_areaIndex + 1) * _areaSize < _areaCount)
             {
                 _areaIndex++;
+            }
+            else//最后一页
+            {
+                _areaIndex = 0;
             }
             BindArea();
         }
@@ -722,6 +715,7 @@ namespace UI
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
+            _tableIndex = 0;
             BindTables();
         }
         #endregion
