@@ -349,10 +349,10 @@ namespace UI
                                 ht1.Add("id_bill", _head.id);
                                 ht1.Add("id_billmx", "");
                                 _ItbSelloutBLL.CancelLsdd(ht1);
+                                BLL.Td_Pos_1tBLL td_Pos_1TBLL = new BLL.Td_Pos_1tBLL();
+                                td_Pos_1TBLL.DeletePos1t(_head.id);
+                                td_Pos_1TBLL.AddPosLsZdqx(_head.id);
                             }
-                            BLL.Td_Pos_1tBLL td_Pos_1TBLL = new BLL.Td_Pos_1tBLL();
-                            td_Pos_1TBLL.DeletePos1t(_head.id);
-                            td_Pos_1TBLL.AddPosLsZdqx(_head.id);
 
                             return br;
                         }, (br) =>
@@ -1428,7 +1428,7 @@ namespace UI
                                             }
                                         };
 
-                                        if (new Tb_Dinnertable_StateBLL().IsCanClearTable(_table.id_bill, _table.id))
+                                        if (new Tb_Dinnertable_StateBLL().IsCanClearTable(table.id_bill, table.id))
                                         {
                                             br = new Tb_Dinnertable_StateBLL().Update(states1, FlagTableType.UNUsedPos);
                                         }
@@ -1914,6 +1914,7 @@ namespace UI
                 {
                     var line = _lines.FirstOrDefault(t => t.id == item.id);
                     item.id = item.id == "" ? Guid.NewGuid().ToString() : item.id;
+                    line.id = item.id;
                     item.rq_create = line.rq_create;
                     item.id_bill = _head.id;
                     item.id_shop = _head.id_shop;
@@ -2580,18 +2581,18 @@ namespace UI
                         posList = posList.OrderByDescending(a => a.rq).ToList();
                         List<Tb_Dinnertable_State> states = new List<Tb_Dinnertable_State>
                  {new Tb_Dinnertable_State
-                   {        id_masteruser=_table.id_masteruser,
-                            id_shop=_table.id_shop,
-                            dinnertable=_table.id,
-                            dinnerrs=_table.dinnerrs,
-                            rq_dinner=_table.rq_dinner,
-                            je_dinner=_table.je_dinner,
-                            maindinnertable=_table.maindinnertable,
+                   {        id_masteruser=table.id_masteruser,
+                            id_shop=table.id_shop,
+                            dinnertable=table.id,
+                            dinnerrs=table.dinnerrs,
+                            rq_dinner=table.rq_dinner,
+                            je_dinner=table.je_dinner,
+                            maindinnertable=table.maindinnertable,
                             flag_state=(byte)Model.Enums.FlagTableState.Busy,
-                            id_bill = posList.FirstOrDefault().id == null || posList.FirstOrDefault().id == "" ? _table.id_bill : _head.id,
-            dh_ls = posList.FirstOrDefault().dh == null || posList.FirstOrDefault().dh == "" ? _table.dh_ls : _head.dh
+                            id_bill = posList.FirstOrDefault().id == null || posList.FirstOrDefault().id == "" ? table.id_bill : posList.FirstOrDefault().id,
+            dh_ls = posList.FirstOrDefault().dh == null || posList.FirstOrDefault().dh == "" ? table.dh_ls : posList.FirstOrDefault().dh
                         } };
-                        if (_table.id_bill != "" && _table.id != null)
+                        if (!string.IsNullOrEmpty(states[0].id_bill) && table.id != null)
                         {
                             Utility.FrmBase.Log.Info("Table_refresh,上传桌台");
                             new Tb_Dinnertable_StateBLL().Update(states, FlagTableType.None);
