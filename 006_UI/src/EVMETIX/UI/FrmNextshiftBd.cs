@@ -62,6 +62,7 @@ namespace UI
 
 
             flowLayoutPanel1.Controls.Clear();
+            Td_Ls_Jb_1 = null;
 
 
             string rq = customDateTime1.Text;
