@@ -19,7 +19,7 @@ namespace UI
     /// </summary>
     public class FrmSettingEditbak : FormBase
     {
-        List<Lang_Query> _list;
+        List<Lang_Query> _list = new List<Lang_Query>();
         Ts_LocalBLL ts_LocalBLL = new Ts_LocalBLL();
         FrmSimpleKeyboard frmKeyboard;
         private Ts_Langpack _lang = new Ts_Langpack();
@@ -90,7 +90,11 @@ namespace UI
             }
             catch (Exception ex)
             {
-
+                Log.Info(ex.Message);
+                using (Messages frm = new Messages("加载语言包失败:" + ex.Message, true, false))
+                {
+                    frm.ShowDialog();
+                }
             }
         }
 
@@ -140,7 +144,7 @@ namespace UI
 
         private void txbFoodName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == 13 && txtSearch.Text.Trim().Length > 0)
             {
                 SearchValue(txtSearch.Text.Trim());
                 txtSearch.Text = "";
@@ -410,6 +414,7 @@ namespace UI
                 }
                 List<Lang> ls = NPOIUtil.ReadExcelWithNPOI(openFileDialog.FileName);
                 var llines = EntityUtil.Mapper<Lang_Query, Lang>(ls).OrderBy(a => { return a.value; }).ToList();
+                _list = llines;
                 BuildBody(llines);
             }
         }
