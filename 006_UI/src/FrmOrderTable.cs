@@ -1728,6 +1728,7 @@ namespace UI
             //开启异步操作
             this.DoWorkAsync((br) =>
             {
+                bool saved = false;
                 try
                 {
                     List<Td_Pos_2_Query> td_Pos_2_Querys = new List<Td_Pos_2_Query>();
@@ -1850,6 +1851,7 @@ namespace UI
                     {
                         return br;
                     }
+                    saved = true;
 
                     Log.Info("开始自动打印厨打单");
                     Tb_ShopspBLL shopspBLL = new Tb_ShopspBLL();
@@ -1917,6 +1919,12 @@ namespace UI
                 catch (Exception err)
                 {
                     Log.Error("FrmOrderTable.btnOrder_Click.DoWorkAsync" + err.Message + err.StackTrace);
+                    if (!saved)
+                    {
+                        br.Success = false;
+                        br.Message.Clear();
+                        br.Message.Add("下单失败，请返回桌台刷新后再试");
+                    }
                 }
                 return br;
             }, (br) =>
@@ -2231,6 +2239,10 @@ namespace UI
         private string getspfl_father(string pId)
         {
             Tb_Spfl temp = _list.FirstOrDefault(a => a.id == pId);
+            if (temp == null)
+            {
+                return pId;
+            }
 
             var f_id = temp.id_father;
             if (f_id != "0")
