@@ -215,6 +215,8 @@ namespace UI
                         lab.ForeColor = Color.FromArgb(81, 81, 81);
                     }
                 }
+                this.header.Height = 60;
+                this.xPanel2.Visible = this.xPanel3.Visible = this.xPanel4.Visible = this.xPanel5.Visible = this.xPanel6.Visible = false;
                 switch (_reportType)
                 {
                     case "menu02":
@@ -244,10 +246,9 @@ namespace UI
                 //菜单字体颜色
                 lbl.BackColor = Color.FromArgb(90, 157, 224);
                 lbl.ForeColor = Color.White;
-                this.header.Height = 60;
                 //显示报表
-                this.xPanel2.Visible = this.xPanel3.Visible = this.xPanel4.Visible = this.xPanel5.Visible = this.xPanel6.Visible = false;
                 this.dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+                _pageindex = 0;
                 this.Build();
                 this.PageControls(_pagetotal);
             }
@@ -565,6 +566,7 @@ namespace UI
         /// </summary>
         private void btnSearch_Click(object sender, EventArgs e)
         {
+            _pageindex = 0;
             this.Build();
             this.PageControls(_pagetotal);
         }
