@@ -486,7 +486,7 @@ namespace UI
                             new Thread(callCouponBack).Start(couponIds);
                         }
                     }
-                    select_coupon = coupon == null;
+                    select_coupon = coupon != null;
                     _currentChooseCoupon = coupon;
                 }
                 else
