@@ -152,7 +152,7 @@ namespace UI
             _line.je_payyh_fp = _lineLast.je_payyh_fp;
             _line.id_table = _lineLast.id_table;
             _line.dj_ls = _model.dj_ls.Digit(_dj_digit);
-            _line.dj = (_lineLast.id == null || _lineLast.id == "") ? _model.dj_ls : _lineLast.dj.Digit(_dj_digit);
+            _line.dj = (_lineLast.id == null || _lineLast.id == "") ? _model.dj_ls : (_lineLast.dj - _lineLast.dj_jl).Digit(_dj_digit);
             _line.id_shopsp = _model.id;
             _line.dw = _model.dw;
             _line.je = (_line.dj * _line.sl).Digit(_je_digit);
@@ -182,6 +182,9 @@ namespace UI
                 _line.dj_hy2 = (_line.dj_hy2 + sumvalue).Digit(_dj_digit);
                 _line.dj_hy3 = (_line.dj_hy3 + sumvalue).Digit(_dj_digit);
                 _line.dj_jl = (sumvalue).Digit(_dj_digit); //加料单价
+                _line.je = (_line.dj * _line.sl).Digit(_je_digit);
+                _line.je_ys = _line.je;
+                _line.je_zk = (_line.dj * _line.sl * _line.zk).Digit(_je_digit);
             }
         }
 
