@@ -73,7 +73,7 @@ namespace UI
 
         private void btnConfirm_Click(object sender, EventArgs e)
         {
-            string pwd = EncryptUtil.Md5(txtPwd.Text);
+            string pwd = Md5Pwd();
 
             AsyncExtension.DoWorkAsync(this,
                 (BaseResult br) =>
