@@ -109,8 +109,8 @@ namespace UI
                 }
             }
 
-            //会员消费，存在积分抵现，（不存在储值卡支付，存在储值卡支付并且选中integral_set：1参数）
-            if (select_jfdx)
+            //会员消费，存在积分抵现，（不存在储值卡支付）
+            if (select_jfdx && !(null != sks_czk && sks_czk.Count > 0))
             {
                 // 计算积分抵现金额
                 Tb_Pay jedx_pay = _allpays.FirstOrDefault(t => t.flag_type == 7 && t.flag_stop == 0);
@@ -146,7 +146,7 @@ namespace UI
                     }
                 }
             }
-            if (null != sks_czk && sks_czk.Count > 0)//存在储值卡支付
+            if (!select_jfdx && null != sks_czk && sks_czk.Count > 0)//存在储值卡支付
             {
                 if (_use_morecardxf == "1")//多结合储值卡消费走新接口
                 {
