@@ -293,7 +293,10 @@ namespace UI
             {
                 _list.RemoveAll(a => a.flag_type == 106);
             }
-            _list.Insert(1, new Tb_Pay() { id = "-1", mc = "扫码支付", flag_type = -1, flag_stop = 0, flag_default = "0", sort_id = _list[0].sort_id + 1, flag_cz = 1, flag_tqx = 0 });
+            if (_list.Count > 0)
+            {
+                _list.Insert(1, new Tb_Pay() { id = "-1", mc = "扫码支付", flag_type = -1, flag_stop = 0, flag_default = "0", sort_id = _list[0].sort_id + 1, flag_cz = 1, flag_tqx = 0 });
+            }
 
             foreach (var item in _list)
             {
