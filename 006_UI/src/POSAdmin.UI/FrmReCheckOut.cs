@@ -226,6 +226,10 @@ namespace UI
         private void exec(Td_Ls_1c _selectedOrder, List<Td_Ls_2c> _lines, List<Td_Ls_Skc> _ls_sk)
         {
             string remain = string.Empty;
+            if (rdoWrong.Checked)
+                remain += rdoWrong.TextValue;
+            if (rdoOutStock.Checked)
+                remain += rdoOutStock.TextValue;
 
             if (!string.IsNullOrEmpty(txtValue.Text.Trim()))
                 remain += txtValue.Text.Trim();
