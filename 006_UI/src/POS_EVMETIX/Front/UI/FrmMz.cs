@@ -688,9 +688,10 @@ namespace UI
                             Str_ms += line.bm + "." + line.mc + " 数量" + line.sl + " | ";
 
                         }
-                        else
+                        else if (n > 0)
                         {
                             line.sl = line.sl - n;
+                            line.je = line.dj * line.sl;
                             var newline = line.Mapper<Line, Line>();
                             newline.sl = n;
                             newline.dj = 0;
