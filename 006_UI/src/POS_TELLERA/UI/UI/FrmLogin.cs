@@ -206,7 +206,7 @@ namespace UI
             else
                 RemindUtil.RemoveRemind("UserName");
             IniUtil ini = new IniUtil(PublicUtil.SettingIni);
-            ini.SetValue("Remember", "Key", com_str);
+            ini.SetValue("Remember", "Key", remeberme && !FoodDemoUtil.IS_DEMO_LOGIN ? com_str : string.Empty);
             Login.Text = LangUtil.GetLanguageText("登录中...");
             btnExit.Focus();
             this.DoWorkAsync(br =>
