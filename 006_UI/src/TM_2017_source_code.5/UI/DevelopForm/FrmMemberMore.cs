@@ -496,6 +496,7 @@ namespace UI
 
             if (!ck_default_hy.Checked || this._member_mores.Count > 0)
             {
+                hy_shopshare = this.memberBLL.GetParam("hy_shopshare");
                 lbl_total_price.Text = _je_ys.Digit(this._je_digit).ToString();
                 txtValue.Focus();
                 txtValue.SelectAll();
