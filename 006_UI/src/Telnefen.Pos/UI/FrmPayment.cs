@@ -71,7 +71,7 @@ namespace UI
                     {
                         return;
                     }
-                    if (shishou > _member.je.je_qm + _member.je.je_qm_zs || _member.je.je_qm + _member.je.je_qm_zs == 0)
+                    if (_use_morecardxf != "1" && (shishou > _member.je.je_qm + _member.je.je_qm_zs || _member.je.je_qm + _member.je.je_qm_zs == 0))
                     {
                         new Messages("储值卡余额不足").ShowDialog(this);
                         return;
@@ -217,7 +217,7 @@ namespace UI
                         }
                     }
                     Log.Info("选择会员挂账消费");
-                    pay_czk_je_ye = Convert.ToDecimal(_member.je.je_qm + _member.je.je_qm_zs - shishou);
+                    pay_czk_je_ye = _member.je == null ? default(decimal) : Convert.ToDecimal(_member.je.je_qm + _member.je.je_qm_zs - shishou);
                     _id_pay_gz = _pay.id;
                     membercard = _member?.baseinfo?.membercard;
                 }
@@ -280,7 +280,7 @@ namespace UI
                             else
                             {
                                 //如果收款金额的汇总和应收的金额是一致的情况，执行新增收款处理
-                                if (_sks.Sum((Td_Pos_Sk t) => t.je) == _head.je_ys)
+                                if (_sks.Sum((Td_Pos_Sk t) => t.je).Digit(_je_digit) == _head.je_ys)
                                 {
                                     br = new SaveBillBLL().Save(_head, _body, _sks);
                                     if (!br.Success)
