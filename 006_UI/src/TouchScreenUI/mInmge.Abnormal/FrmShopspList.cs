@@ -226,9 +226,10 @@ namespace UI
                     childControl.BackColor = Color.FromArgb(85, 155, 225);
                     childControl.ForeColor = Color.White;
                     _id_spfl = childControl.Tag + "";
+                    _pageIndex = 1;
 
                 }
-                BindData();
+                BindData(_id_spfl);
                 i++;
             }
 
@@ -502,7 +503,7 @@ namespace UI
 
         private void dgvProducts_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0)
             {
                 //如果当前行被勾选
                 if (Convert.ToBoolean(dgvProducts.Rows[e.RowIndex].Cells["select_check"].Value))
