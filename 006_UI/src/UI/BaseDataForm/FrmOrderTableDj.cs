@@ -952,6 +952,7 @@ namespace UI
 
             foreach (var t in _lines)
             {
+                t.ischeck = t.ischeck && isSave;
                 t.flag_zddj = t.ischeck ? 1 : 0;
             }
             var navbar = new NavbarController();
