@@ -72,9 +72,9 @@ namespace UI
             {
                 margin = tmpmargin;
             }
-            var max_cell_selected_x = (ctl_width_eff_selected / tmp);
+            var max_cell_selected_x = Math.Max(1, ctl_width_eff_selected / tmp);
 
-            var max_cell_selected_y = (ctl_height_eff_selected / tmp1);
+            var max_cell_selected_y = Math.Max(1, ctl_height_eff_selected / tmp1);
             //计算设置
             if (tmpxcount > 0 && tmpycount > 0 && _ctl_width == 0 && _ctl_height == 0)
             {
