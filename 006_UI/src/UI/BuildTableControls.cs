@@ -102,8 +102,8 @@ namespace UI
 
 
             //这个界面可以放下多少个控件.
-            int xfitCount = totalWidth / ctl_width;
-            int yfitCount = totalHeight / ctl_height;
+            int xfitCount = Math.Max(1, totalWidth / ctl_width);
+            int yfitCount = Math.Max(1, totalHeight / ctl_height);
 
             //界面内可能放不下那么多元素，所以重新配置。算出这个界面适合放下多少个控件。
             if (xcount > 0 && ycount > 0 && _ctl_width == 0 && _ctl_height == 0)
