@@ -13,7 +13,7 @@ namespace UI
         {
             if (container.Controls.Count > 0) return;
             int wid = container.Width;
-            int hei = container.Height;
+            int hei = container.Height / _ycount;
             int pagesize = _xcount * _ycount;
             wid = (wid - _xcount * _margin - _margin) / _xcount;
             for (int i = 1; i <= pagesize; i++)
