@@ -114,11 +114,12 @@ namespace UI
             {
                 if (br.Success)
                 {
-                    using (new Messages("下载成功", true, false, null, null, 5)) { this.DialogResult = DialogResult.OK; }
+                    using (var dlg = new Messages("下载成功", true, false, null, null, 5)) { dlg.ShowDialog(this); }
+                    this.DialogResult = DialogResult.OK;
                 }
                 else
                 {
-                    using (new Messages("下载失败" + br.Message?.FirstOrDefault(), true, false, null, null, 5)) { this.DialogResult = DialogResult.OK; }
+                    using (var dlg = new Messages("下载失败" + br.Message?.FirstOrDefault(), true, false, null, null, 5)) { dlg.ShowDialog(this); }
                 }
             });
         }
