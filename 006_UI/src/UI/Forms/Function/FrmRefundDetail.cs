@@ -726,7 +726,7 @@ namespace UI.Forms.Function
                         foreach (Td_Ls_Skc item in _ls_sk)
                         {
                             Tb_Pay pay = payList.FirstOrDefault(s => s.id == item.id_pay);
-                            if (pay.flag_type == (int)PayType.优惠券)
+                            if (pay?.flag_type == (int)PayType.优惠券)
                             {
                                 using (Messages ms = new Messages("该订单使用优惠券支付,请选择原路退款!", false, true))
                                 {
@@ -734,7 +734,7 @@ namespace UI.Forms.Function
                                     return;
                                 }
                             }
-                            if (pay.flag_type == (int)PayType.抖音)
+                            if (pay?.flag_type == (int)PayType.抖音)
                             {
                                 using (Messages ms = new Messages("该订单使用抖音券支付,请选择原路退款!", true, false))
                                 {
@@ -776,7 +776,7 @@ namespace UI.Forms.Function
                         foreach (Td_Ls_Skc item in _ls_sk)
                         {
                             Tb_Pay pay = payList.FirstOrDefault(s => s.id == item.id_pay);
-                            if (pay.flag_type == (int)PayType.优惠券)
+                            if (pay?.flag_type == (int)PayType.优惠券)
                             {
                                 using (Messages ms = new Messages("该订单使用优惠券支付,请选择原路退款!", true, false))
                                 {
@@ -784,7 +784,7 @@ namespace UI.Forms.Function
                                     return;
                                 }
                             }
-                            if (pay.flag_type == (int)PayType.抖音)
+                            if (pay?.flag_type == (int)PayType.抖音)
                             {
                                 using (Messages ms = new Messages("该订单使用抖音券支付,请选择原路退款!", true, false))
                                 {
