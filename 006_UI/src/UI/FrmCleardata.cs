@@ -70,9 +70,9 @@ namespace UI
             bool chDays = btnZDSC.Checked;
             int.TryParse(txtDays.Text, out d);
             DateTime dt;
-            DateTime.TryParse(date, out dt);
+            bool validDate = DateTime.TryParse(date, out dt);
             DateTime now = DateTime.Now.AddDays(-30);
-            if (dt > now)
+            if (!validDate || dt > now)
             {
                 using (var alert = new Messages($"不能大于{now.ToString("yyyy-MM-dd")}", false))
                 {
