@@ -104,6 +104,7 @@ namespace UI
         private void BindData()
         {
             headList = new List<Td_Pos_1>();
+            _headindex = 0;
             headList_tmp = _td_pos_1BLL.GetExceptionPos();
             this.DoWorkAsync((br) =>
             {
@@ -165,7 +166,7 @@ namespace UI
                                         FrmBase.Log.Info("零售单据" + item.dh + "检查支付结果为-未支付,标记为作废");
                                         _td_pos_1BLL.updatets_exception_type(item.id);
                                         headList.Remove(item);
-                                        continue;
+                                        break;
                                     }
                                 }
                                 if (!br.Success)
@@ -345,6 +346,7 @@ namespace UI
                     {
                         _body = new Td_Pos_2BLL().GetList(new { Dh_Syd_1 = item.id });
                         FillBody(body, _body);
+                        _sks = new Td_Pos_SkBLL().GetList(new { Dh_Syd_1 = item.id });
                     }
                 }
             }
@@ -378,9 +380,19 @@ namespace UI
             }
         }
 
+        private void DisposeBodyControl(Control control)
+        {
+            while (control.Controls.Count > 0)
+                DisposeBodyControl(control.Controls[0]);
+            var font = control is Label ? control.Font : null;
+            control.Dispose();
+            font?.Dispose();
+        }
+
         public void BuildBody(FlowLayoutPanel body)
         {
-            body.Controls.Clear();
+            while (body.Controls.Count > 0)
+                DisposeBodyControl(body.Controls[0]);
             var _h1 = 56;
             var _h2 = 55;
             var _w = body.Width;
