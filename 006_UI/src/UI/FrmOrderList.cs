@@ -130,7 +130,7 @@ namespace UI
                 {
                     _heads = list;
                 }
-                _heads = _heads.OrderByDescending((t) => t.rq).ToList();
+                _heads = (_heads ?? new List<Td_Ls_Dd_1_Query>()).OrderByDescending((t) => t.rq).ToList();
                 //查询订单是否已接单，如果接单，更新订单接单状态
                 foreach (var head in _heads)
                 {
@@ -139,7 +139,7 @@ namespace UI
                         Log.Info("订单已经接单,订单状态未更新，单号id_bill="+head.id);
                         Log.Info("开始更新此订单状态，单号id_bill=" + head.id);
                         bll.Update(head.id);
-                        continue;
+                        head.flag_procstate = "50";
                     }
                     var tableinfo = new BLL.Tb_DinnertableBLL().GetItem(new { id = head?.id_table });
                     head.paihao = tableinfo?.mc;
@@ -655,7 +655,7 @@ namespace UI
                 src = filterlist;
             }
 
-            for (int i = 0; i < container.Controls.Count - 2; i++)
+            for (int i = 0; i < container.Controls.Count - 1; i++)
             {
                 Td_Ls_Dd_2 rec = null;
                 if (src.Count > i)
@@ -731,6 +731,7 @@ namespace UI
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
+            _headindex = 0;
             this.BindData();
         }
         private void btnGet_Click(object sender, EventArgs e)
@@ -876,6 +877,7 @@ namespace UI
 
             _rq_begin = GetTimeStartByType(mark, date).ToString("yyyy-MM-dd") + " 00:00:00";
             _rq_end = GetTimeEndByType(mark, date).ToString("yyyy-MM-dd") + " 23:59:59";
+            _headindex = 0;
             this.BindData();
         }
 
@@ -903,6 +905,7 @@ namespace UI
 
         private void cb_order_status_SelectedIndexChanged(object sender, EventArgs e)
         {
+            _headindex = 0;
             this.BindData();
         }
     }
