@@ -34,6 +34,7 @@ namespace UI
         private decimal _je_pay;
         private bool _processing;
         private bool _finished;
+        private bool _scan;
 
         /// <param name="list">收银方式</param>
         /// <param name="pay">选中的收银方式</param>
@@ -50,6 +51,7 @@ namespace UI
             _body = body;
             _sks = sks;
             _dh_pay = dh_pay;
+            _scan = pay?.flag_type == -1;
             List<Td_Pos_Sk> paySks = PaySks();
             _je_pay = paySks.Count > 0 ? paySks.Sum(t => t.je) : head.je_ys;
             lblTitle.Text = pay?.mc;
@@ -134,7 +136,7 @@ namespace UI
                 return;
             }
             PayType pay_type = (PayType)_pay.flag_type;
-            if (_pay.flag_type == -1)
+            if (_scan)
             {
                 //扫码支付：按付款码认出实际支付方式
                 pay_type = CodeTranslator.To(auth_code);
