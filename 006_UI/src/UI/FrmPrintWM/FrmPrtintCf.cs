@@ -55,10 +55,25 @@ namespace UI
                     return;
                 }
                 _headindex--;
+                if (cb_ordersource.SelectedValue?.ToString() == "2" && lbl_selectLszd.Tag is Model.Ts_Lszd prevLszd)
+                {
+                    GetLsdataByZd(prevLszd.id);
+                    return;
+                }
                 FillHead(head, headList, headList.Skip(_headindex * _headsize).Take(_headsize).ToList());
             };
             headNext.Click += (o, e) =>
             {
+                if (cb_ordersource.SelectedValue?.ToString() == "2" && lbl_selectLszd.Tag is Model.Ts_Lszd nextLszd)
+                {
+                    if (headList.Count < _headsize)
+                    {
+                        return;
+                    }
+                    _headindex++;
+                    GetLsdataByZd(nextLszd.id);
+                    return;
+                }
                 int size = (headList.Count + _headsize - 1) / _headsize;
                 if (_headindex == size - 1)
                 {
@@ -1005,6 +1020,7 @@ namespace UI
                 {
                     lbl_selectLszd.Text = f._tb_lszd.computer;
                     lbl_selectLszd.Tag = f._tb_lszd;
+                    _headindex = 0;
                     GetLsdataByZd(f._tb_lszd.id);
                 }
                 else
