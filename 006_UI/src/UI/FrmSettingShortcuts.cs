@@ -257,7 +257,6 @@ namespace UI
             this.DoWorkAsync(br =>
             {
                 br.Success = true;
-                br.Message.Add("操作成功,重启系统生效");
 
                 foreach (var item in data)
                 {
@@ -268,6 +267,8 @@ namespace UI
                         br.Message.Add("操作失败");
                     }
                 }
+                if (br.Success)
+                    br.Message.Add("操作成功,重启系统生效");
                 return br;
 
             }, r =>
