@@ -148,6 +148,10 @@ namespace UI
                     _line.dj_jl = item.je * item.sl;
                 }
             }
+
+            _line.je = (_line.dj * _line.sl).Digit(2);
+            _line.je_ys = _line.je;
+            _line.je_zk = (_line.dj * _line.sl * _line.zk).Digit(2);
         }
         private void PageKwz_MouseDown(object sender, MouseEventArgs e)
         {
