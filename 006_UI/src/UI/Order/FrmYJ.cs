@@ -226,7 +226,7 @@ namespace UI
 				if (tz_Yj_Query != null)
 				{
 					Model.Tb_Pay pay = this._list.Where((Model.Tb_Pay a) => a.id == tz_Yj_Query.id_pay).FirstOrDefault<Model.Tb_Pay>();
-					tz_Yj_Query.paymc = pay.mc;
+					tz_Yj_Query.paymc = (pay != null) ? pay.mc : tz_Yj_Query.paymc;
 					
 					UcYJListItem ucYJListItem = new UcYJListItem(tz_Yj_Query);
 					this.flowLayoutPanel1.Controls.Add(ucYJListItem);
