@@ -742,7 +742,10 @@ namespace UI
                         var models = JsonConvert.SerializeXmlNodes(xmlDoc);
                         _template = JsonConvert.DeserializeObject<Ts_Print_Template>(models);
                     }
-                    catch { }
+                    catch
+                    {
+                        _template = null;
+                    }
 
                     string message = string.Empty;                    
                     if (_template != null)
