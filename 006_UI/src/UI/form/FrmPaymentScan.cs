@@ -80,6 +80,9 @@ namespace UI
                     {
                         o.ShowDialog();
                     }
+                    base.DialogResult = DialogResult.Cancel;
+                    this.Close();
+                    return;
                 }
                 Log.Info(("打开扫码支付界面"));
                 var maling = _lines.Sum(t => (t.je_ys - t.je_moling_zd));
@@ -128,11 +131,13 @@ namespace UI
             var _je_pay = _lines.Sum(t => t.je_ys + t.je_dabao - t.je_moling_zd) + _head.je_fwf;
             decimal _je_zl = _je_pay;
             var bll = new Td_Pos_SkBLL();
-            bll.Update(_sks, _head, _pay, _je_pay, ref thirdNo, ref _je_zl);
-            if (_sks == null)
+            var skResult = bll.Update(_sks, _head, _pay, _je_pay, ref thirdNo, ref _je_zl);
+            if (_sks == null || !skResult.Success)
             {
                 using (var _f = new Utility.Messages("生成收款记录失败"))
                     _f.ShowDialog(this);
+                label3.Visible = false;
+                _processing = false;
                 return;
             }
             //保存零售单
