@@ -594,7 +594,7 @@ namespace UI
 
         private void txt_goods_x_Tvalue_Changed(object sender, EventArgs e)
         {
-            var v = Int32.Parse(txt_goods_x.TValue);
+            if (!Int32.TryParse(txt_goods_x.TValue, out var v)) return;
             if (_control_sp == null)
             {
                 return;
