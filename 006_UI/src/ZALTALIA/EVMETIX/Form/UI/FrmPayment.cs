@@ -293,7 +293,7 @@ namespace UI
                     }
                 }
             }
-            if (_list.FirstOrDefault(t => t.flag_default == "1") == null)
+            if (init && _list.FirstOrDefault(t => t.flag_default == "1") == null)
             {
                 var label = PNLPAYTYPE.Controls[0].Controls.Find<Label>(false).FirstOrDefault();
                 Label_MouseClick(label, null);
