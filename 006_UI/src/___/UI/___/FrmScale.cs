@@ -53,6 +53,7 @@ namespace UI
                     _stop = true;
                     while (_serialPort.IsOpen)
                     {
+                        _serialPort.Close();
                     }
                 }
                 _stop = false;
