@@ -61,7 +61,7 @@ namespace UI
             {
                 return;
             }
-            if (txt_goods_fontsize < 0)
+            if (txt_goods_fontsize <= 0)
             {
                 return;
             }
