@@ -289,7 +289,7 @@ namespace UI
                 }
             }
 
-            decimal dqsl = decimal.Parse(lblNum.Text.Replace(g_obj.dw_sp, ""));
+            decimal dqsl = decimal.Parse(string.IsNullOrEmpty(g_obj.dw_sp) ? lblNum.Text : lblNum.Text.Replace(g_obj.dw_sp, ""));
             if (xPanel.Name == "btn_cutdown")
             {
                 if (dqsl <= 0 && !ischeck)
