@@ -190,6 +190,14 @@ namespace UI
             {
                 return;
             }
+            if (_pay == null)
+            {
+                using (Messages tip = new Messages("该支付方式已被停用，请联系管理员进行处理!", false))
+                {
+                    tip.ShowDialog();
+                }
+                return;
+            }
             string remark = string.Empty;
             if (rdoWrong.Checked)
             {
