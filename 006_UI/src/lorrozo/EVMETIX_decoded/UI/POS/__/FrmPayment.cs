@@ -271,7 +271,8 @@ namespace UI
                     {
                         _sks.Remove(sk);
                     }
-                    var je_jxdx = decimal.Parse(txt_jfdx_je.Text);
+                    decimal je_jxdx;
+                    decimal.TryParse(txt_jfdx_je.Text, out je_jxdx);
                     yishou = _sks.Sum(t => t.je);
                     PaymentResult(new BaseResult { Success = true }, false);
                     lbl_jfdx.Visible = lbl_jedx_je.Visible = false;
