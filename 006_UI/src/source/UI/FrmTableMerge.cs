@@ -181,6 +181,7 @@ namespace UI
             {
                 var area = lbl.Tag as Tb_Dinnerarea;
                 _areaId = area.id;
+                _tableIndex = 0; //切换区域重置桌台分页
                 BindTables();
             }
             _tableIndex = 0; //切换区域重置桌台分页
@@ -748,6 +749,12 @@ namespace UI
                             var resMerge = br.Data as Td_Pos_1_Query;
                             _headMerge = resMerge.head;
                             _bodyMerge = resMerge.body;
+                        }
+                        else
+                        {
+                            br.Message.Clear();
+                            br.Message.Add("单据暂未同步，请返回桌台刷新后再试");
+                            return br;
                         }
                         foreach (var item in _bodyMerge)
                         {
