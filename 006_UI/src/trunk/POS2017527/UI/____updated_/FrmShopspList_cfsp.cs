@@ -208,8 +208,9 @@ namespace UI
                         control.BackColor = Color.FromArgb(85, 155, 225);
                         control.ForeColor = Color.White;
                         _id_spfl = "" + control.Tag;
+                        _pageIndex = 1;
                     }
-                    BindData("0");
+                    BindData(_id_spfl);
                     i++;
                 }
             }
@@ -476,7 +477,7 @@ namespace UI
 
         private void dgvProducts_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0)
             {
                 if (Convert.ToBoolean(this.dgvProducts.Rows[e.RowIndex].Cells["select_check"].Value) == true)
                 {
