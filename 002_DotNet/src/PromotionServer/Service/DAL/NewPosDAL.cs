@@ -123,7 +123,7 @@ namespace Promote {
             string id_object = Convert.ToString(ht["id_object_tj"]);
             string id_hyfl = Esc(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
-                sql_row_hyfl = string.Format("(instr(id_hyfl_list,'{0}') > 0 or", id_hyfl);
+                sql_row_hyfl = string.Format("(instr(id_hyfl_list,',{0},') > 0 or", id_hyfl);
             } else {
                 sql_row_hyfl = string.Format("(id_hyfl_list=',nohy,' or");
             }
