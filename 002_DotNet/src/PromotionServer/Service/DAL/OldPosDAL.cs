@@ -105,7 +105,7 @@ namespace Promote {
             string id_object = Convert.ToString(ht["id_object_tj"]);
             string id_hyfl = SqlStr(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
-                sql_row_hyfl = string.Format("(charindex('{0}',id_hyfl_list) > 0 or", id_hyfl);
+                sql_row_hyfl = string.Format("(charindex(',{0},',id_hyfl_list) > 0 or", id_hyfl);
             }
             //获取商品特价
             string sql_json_t = string.Format(@"
