@@ -128,7 +128,7 @@ namespace Promote {
             //会员分类
             string id_hyfl = Convert.ToString(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
-                sql_row_hyfl = "(charindex(@id_hyfl,id_hyfl_list) > 0 or";
+                sql_row_hyfl = "(charindex(','+@id_hyfl+',',id_hyfl_list) > 0 or";
             } else {
                 sql_row_hyfl = string.Format("(id_hyfl_list=',nohy,' or");
             }
@@ -169,7 +169,7 @@ namespace Promote {
             //会员分类
             string id_hyfl = Convert.ToString(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
-                sql_row_hyfl = "(charindex(@id_hyfl,id_hyfl_list) > 0 or";
+                sql_row_hyfl = "(charindex(','+@id_hyfl+',',id_hyfl_list) > 0 or";
             }
             //获取商品秒杀
             string sql_json_t = string.Format(@"
@@ -250,7 +250,7 @@ namespace Promote {
             //会员分类
             string id_hyfl = Convert.ToString(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
-                sql_row_hyfl = "(charindex(@id_hyfl,id_hyfl_list) > 0 or";
+                sql_row_hyfl = "(charindex(','+@id_hyfl+',',id_hyfl_list) > 0 or";
             }
 
             //获取商品拼团
