@@ -130,7 +130,7 @@ namespace Promote {
             string id_object = Convert.ToString(ht["id_object_tj"]);
             string id_hyfl = Convert.ToString(ht["id_hyfl"]);
             if (!string.IsNullOrEmpty(id_hyfl)) {
-                sql_row_hyfl = "(charindex(@id_hyfl,id_hyfl_list) > 0 or";
+                sql_row_hyfl = "(charindex(','+@id_hyfl+',',id_hyfl_list) > 0 or";
             } else {
                 sql_row_hyfl = string.Format("(id_hyfl_list=',nohy,' or");
             }
