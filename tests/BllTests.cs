@@ -87,6 +87,21 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void A_member_does_not_get_the_special_price_of_a_member_class_whose_id_contains_his()
+        {
+            //鱼香肉丝特价 10，只给会员分类 L021；张三是 L02
+            Databases.Exec("yposmain", @"insert into tb_promote (id_bill, id_billmx, yxj, day_b, day_e, time_b, time_e, weeks, days, rule_name, id_object, style, preferential, strategy,
+                    result_1, id_hyfl_list, sl_billxl, flag_stop, flag_delete, rq_create)
+                values ('cx9', 'cx9-1', 1, '2020-01-01 00:00:00', '2099-12-31 00:00:00', '0000', '2359', '1,2,3,4,5,6,7', '', '鱼香肉丝特价', 'p2', 'dp', 'tj', 'tj',
+                    '10', ',L021,', 0, 0, 0, '2024-01-01 00:00:00');
+                insert into tb_promote_shop (id_bill, id_shop, flag_delete) values ('cx9', '0', 0);");
+
+            List<Line> lines = Price(Hy, Order());
+
+            Assert.Equal(18m, lines[1].je_ys);
+        }
+
+        [Fact]
         public void Paid_bills_go_into_td_ls_and_the_shift_totals_them_by_pay_type()
         {
             Td_Ls_Jb_1BLL jb = new Td_Ls_Jb_1BLL();
