@@ -570,7 +570,7 @@ namespace BLL
 
                 #region 在线餐打印 flag_online为1时
 
-                if (printer.Where(s => s.flag_online == 1) != null)
+                if (printer.Any(s => s.flag_online == 1))
                 {
                     br = new PrinterOnlineBLL().Print_OnlineCDBQ(ht, kitchen_flag_type, _title, false);
                 }
