@@ -252,7 +252,7 @@ namespace BLL
                         }
                         t.flag_czfs = _tb_shopsp.flag_czfs;
                         t.id_spjs_rule = _tb_shopsp.id_spjs_rule;
-                        var json_str = Newtonsoft.Json.JsonConvert.DeserializeObject<Td_Pos_2_Ext>(pos2list.FirstOrDefault(a => a.id_shopsp == t.id_shopsp)?.json_str);
+                        var json_str = Newtonsoft.Json.JsonConvert.DeserializeObject<Td_Pos_2_Ext>(pos2list.FirstOrDefault(a => a.id == t.id)?.json_str);
                         if (json_str != null)
                         {
                             t.flag_zk = json_str.flag_zk;
