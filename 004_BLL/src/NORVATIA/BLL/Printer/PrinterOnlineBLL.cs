@@ -573,7 +573,7 @@ namespace BLL
                         List<Model.MealItem> mealItem = Utility.JsonConvert.DeserializeObject<List<Model.MealItem>>(item.taocan ?? "");
                         if (mealItem == null)
                             continue;
-                        _linessPrint = _linessPrint.Where(t => t.taocan == null).ToList();
+                        _linessPrint = _linessPrint.Where(t => string.IsNullOrEmpty(t.taocan) || t.taocan == "[]").ToList();
                         foreach (var item2 in mealItem)
                         {
                             string text = string.Empty;
