@@ -24,21 +24,21 @@ namespace DAL
         {
             this.ExecTransaction((conn, tran) =>
             {
-                conn.Execute("delete from td_id_tmp");
+                conn.Execute("delete from td_id_tmp", null, tran);
 
                 string sql = "insert into td_id_tmp (id) select id from td_ls_1c where rq <= @datetime";
-                conn.Execute(sql, new { datetime });
+                conn.Execute(sql, new { datetime }, tran);
 
                 sql = "delete from td_ls_1c where exists(select 1 from td_id_tmp where td_id_tmp.id=td_ls_1c.id)";
-                conn.Execute(sql);
+                conn.Execute(sql, null, tran);
 
                 sql = "delete from td_ls_2c where exists(select 1 from td_id_tmp where td_id_tmp.id=td_ls_2c.id_bill)";
-                conn.Execute(sql);
+                conn.Execute(sql, null, tran);
 
                 sql = "delete from td_ls_skc where exists(select 1 from td_id_tmp where td_id_tmp.id=td_ls_skc.id_bill)";
-                conn.Execute(sql);
+                conn.Execute(sql, null, tran);
 
-                conn.Execute("delete from td_id_tmp");
+                conn.Execute("delete from td_id_tmp", null, tran);
             }, System.Data.IsolationLevel.ReadCommitted);
         }
 
