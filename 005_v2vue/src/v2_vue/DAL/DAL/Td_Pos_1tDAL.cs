@@ -26,15 +26,15 @@ namespace DAL
             datetime = datetime?.Replace("'", "''");
             ExecTransaction((conn, tran) =>
             {
-                conn.Execute("delete from td_id_tmp");
-                conn.Execute($"insert into td_id_tmp (id) select id from Td_Pos_1t where rq <= '{datetime}' and not exists(select * from ts_exception where ts_exception.id_bill=Td_Pos_1t.id)");
-                conn.Execute($"delete from Td_Pos_1t where exists(select 1 from td_id_tmp where td_id_tmp.id=Td_Pos_1t.id)");
+                conn.Execute("delete from td_id_tmp", null, tran);
+                conn.Execute($"insert into td_id_tmp (id) select id from Td_Pos_1t where rq <= '{datetime}' and not exists(select * from ts_exception where ts_exception.id_bill=Td_Pos_1t.id)", null, tran);
+                conn.Execute($"delete from Td_Pos_1t where exists(select 1 from td_id_tmp where td_id_tmp.id=Td_Pos_1t.id)", null, tran);
 
-                conn.Execute($"delete from td_pos_2t where exists(select 1 from td_id_tmp where td_id_tmp.id=td_pos_2t.id_bill)");
+                conn.Execute($"delete from td_pos_2t where exists(select 1 from td_id_tmp where td_id_tmp.id=td_pos_2t.id_bill)", null, tran);
 
-                conn.Execute($"delete from td_pos_sk where exists(select 1 from td_id_tmp where td_id_tmp.id=td_pos_sk.id_bill)");
+                conn.Execute($"delete from td_pos_sk where exists(select 1 from td_id_tmp where td_id_tmp.id=td_pos_sk.id_bill)", null, tran);
 
-                conn.Execute($"delete from td_id_tmp");
+                conn.Execute($"delete from td_id_tmp", null, tran);
             });
         }
 
