@@ -272,6 +272,30 @@ namespace Pos.Tests
             Assert.Contains("订单号:" + dh.Substring(4), ticket);
         }
 
+        [Fact]
+        public void Kitchen_ticket_with_offline_printers_only_is_printed_and_reported_done()
+        {
+            string attribute = "[" + string.Join(",", new[] { "pai", "pt", "dh", "sj", "slt", "pmt", "czy" }.Select(n => "{\"Name\":\"" + n + "\",\"FontSize\":10}")) + "]";
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, id_father, mc, path, sort_id, flag_delete, flag_kitchen) values ('F01', '0', '热菜', '/F01/', 1, 0, 1);
+                insert into ts_print_template (id, name, size, attribute, style, port, param, printname, count, blank, sleep, width, height, type, flag_online, id_online)
+                values ('K58', '厨打小票', '58', '" + attribute + @"', '1', '', '', '', 1, 0, 0, 0, 0, 3, 0, '');
+                insert into ts_local (bm, value) values ('kitchen_flag_print', '1');
+                insert into ts_print_config (id, name, printername, printtype, printstyle, templatetype, id_spfl, id_template, sort_id, flag_delete, rq_create, flag_stop, print_count, flag_online, size, id_area, id_sps, printflorsp)
+                values ('k1', '热菜', 'PDF', 1, 2, 1, '''F01'',', 'K58', 0, 0, '2024-01-01 00:00:00', 0, 1, 0, '58', '', '', 0);");
+            string dh = "0001D" + DateTime.Now.Ticks % 1000000000;
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = dh, paihao = "A009", flag_type = 1, rq = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), je_ys = 28m } },
+                { "_lines", new List<Line> { new Line { id_sp = "p1", id_spfl = "F01", mc = "宫保鸡丁", dw = "份", sl = 1m, dj = 28m, je = 28m, je_ys = 28m } } },
+                { "_sks", new List<Td_Pos_Sk>() }
+            };
+            BaseResult result = null;
+
+            Printed("单号:" + dh.Substring(4), 1, () => result = new PrinterBLL().Print_CDXP(ht, "1"));    //菜品分单打印，只有一台本地（非在线）打印机
+
+            Assert.True(result.Success, string.Join(" ", result.Message));
+        }
+
         #region 辅助
 
         private static T Field<T>(object form, string name)
