@@ -240,6 +240,20 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void Refund_of_a_statistics_centre_bill_negates_its_packaging_amount()
+        {
+            //统计中心（td_ls_1c）里的单：一道菜带 2 元打包费，收现金
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, je_dabao_total, id_user) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 30, 2, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys, dj_dabao, je_dabao) values ('S001', 'l1', 'b1', 1, 'p1', 'p1', 1, 28, 28, 28, 28, 2, 2);
+                insert into td_ls_skc (id_shop, id, id_bill, xh, id_pay, je, flag_sk) values ('S001', 'k1', 'b1', 1, 'pay1', 30, 1);");
+
+            BaseResult refund = new Td_Ls_1cBLL().OrderBack(new Td_Ls_1c { id = "b1", dh = "D1", flag_type = 1 }, new Td_Ls_Skc { id_bill = "b1", id_pay = "pay1", je = 30 }, "", 1);
+
+            Assert.True(refund.Success, string.Join(";", refund.Message));
+            Assert.Equal("-2|-2", Databases.Scalar("yposbill", "select a.je_dabao_total || '|' || b.je_dabao from td_ls_1 a join td_ls_2 b on b.id_bill = a.id where a.id_bill_origin = 'b1'"));
+        }
+
         #region 帮助
 
         private static Control Find(Control parent, string name)
