@@ -71,6 +71,28 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Product_sales_detail_totals_only_the_dishes_of_the_chosen_category()
+        {
+            Databases.Fresh();
+            new DbUpdateBLL().Update();
+            Databases.OpenShop();
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, mc, path, sort_id, flag_delete) values ('c1', '热菜', 'c1', 1, 0), ('c2', '主食', 'c2', 2, 0);
+                insert into tb_shopsp (id_shop, id, id_spfl, id_sp, id_xtsp, id_kcsp, bm, mc, dw, dj_ls, flag_state, flag_delete, flag_type, flag_czfs, flag_gq)
+                values ('S001', 'p1', 'c1', 'p1', 'p1', 'p1', '1001', '宫保鸡丁', '份', 28, 1, 0, 1, 0, 0), ('S001', 'p2', 'c2', 'p2', 'p2', 'p2', '1002', '扬州炒饭', '份', 18, 1, 0, 1, 0, 0);");
+            Databases.Exec("yposbill", @"insert into td_ls_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, je_ss, id_user, id_jbr) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 46, 46, 'u1', 'u1');
+                insert into td_ls_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys, je_yh_total, je_yh_fp) values ('S001', 'l1', 'b1', 1, 'p1', 'p1', 1, 28, 28, 28, 28, 0, 0), ('S001', 'l2', 'b1', 2, 'p2', 'p2', 1, 18, 18, 18, 18, 0, 0);");
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            int count = 0;
+            CpxsmxModel total = null;
+
+            //菜品销售明细，按分类“热菜”查
+            List<CpxsmxModel> rows = new ReportBLL().GetCpxsmx(new System.Collections.Hashtable { { "dateb", today + " 00:00:00" }, { "datee", today + " 23:59:59" }, { "spfl", "c1" }, { "mc", "" }, { "offset", 0 }, { "pagesize", 20 } }, ref count, ref total);
+
+            Assert.Equal("宫保鸡丁", rows.Single().mc);
+            Assert.Equal(new[] { 1m, 28m }, new[] { total.sl, total.je });
+        }
+
+        [Fact]
         public void Error_in_a_screen_handler_is_shown_and_the_program_goes_on()
         {
             foreach (string name in new[] { "yposmain", "yposbill", "poslite" })
