@@ -106,11 +106,10 @@ namespace BLL
             if (num > 0 && num < 1 && member != null && member.baseinfo != null && list.All(a => a.exec_hy))
             {
                 DateTime dt = DateTime.Now;
-                DateTime dateTime = DateTimeUtil.LunarCalendar(dt);
 
                 if (member.baseinfo.flag_nl == 1)
                 {
-                    if (member.baseinfo.hysr == dateTime.ToString("MMdd"))
+                    if (member.baseinfo.hysr == DateTimeUtil.LunarMMdd(dt))
                     {
                         foreach (Line line2 in list)
                         {
