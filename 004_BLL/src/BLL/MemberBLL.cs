@@ -88,10 +88,9 @@ namespace BLL
                     switch (hysr_lx)
                     {
                         case "day":
-                            DateTime nldt = LunarCalendar(now);
                             if (member.baseinfo.flag_nl == 1)
                             {
-                                if (member.baseinfo.hysr == nldt.ToString("MMdd"))
+                                if (member.baseinfo.hysr == DateTimeUtil.LunarMMdd(now))
                                 {
                                     hy_nbjf = hysrnbjf;
                                     Log.Info($"会员农历生日当天{hy_nbjf}倍积分");
@@ -115,7 +114,7 @@ namespace BLL
                             int hysrweek = Convert.ToInt32(member.baseinfo.hysr);
                             if (member.baseinfo.flag_nl == 1)
                             {
-                                if (Convert.ToInt32(LunarCalendar(weekStart).ToString("MMdd")) > hysrweek || Convert.ToInt32(LunarCalendar(weekEnd).ToString("MMdd")) < hysrweek)
+                                if (Convert.ToInt32(DateTimeUtil.LunarMMdd(weekStart)) > hysrweek || Convert.ToInt32(DateTimeUtil.LunarMMdd(weekEnd)) < hysrweek)
                                     break;
                                 hy_nbjf = hysrnbjf;
                                 Log.Info($"会员农历生日星期{hy_nbjf}倍积分");
@@ -132,9 +131,9 @@ namespace BLL
                             int yf = Convert.ToInt32(member.baseinfo.hysr.Substring(0, 2));
                             if (member.baseinfo.flag_nl == 1)
                             {
-                                if (Convert.ToInt32(LunarCalendar(now).ToString("MM")) > yf)
+                                if (Convert.ToInt32(DateTimeUtil.LunarMMdd(now).Substring(0, 2)) > yf)
                                     break;
-                                if (Convert.ToInt32(LunarCalendar(now).ToString("MM")) < yf)
+                                if (Convert.ToInt32(DateTimeUtil.LunarMMdd(now).Substring(0, 2)) < yf)
                                     break;
                                 hy_nbjf = hysrnbjf;
                                 Log.Info($"会员农历生日月份{hy_nbjf}倍积分");
