@@ -749,7 +749,7 @@ namespace UI
                 
                 if (attributes != null && attributes.Length > 0)
                 {
-                    foreach (PropertyAttribute attribute in attributes)
+                    foreach (PropertyAttribute attribute in attributes.OfType<PropertyAttribute>())
                     {
                         if (t.Name == "SybbModel")
                         {
@@ -977,7 +977,7 @@ namespace UI
                 var attributes = property.GetCustomAttributes(false);
                 if (attributes != null && attributes.Length > 0)
                 {
-                    foreach (PropertyAttribute attribute in attributes)
+                    foreach (PropertyAttribute attribute in attributes.OfType<PropertyAttribute>())
                     {
                         if (t.Name == "SybbModel")
                         {
