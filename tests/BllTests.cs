@@ -185,6 +185,24 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void A_dish_without_a_category_gets_no_points_of_a_category_rule()
+        {
+            //凉菜分类每 10 元 5 分；其余按整单每 10 元 1 分，向下取整。鱼香肉丝没有分类
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, bm, mc, path, sort_id, flag_delete) values ('c9', '09', '凉菜', ',c9,', 1, 0);
+                insert into tb_hy_jfrule (id_shop, id_hyfl, style, id_object, day_b, day_e, flag_delete, je, jf, je_min, flag_jf, flag_cxjf, flag_digitlx) values
+                ('0', '0', 'spfl', 'c9', '2020-01-01', '2099-12-31', 0, 10, 5, 0, 1, 1, 2),
+                ('S001', '0', 'bill', '', '2020-01-01', '2099-12-31', 0, 10, 1, 0, 1, 1, 2);");
+            List<Line> lines = Price(Hy, Order());
+            lines[1].id_spfl = null;
+            decimal jf_bill = 0;
+
+            new MemberBLL().CalculationIntegral(Hy, ref lines, ref jf_bill);
+
+            Assert.Equal(0m, lines[1].jf_sp);
+            Assert.Equal(5m, jf_bill);           //40 + 18 元
+        }
+
+        [Fact]
         public void Database_update_runs_on_fresh_files_and_again_without_error()
         {
             //Update() 出错时只记日志（SYSLOG）：记下来看
