@@ -203,6 +203,17 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Rounding_off_to_whole_yuan_takes_the_cents_off_each_line()
+        {
+            Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('spzdml', '2');");    //按元取整
+            List<Line> lines = new List<Line> { new Line { xh = 1, mc = "鱼香肉丝", sl = 1, dj = 12.7m, zk = 1 } };
+
+            new RefreshFormula().Refresh(ref lines);
+
+            Assert.Equal(new[] { 12m, 0.7m }, new[] { lines[0].je_ys, lines[0].je_yh });
+        }
+
+        [Fact]
         public void Database_update_runs_on_fresh_files_and_again_without_error()
         {
             //Update() 出错时只记日志（SYSLOG）：记下来看
