@@ -197,7 +197,7 @@ namespace BLL
 						}
 						int printstyle = ((Model.Ts_Print_Config)config).printstyle;
 						int num = 1;
-						if (((Model.Ts_Print_Config)config).printtype == 3)
+						if (printstyle == 1)
 						{
 							num = list.Count();
 						}
