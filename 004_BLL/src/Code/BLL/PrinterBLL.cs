@@ -219,7 +219,7 @@ namespace BLL
                                     }
 
                                     int num = 1;
-                                    if (item.printtype == 3)
+                                    if (printstyle == 1)
                                     {
                                         num = lines.Count();
                                     }
