@@ -66,7 +66,7 @@ namespace BLL
                     {
                         if (item.printtype == 3 && item.printflorsp == 1)
                         {
-                            lines = lines.Where((Line t) => string.IsNullOrEmpty(item.id_sps) || item.id_sps.Contains(t.id_sp)).ToList();
+                            lines = lines.Where((Line t) => string.IsNullOrEmpty(item.id_sps) || item.id_sps.Replace("'", "").Split(',').Contains(t.id_sp)).ToList();
                             if (lines == null || lines.Count <= 0)
                             {
                                 br.Success = false;
