@@ -75,7 +75,7 @@ namespace BLL
             /// </summary>
             private bool IsDishToPrint(Line t)
             {
-                return string.IsNullOrEmpty(config.id_sps) || config.id_sps.Contains(t.id_sp);
+                return string.IsNullOrEmpty(config.id_sps) || config.id_sps.Replace("'", "").Split(',').Contains(t.id_sp);
             }
 
             /// <summary>
