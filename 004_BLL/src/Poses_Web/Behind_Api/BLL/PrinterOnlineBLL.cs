@@ -353,7 +353,7 @@ namespace BLL
                                             printer.PrintText(thirdModel.shr, size, System.Drawing.StringAlignment.Near, 1, 0, item1.valueStyle?.fontWeight == "bold" ? true : false);
                                             printer.NewRow();
                                             printer.PrintText(thirdModel.shr_address, size, System.Drawing.StringAlignment.Near, 1, 0, item1.valueStyle?.fontWeight == "bold" ? true : false);
-                                            foreach (var item in thirdModel.userNote.Split(','))
+                                            foreach (var item in thirdModel.userNote?.Split(',') ?? new string[0])
                                             {
                                                 printer.NewRow();
                                                 printer.PrintText(item, size, System.Drawing.StringAlignment.Near, 1, 0, item1.valueStyle?.fontWeight == "bold" ? true : false);
