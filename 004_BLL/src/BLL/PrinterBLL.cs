@@ -211,7 +211,7 @@ namespace BLL
                             image_head.Width, image_head.Height);
                     }
                     TemplateAttribute head = attrs.FirstOrDefault(t => t.Field == "head");//“外卖单”
-                    if (!string.IsNullOrEmpty(head.Text))
+                    if (!string.IsNullOrEmpty(head?.Text))
                     {
                         printer.NewRow();
                         if (td_Ls_Dd_Wm?.thirdSn != null)
