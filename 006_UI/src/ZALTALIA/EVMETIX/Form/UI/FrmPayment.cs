@@ -100,7 +100,7 @@ namespace UI
                     {
                         if (next.taocan == null || next.taocan == "")
                         {
-                            if (next.id_sp.Equals(item.id_sp) && ((next.taste == null || next.taste == "") && (item.taste == null || item.taste == "") || next.taste != null && item.taste != null && next.taste.Equals(item.taste)) && next.zk.Equals(item.zk) && next.bz.Equals(item.bz))
+                            if (next.id_sp.Equals(item.id_sp) && ((next.taste == null || next.taste == "") && (item.taste == null || item.taste == "") || next.taste != null && item.taste != null && next.taste.Equals(item.taste)) && next.zk.Equals(item.zk) && string.Equals(next.bz, item.bz))
                             {
                                 if (next.dj.Equals(item.dj))
                                 {
