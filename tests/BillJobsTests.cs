@@ -188,14 +188,14 @@ namespace Pos.Tests
         [Fact]
         public void Prebill_of_a_table_order_is_printed()
         {
-            //预结单模板（200）印牌号一栏，打到 PDF 打印机
+            //预结单模板（200）印牌号一栏，打到 PDF 打印机；合并相同菜品开着，同一道菜点了两次、都没有备注
             Databases.Exec("yposmain", "update ts_print_template set attribute = '"
                 + JsonConvert.SerializeObject(new[] { new TemplateAttribute { Field = "head", Text = "预结单", FontSize = 12, StringAlignment = "1" }, new TemplateAttribute { Field = "paihao" } })
-                + "', style = '1', printname = 'PDF', count = 1 where id = '200';");
+                + "', style = '1', printname = 'PDF', count = 1 where id = '200'; insert into ts_local (bm, value) values ('mergextsp', '1');");
             Hashtable ht = new Hashtable
             {
-                { "_head", new Td_Pos_1 { id = "t1", dh = "0001D0001", id_table = "T01", paihao = "A1", flag_type = 1, rq = Now, je_mxtotal = 22, je_ys = 22 } },
-                { "_lines", new List<Line> { new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 } } }
+                { "_head", new Td_Pos_1 { id = "t1", dh = "0001D0001", id_table = "T01", paihao = "A1", flag_type = 1, rq = Now, je_mxtotal = 44, je_ys = 44 } },
+                { "_lines", new List<Line> { new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 }, new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 } } }
             };
 
             BaseResult printed = new PrinterBLL().Print_Yjd(ht);    //桌台单上的“打预结单”：牌号一栏按 id_table 查桌台
