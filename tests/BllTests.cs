@@ -166,6 +166,22 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Service_fee_takes_a_timed_sub_rule_only_inside_its_hours_and_one_without_hours_all_day()
+        {
+            //大厅服务费 10%；不限日期的子规则 20%，只在一个不含现在的时段
+            string[] hours = DateTime.Now.Hour < 12 ? new[] { "2200", "2359" } : new[] { "0000", "0100" };
+            Databases.Exec("yposmain", @"insert into tb_fwf_rule (id, id_shop, mc, je_sfbl, rq_create, flag_delete) values ('w1', 'S001', '服务费', 10, '2024-01-01 00:00:00', 0);
+                insert into tb_fwf_rule_2 (id, id_bill, id_area, flag_delete) values ('w1a', 'w1', 'a1', 0);
+                insert into tb_fwf_rule_1 (id, id_bill, sort_id, day_b, day_e, weeks, time_b, time_e, je_sfbl, flag_delete) values ('w1r', 'w1', 1, '', '', '1,2,3,4,5,6,7', '" + hours[0] + "', '" + hours[1] + "', 20, 0);");
+            Tb_Dinnertable_Query table = new Tb_Dinnertable_Query { id_area = "a1" };
+
+            Assert.Equal(10m, new Tb_Fwf_RuleBLL().Refresh_Fwf(table, 100m));
+            //子规则不设时段：全天按 20%
+            Databases.Exec("yposmain", "update tb_fwf_rule_1 set time_b = null, time_e = null;");
+            Assert.Equal(20m, new Tb_Fwf_RuleBLL().Refresh_Fwf(table, 100m));
+        }
+
+        [Fact]
         public void Member_points_come_from_the_dish_rule_and_the_bill_rule_for_the_rest()
         {
             //宫保鸡丁每 10 元 2 分；其余按整单每 10 元 1 分，向下取整
