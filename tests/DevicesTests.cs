@@ -73,6 +73,27 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Takeout_receipt_of_an_order_whose_customer_left_no_note_is_printed()
+        {
+            Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('print', '1');"
+                + "update ts_print_template set attribute = '" + JsonConvert.SerializeObject(new[] { new TemplateAttribute { Field = "head", Text = "外卖单", FontSize = 12, StringAlignment = "1" }, new TemplateAttribute { Field = "head1", Text = "门店", FontSize = 10 } })
+                + "', printname = '" + PdfPrinter + "' where id = '300';");
+            //美团的单：收货人、地址，没有备注（userNote）
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = "0001D20240002", rq = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), flag_type = 1, bm_djlx_origin = "WD004", je_mxtotal = 22m, je_ys = 22m,
+                    bz = "{\"thirdSn\":\"2\",\"extOrderNo\":\"1\",\"shr\":\"李四\",\"shr_address\":\"人民路1号\",\"discounts\":[]}" } },
+                { "_lines", new List<Line> { new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1m, dj = 22m, je = 22m, je_ys = 22m } } },
+                { "_sks", new List<Td_Pos_Sk> { new Td_Pos_Sk { id_pay = "pay1", je = 22m, flag_sk = 1 } } }
+            };
+
+            string receipt = Printed(() => new PrinterBLL().Print_Wmd(ht));
+
+            Assert.Contains("美团#2外卖", receipt);
+            Assert.Contains("人民路1号", receipt);
+        }
+
+        [Fact]
         public void Cash_drawer_opens_through_the_receipt_printer_with_the_set_command()
         {
             Databases.Exec("yposmain", @"insert into ts_local (bm, value) values ('yj_qx_type', '1'), ('yj_qx_command', '27,112,0,60,255'), ('printname', '" + PdfPrinter + @"');
