@@ -215,6 +215,34 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Dish_printer_prints_only_its_dishes_and_not_one_whose_id_is_part_of_theirs()
+        {
+            //按菜品打印的打印机（一菜一单）只打 p11，不打 p1
+            string attribute = "[" + string.Join(",", new[] { "dh", "pmt" }.Select(n => "{\"Name\":\"" + n + "\",\"FontSize\":10}")) + "]";
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, id_father, mc, path, sort_id, flag_delete, flag_kitchen) values ('F01', '0', '热菜', '/F01/', 1, 0, 1);
+                insert into ts_print_template (id, name, size, attribute, style, port, param, printname, count, blank, sleep, width, height, type, flag_online, id_online)
+                values ('K58', '厨打小票', '58', '" + attribute + @"', '1', '', '', '', 1, 0, 0, 0, 0, 3, 0, '');
+                insert into ts_local (bm, value) values ('kitchen_flag_print', '1'), ('kitchen_flag_type', ',3');
+                insert into ts_print_config (id, name, printername, printtype, printstyle, templatetype, id_spfl, id_template, sort_id, flag_delete, rq_create, flag_stop, print_count, flag_online, size, id_area, id_sps, printflorsp)
+                values ('k3', '凉菜', 'PDF', 3, 1, 1, '', 'K58', 0, 0, '2024-01-01 00:00:00', 0, 1, 0, '58', '', 'p11,', 1);");
+            string dh = "0001D" + DateTime.Now.Ticks % 1000000000;
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = dh, paihao = "A010", flag_type = 1, rq = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), je_ys = 30m } },
+                { "_lines", new List<Line>
+                    {
+                        new Line { id_sp = "p1", id_spfl = "F01", mc = "宫保鸡丁", dw = "份", sl = 1m, dj = 28m, je = 28m, je_ys = 28m },
+                        new Line { id_sp = "p11", id_spfl = "F01", mc = "拍黄瓜", dw = "份", sl = 1m, dj = 2m, je = 2m, je_ys = 2m }
+                    } },
+                { "_sks", new List<Td_Pos_Sk>() }
+            };
+
+            string ticket = Printed("单号:" + dh.Substring(4), 1, () => new PrinterBLL().Print_Cf(ht)).Single();
+
+            Assert.Contains("拍黄瓜", ticket);
+        }
+
+        [Fact]
         public void Kitchen_ticket_of_a_table_order_on_an_online_template_names_its_table_and_waiter()
         {
             //后台的厨打模板（在线模板）：桌/牌号、服务员、单号各一行，再是菜品；组件都带 user_label（没改名的为空）
