@@ -619,7 +619,7 @@ namespace UI
                     },
                     (br1) =>
                     {
-                        var items = JsonConvert.DeserializeObject<List<Td_Ls_Jc_Zb>>(br1.Data.ToString());
+                        var items = br1.Success && br1.Data != null ? JsonConvert.DeserializeObject<List<Td_Ls_Jc_Zb>>(br1.Data.ToString()) : null;
                         if (items != null)
                         {
                             this.lblJc.Text = items.Count.ToString() + LangUtil.GetLanguageText("项");
