@@ -252,6 +252,7 @@ namespace UI
                 if (ico_th != null)
                 {
                     ico_th.Visible = false;
+                    ico_th.Text = LangUtil.GetLanguageText("已退货");
                     var isRefund = BLL.IsAlreadyRefund(data.id);//是否已经部分退货
                     if (!isRefund)//没有退货则判断是否已经反结账
                     {
