@@ -552,9 +552,9 @@ namespace UI
             {
                 Tb_Dinnerarea area = label.Tag as Tb_Dinnerarea;
                 _areaId = area.id;
+                _tableIndex = 0;
                 BindTables();
             }
-            _tableIndex = 0;
         }
         /// <summary>
         /// 点击上下箭头切换分区
@@ -563,17 +563,10 @@ namespace UI
         /// <param name="e"></param>
         private void AreaPage_MouseDown(object sender, EventArgs e)
         {
-            if (_areaIndex <= _areaCount - 1)
-            {
-                if (_areaIndex < 1)
-                    _areaIndex++;
-                else
-                {
-                    _areaIndex--;
-                }
-            }
-            else
+            if ((_areaIndex + 1) * _areaSize < _areaCount)
                 _areaIndex++;
+            else
+                _areaIndex = 0;
             BindArea();
         }
         /// <summary>
