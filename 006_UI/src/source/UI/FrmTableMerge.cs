@@ -194,20 +194,13 @@ namespace UI
         /// <param name="e"></param>
         private void AreaPage_MouseDown(object sender, EventArgs e)
         {
-            if (_areaIndex <= _areaCount - 1)
+            if ((_areaIndex + 1) * _areaSize < _areaCount)
             {
-                if (_areaIndex < 1)
-                {
-                    _areaIndex++;
-                }
-                else
-                {
-                    _areaIndex--;
-                }
+                _areaIndex++;
             }
             else
             {
-                _areaIndex++;
+                _areaIndex = 0;
             }
             this.BindArea();
         }
