@@ -355,16 +355,13 @@ namespace UI
 
         private void AreaPage_MouseDown(object sender, EventArgs e)
         {
-            if (_areaIndex <= _areaCount - 1)
+            if ((_areaIndex + 1) * _areaSize < _areaCount)
             {
-                if (_areaIndex < 1)
-                    _areaIndex++;
-                else
-                    _areaIndex--;
+                _areaIndex++;
             }
             else
             {
-                _areaIndex++;
+                _areaIndex = 0;
             }
 
             BindArea();
