@@ -1175,27 +1175,20 @@ namespace UI
             {
                 var data = label.Tag as Tb_Dinnerarea;
                 _areaId = data.id;
+                this._tableIndex = 0;
                 BindTables();
             }
-            this._tableIndex = 0;
         }
 
         private void AreaPage_MouseDown(object sender, EventArgs e)
         {
-            if (_areaIndex <= _areaCount - 1)
+            if ((_areaIndex + 1) * _areaSize < _areaCount)
             {
-                if (_areaIndex < 1)
-                {
-                    _areaIndex++;
-                }
-                else
-                {
-                    _areaIndex--;
-                }
+                _areaIndex++;
             }
             else
             {
-                _areaIndex++;
+                _areaIndex = 0;
             }
             BindArea();
         }
