@@ -213,27 +213,20 @@ namespace UI
             {
                 Tb_Dinnerarea area = label.Tag as Tb_Dinnerarea;
                 this._areaId = area.id;
+                this._tableIndex = 0;
                 this.BindTables(null);
             }
-            this._tableIndex = 0;
         }
 
         private void AreaPage_MouseDown(object sender, EventArgs e)
         {
-            if (this._areaIndex <= (this._areaCount - 1))
+            if ((this._areaIndex + 1) * this._areaSize < this._areaCount)
             {
-                if (this._areaIndex < 1)
-                {
-                    this._areaIndex++;
-                }
-                else
-                {
-                    this._areaIndex--;
-                }
+                this._areaIndex++;
             }
             else
             {
-                this._areaIndex++;
+                this._areaIndex = 0;
             }
             this.BindArea(null, null);
         }
