@@ -72,7 +72,7 @@ namespace UI
         }
         private void dgvProducts_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex==1) //勾选列
+            if (e.ColumnIndex==1 && e.RowIndex >= 0) //勾选列
             {
                 var select =   Convert.ToBoolean(dgvProducts.Rows[e.RowIndex].Cells["select_check"].Value);
                 if (select)
