@@ -121,8 +121,21 @@ namespace Pos.Tests
                 Raise(Find(frm, "btnConfirm"), "OnClick", EventArgs.Empty);
             }
             Assert.Equal(31m, chosen.dj);
+            Assert.Equal(31m, chosen.je);
             Assert.Equal(3m, chosen.dj_jl);
             Assert.Equal("加蛋", JsonConvert.DeserializeObject<Tastes>(chosen.taste).jl.Single().text);
+
+            //再打开已点的这一行（单价里已含加料）：加料不再算一次
+            chosen.id = "l1";
+            Line again = null;
+            using (FrmTaste frm = new FrmTaste(chosen, null))
+            {
+                frm.TransfEvent += l => again = l;
+                frm.Show();
+                Raise(Find(frm, "btnConfirm"), "OnClick", EventArgs.Empty);
+            }
+            Assert.Equal(31m, again.dj);
+            Assert.Equal(31m, again.je);
         }
 
         [Fact]
