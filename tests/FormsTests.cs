@@ -193,6 +193,22 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Gift_of_a_buy_one_get_one_promotion_is_split_off_once_and_not_charged()
+        {
+            PromoteLargess promotion = new PromoteLargess { id_sl_largess = 1, LargessDetails = new List<LargessDetail> { new LargessDetail { id_sp = "p1" } } };
+            List<Line> lines = new List<Line>
+            {
+                new Line { id = "l1", id_sp = "p1", sl = 3, dj = 10, je = 30 },
+                new Line { id = "l2", id_sp = "p1", sl = 2, dj = 10, je = 20 },
+            };
+            using (FrmMz frm = new FrmMz(new List<PromoteLargess> { promotion }))
+            {
+                frm.Exec_Mz(lines);    //收款界面打开时送 1 份：从 2 份的那行拆出
+            }
+            Assert.Equal(new[] { "3|30", "1|10", "1|0" }, lines.Select(l => l.sl.ToString("0") + "|" + l.je.ToString("0")));
+        }
+
+        [Fact]
         public void Member_picks_up_part_of_the_dishes_stored_with_the_shop()
         {
             using (StandIn standIn = new StandIn())
