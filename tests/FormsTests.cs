@@ -270,6 +270,28 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Member_trade_password_is_checked_with_the_shops_password_suffix()
+        {
+            //门店参数 hy_subpwd：会员系统存的是 md5(密码 + 后缀)
+            string data = DataDir(("members.json", "[{ baseinfo: { id: 'h1', name: '李四', phone: '13800000002' }, password: '" + EncryptUtil.Md5("246810x") + "', je: { je_qm: 100, je_qm_zs: 0 } }]"));
+            using (StandIn standIn = new StandIn(data))
+            {
+                Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "'); insert into ts_parm (parmcode, parmvalue) values ('hy_subpwd', 'x');");
+                string passed = null;
+                using (FrmMemberTradePwd frm = new FrmMemberTradePwd(new Member { baseinfo = new Baseinfo { id = "h1" } }))
+                using (Answer wrong = Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+                {
+                    frm.TransfEvent += pwd => passed = pwd;
+                    frm.Show();
+                    ((TextBox)Find(frm, "txtPwd")).Text = "246810";
+                    Call(frm, "btnConfirm_Click", null, EventArgs.Empty);
+                    Ui.Pump(() => passed != null || wrong.Count > 0);
+                }
+                Assert.Equal(EncryptUtil.Md5("246810x"), passed);
+            }
+        }
+
+        [Fact]
         public void Member_chosen_among_those_found_comes_back_with_its_balance()
         {
             string data = DataDir(("members.json", @"[{ baseinfo: { id: 'h1', name: '李四', phone: '13800000001', membercard: '8001' }, je: { je_qm: 10, je_qm_zs: 0 } },
