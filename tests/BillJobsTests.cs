@@ -130,6 +130,33 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void A_member_paying_by_card_and_points_is_charged_once_for_each()
+        {
+            Databases.Exec("yposmain", "insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('P3', '03', '储值卡', 3, 0, 3), ('P7', '07', '积分抵现', 7, 0, 4);");
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                //替身的会员 HY001：余额 200、积分 1500（100 积分抵 1 元）
+                Member member = new Member { baseinfo = new Baseinfo { id = "HY001" }, je = new Je(), jf = new Jf() };
+                List<Line> lines = new List<Line> { new Line { id = "n1", xh = 1, id_shopsp = "p1", id_sp = "p1", mc = "宫保鸡丁", sl = 1, dj = 35, je = 35, je_ys = 35 } };
+                using (FrmPayment frm = new FrmPayment(null, lines, member, LogonModel.user, "A001", 1, ""))
+                {
+                    //¥35 的单：储值卡 30（已输密码），积分抵现 5，收齐后做会员支付
+                    Set(frm, "_head", new Td_Pos_1 { id = "b1", dh = "D1", je_ys = 35, id_hy = "HY001", bm_djlx = "LS010", flag_type = 1 });
+                    Set(frm, "_sks", new List<Td_Pos_Sk> { new Td_Pos_Sk { id_pay = "P3", je = 30 }, new Td_Pos_Sk { id_pay = "P7", je = 5 } });
+                    Set(frm, "_id_pay_czk", "P3");
+                    Set(frm, "_pay_pwd_czk", EncryptUtil.Md5("123456"));
+                    Set(frm, "select_jfdx", true);
+                    frm._member_mores.Add(new Member_More { id_hy = "HY001", pwd = EncryptUtil.Md5("123456"), je = 30 });
+                    Assert.True(((BaseResult)typeof(FrmPayment).GetMethod("hy_pay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null)).Success);
+                }
+                JObject hy = JObject.Parse((string)JObject.Parse(standIn.Post("/MemberService/BaseQuery", new Dictionary<string, string> { { "id_hy", "HY001" } }))["Data"]);
+                Assert.Equal(170m, (decimal)hy["je"]["je_qm"]);
+                Assert.Equal(1000m, (decimal)hy["jf"]["jf_qm"]);
+            }
+        }
+
+        [Fact]
         public void Bill_reupload_sends_the_chosen_bills_with_their_lines_and_payments()
         {
             Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values
@@ -264,6 +291,11 @@ namespace Pos.Tests
         private static void Call(object form, string name, params object[] args)
         {
             form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        private static void Set(object form, string name, object value)
+        {
+            form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
         }
 
         /// <summary>
