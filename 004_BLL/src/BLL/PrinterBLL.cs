@@ -515,7 +515,7 @@ namespace BLL
                     int nums = dfontsize;
                     if (td_Ls_Dd_Wm != null)
                     {
-                        nums = head_1.FontSize;
+                        nums = head_1?.FontSize ?? dfontsize;
                         printer.PrintText($"付款 {_sks.Sum(t => t.je).Digit(2)}", nums, StringAlignment.Near,
                             1f, 0f, false);
                         printer.NewRow();
