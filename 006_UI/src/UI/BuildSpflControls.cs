@@ -26,8 +26,8 @@ namespace UI
             int ctl_height = 50;
             int margin = 0;
 
-            int xcount = totalWidth / ctl_width;
-            int ycount = totalHeight / ctl_height;
+            int xcount = System.Math.Max(1, totalWidth / ctl_width);
+            int ycount = System.Math.Max(1, totalHeight / ctl_height);
             int totalcount = xcount * ycount;
 
             int avarageWidth = totalWidth - (xcount + 1) * margin;
