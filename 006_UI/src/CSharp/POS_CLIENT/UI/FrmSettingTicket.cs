@@ -882,6 +882,7 @@ namespace UI
                     }
                     catch
                     {
+                        _template = null;
                     }
                     #endregion
 
