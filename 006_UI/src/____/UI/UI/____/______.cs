@@ -14,7 +14,7 @@ namespace UI
     {
         private void txt_goods_width_Tvalue_Changed(object sender, EventArgs e)
         {
-            int txt_goods_width = int.Parse(this.txt_goods_width.TValue);
+            if (!int.TryParse(this.txt_goods_width.TValue, out int txt_goods_width)) return;
             if (_control_sp == null)
             {
                 return;
@@ -28,7 +28,7 @@ namespace UI
 
         private void txt_goods_y_Tvalue_Changed(object sender, EventArgs e)
         {
-            int txt_goods_y = int.Parse(this.txt_goods_y.TValue);
+            if (!int.TryParse(this.txt_goods_y.TValue, out int txt_goods_y)) return;
             if (_control_sp == null)
             {
                 return;
@@ -42,7 +42,7 @@ namespace UI
 
         private void txt_goods_height_Tvalue_Changed(object sender, EventArgs e)
         {
-            int txt_goods_height = int.Parse(this.txt_goods_height.TValue);
+            if (!int.TryParse(this.txt_goods_height.TValue, out int txt_goods_height)) return;
             if (_control_sp == null)
             {
                 return;
@@ -56,7 +56,7 @@ namespace UI
 
         private void txt_goods_fontsize_Tvalue_Changed(object sender, EventArgs e)
         {
-            int txt_goods_fontsize = int.Parse(this.txt_goods_fontsize.TValue);
+            if (!int.TryParse(this.txt_goods_fontsize.TValue, out int txt_goods_fontsize)) return;
             if (_control_sp == null)
             {
                 return;
