@@ -506,7 +506,7 @@ namespace UI
             {
                 v -= 1;
             }
-            if (v < 0 || v > 30)
+            if (v <= 0 || v > 30)
             {
                 return;
             }
@@ -516,6 +516,10 @@ namespace UI
         private void txt_fontsize_Val_Leave(object sender, EventArgs e)
         {
             var v = float.Parse(txt_fontsize_Val.Text);
+            if (v <= 0)
+            {
+                return;
+            }
             _control.Font = new Font(_control.Font.FontFamily, v, GraphicsUnit.Pixel);
         }
 
