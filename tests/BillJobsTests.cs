@@ -9,13 +9,14 @@ using BLL;
 using Model;
 using Newtonsoft.Json.Linq;
 using UI;
+using UI.Forms.Function;
 using Utility;
 using Xunit;
 
 namespace Pos.Tests
 {
     /// <summary>
-    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut）、结账后它们是新单自己的明细，结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），
+    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut）、结账后它们是新单自己的明细，结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），原单的付款方式已停用的单据整单现金退款（FrmRefundDetail），
     /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单，预结单查到桌台，
     /// 桌台点单（FrmTableOrder）显示桌台单的菜。三个库由 Data/*.sql 新建、经 DbUpdateBLL 升级，数据由测试写入，
     /// 经窗体自己的处理或它调用的 BLL 办事
@@ -96,6 +97,29 @@ namespace Pos.Tests
                 }
                 Assert.Equal("2|2", Databases.Scalar("yposbill", "select count(b.id) || '|' || count(distinct b.id) from td_ls_1 a join td_ls_2 b on b.id_bill = a.id"));
             }
+        }
+
+        [Fact]
+        public void A_bill_paid_with_a_since_stopped_pay_type_is_refunded_in_cash()
+        {
+            //收过款的“支付宝旧”后来停用了（tb_pay.flag_stop = 1）
+            Databases.Exec("yposmain", "insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('pay9', '09', '支付宝旧', 4, 1, 9);");
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'b1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_ls_skc (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay) values ('S001', 'k1', 'b1', 1, 'pay9', 22, 1, 'PAY0009');");
+            Td_Ls_1c bill = new Td_Ls_1c { id_shop = "S001", id = "b1", dh = "D1", bm_djlx = "LS010", flag_type = 1, je_ys = 22 };
+            using (FrmRefundDetail frm = new FrmRefundDetail(bill, new Td_Ls_2cBLL().GetList("b1"), new Td_Ls_SkcBLL().GetList("b1")))
+            using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                Find(frm, "txtValue").Text = "菜品有误";
+                ((CheckBox)Find(frm, "checkBoxEx2")).Checked = false;    //不打退单
+                ((CheckBox)Find(frm, "ckbAll")).Checked = true;
+                ((CheckBox)Find(frm, "ckbCashRefund")).Checked = true;
+                Call(frm, "btnRefund_Click", null, EventArgs.Empty);    //整单现金退款
+                Ui.Pump(() => Databases.Scalar("yposbill", "select count(1) from td_ls_1 where id_bill_origin = 'b1'") == "1");
+            }
+            Assert.Equal("LS020|pay1:-22", Databases.Scalar("yposbill", "select a.bm_djlx || '|' || b.id_pay || ':' || b.je from td_ls_1 a join td_ls_sk b on b.id_bill = a.id where a.id_bill_origin = 'b1'"));
         }
 
         [Fact]
