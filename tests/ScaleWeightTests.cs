@@ -50,6 +50,25 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Vendor_library_scale_still_weighs_when_shown_again_after_a_close()
+        {
+            File.WriteAllText(Path.Combine(_devices, "scale"), "1.05");
+            Databases.Exec("yposmain", @"insert into ts_local (bm, value) values ('dzc_is_link', '1'), ('dzc_show_type', '0'), ('dzc_pp', '3'),
+                ('dzc_port', 'COM3'), ('dzc_parm_set', '9600,N,8,1'), ('dzc_send_type', '0');");    //顶尖 PBX
+
+            using (FrmScale frm = new FrmScale())    //点餐各页共用一个秤窗体，一次次 ShowDialog
+            {
+                using (Answer.When<FrmScale>(f => f.Close()))
+                {
+                    frm.ShowDialog();
+                }
+                File.WriteAllText(Path.Combine(_devices, "scale"), "2.10");
+                frm.Show();
+                Ui.Pump(() => frm.lblWeight.Text == "2.10");
+            }
+        }
+
+        [Fact]
         public void Weighed_dish_of_the_back_office_is_ordered_with_the_weight_on_the_scale()
         {
             File.WriteAllText(Path.Combine(_devices, "scale"), "1.05");
