@@ -17,7 +17,7 @@ namespace Pos.Tests
 {
     /// <summary>
     /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut）、结账后它们是新单自己的明细，结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），原单的付款方式已停用的单据整单现金退款（FrmRefundDetail），
-    /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单，预结单查到桌台，
+    /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单、补单前核销抖音券，预结单查到桌台，
     /// 桌台点单（FrmTableOrder）显示桌台单的菜。三个库由 Data/*.sql 新建、经 DbUpdateBLL 升级，数据由测试写入，
     /// 经窗体自己的处理或它调用的 BLL 办事
     /// </summary>
@@ -233,6 +233,30 @@ namespace Pos.Tests
                 {
                     File.Delete(PublicUtil.SettingIni);
                 }
+            }
+        }
+
+        [Fact]
+        public void Payment_exception_paid_with_a_douyin_coupon_redeems_the_coupon_before_the_bill_is_made()
+        {
+            //抖音券付的单据留在交易异常里；补单（生成零售单）前要核销这张券
+            Databases.Exec("yposmain", "insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('pay44', '44', '抖音券', 44, 0, 3);");
+            Databases.Exec("yposbill", @"insert into td_pos_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'e1', 'D9', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_pos_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'e1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_pos_sk (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay, id_yhq) values ('S001', 'k1', 'e1', 1, 'pay44', 22, 1, 'PAY0044', 'DY0000000002');
+                insert into ts_exception (id, id_bill, dh, flag_type, flag_solved, rq_create) values ('x1', 'e1', 'D9', 0, 0, '" + Now + "');");
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                using (FrmException frm = new FrmException())
+                using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    Ui.Pump(() => Find(frm, "label1").Text.Contains("（1）"));
+                    Call(frm, "btnPayment_Click", null, EventArgs.Empty);    //补单：列表打开时选中的第一张
+                }
+                JObject audit = JArray.Parse(standIn.Requests("/DouYinClientService/AuditCoupon")).Cast<JObject>().Single();
+                Assert.Equal("DY0000000002", (string)audit["form"]["object_id"]);
             }
         }
 
