@@ -9,14 +9,15 @@ using BLL;
 using Model;
 using Newtonsoft.Json.Linq;
 using UI;
+using UI.Forms.Function;
 using Utility;
 using Xunit;
 
 namespace Pos.Tests
 {
     /// <summary>
-    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut）、结账后它们是新单自己的明细，结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），
-    /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单，预结单查到桌台，
+    /// 单据上的事：取单（FrmOrderGd）显示没有口味的菜，转台按 id 读明细的菜品，反结账把原单的菜带回点餐（FrmOrder.ReCheckOut）、结账后它们是新单自己的明细，结账时现金之外用押金抵扣（FrmPayment 更多→押金，后台替身扣押金），原单的付款方式已停用的单据整单现金退款（FrmRefundDetail），
+    /// 单据重传发出所选单据和它们的明细、收款，交易异常（FrmException）列出网关说已付的扫码单、补单前核销抖音券，预结单查到桌台，
     /// 桌台点单（FrmTableOrder）显示桌台单的菜。三个库由 Data/*.sql 新建、经 DbUpdateBLL 升级，数据由测试写入，
     /// 经窗体自己的处理或它调用的 BLL 办事
     /// </summary>
@@ -99,6 +100,29 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void A_bill_paid_with_a_since_stopped_pay_type_is_refunded_in_cash()
+        {
+            //收过款的“支付宝旧”后来停用了（tb_pay.flag_stop = 1）
+            Databases.Exec("yposmain", "insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('pay9', '09', '支付宝旧', 4, 1, 9);");
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'b1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_ls_skc (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay) values ('S001', 'k1', 'b1', 1, 'pay9', 22, 1, 'PAY0009');");
+            Td_Ls_1c bill = new Td_Ls_1c { id_shop = "S001", id = "b1", dh = "D1", bm_djlx = "LS010", flag_type = 1, je_ys = 22 };
+            using (FrmRefundDetail frm = new FrmRefundDetail(bill, new Td_Ls_2cBLL().GetList("b1"), new Td_Ls_SkcBLL().GetList("b1")))
+            using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                Find(frm, "txtValue").Text = "菜品有误";
+                ((CheckBox)Find(frm, "checkBoxEx2")).Checked = false;    //不打退单
+                ((CheckBox)Find(frm, "ckbAll")).Checked = true;
+                ((CheckBox)Find(frm, "ckbCashRefund")).Checked = true;
+                Call(frm, "btnRefund_Click", null, EventArgs.Empty);    //整单现金退款
+                Ui.Pump(() => Databases.Scalar("yposbill", "select count(1) from td_ls_1 where id_bill_origin = 'b1'") == "1");
+            }
+            Assert.Equal("LS020|pay1:-22", Databases.Scalar("yposbill", "select a.bm_djlx || '|' || b.id_pay || ':' || b.je from td_ls_1 a join td_ls_sk b on b.id_bill = a.id where a.id_bill_origin = 'b1'"));
+        }
+
+        [Fact]
         public void A_deposit_pays_part_of_a_bill_and_cash_the_rest()
         {
             Databases.Exec("yposmain", "insert into ts_parm (parmcode, parmvalue) values ('yj', '1'); insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('P105', '105', '押金', 105, 0, 3);");
@@ -126,6 +150,33 @@ namespace Pos.Tests
                 JObject use = JArray.Parse(standIn.Requests("/YJService/Use")).Cast<JObject>().Single();
                 Assert.Equal(200m, decimal.Parse((string)use["form"]["je"]));
                 Assert.Equal("P105:200|pay1:80", Databases.Scalar("yposbill", "select group_concat(id_pay || ':' || je, '|') from (select id_pay, sum(je) je from td_ls_sk group by id_pay order by id_pay)"));
+            }
+        }
+
+        [Fact]
+        public void A_member_paying_by_card_and_points_is_charged_once_for_each()
+        {
+            Databases.Exec("yposmain", "insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('P3', '03', '储值卡', 3, 0, 3), ('P7', '07', '积分抵现', 7, 0, 4);");
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                //替身的会员 HY001：余额 200、积分 1500（100 积分抵 1 元）
+                Member member = new Member { baseinfo = new Baseinfo { id = "HY001" }, je = new Je(), jf = new Jf() };
+                List<Line> lines = new List<Line> { new Line { id = "n1", xh = 1, id_shopsp = "p1", id_sp = "p1", mc = "宫保鸡丁", sl = 1, dj = 35, je = 35, je_ys = 35 } };
+                using (FrmPayment frm = new FrmPayment(null, lines, member, LogonModel.user, "A001", 1, ""))
+                {
+                    //¥35 的单：储值卡 30（已输密码），积分抵现 5，收齐后做会员支付
+                    Set(frm, "_head", new Td_Pos_1 { id = "b1", dh = "D1", je_ys = 35, id_hy = "HY001", bm_djlx = "LS010", flag_type = 1 });
+                    Set(frm, "_sks", new List<Td_Pos_Sk> { new Td_Pos_Sk { id_pay = "P3", je = 30 }, new Td_Pos_Sk { id_pay = "P7", je = 5 } });
+                    Set(frm, "_id_pay_czk", "P3");
+                    Set(frm, "_pay_pwd_czk", EncryptUtil.Md5("123456"));
+                    Set(frm, "select_jfdx", true);
+                    frm._member_mores.Add(new Member_More { id_hy = "HY001", pwd = EncryptUtil.Md5("123456"), je = 30 });
+                    Assert.True(((BaseResult)typeof(FrmPayment).GetMethod("hy_pay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null)).Success);
+                }
+                JObject hy = JObject.Parse((string)JObject.Parse(standIn.Post("/MemberService/BaseQuery", new Dictionary<string, string> { { "id_hy", "HY001" } }))["Data"]);
+                Assert.Equal(170m, (decimal)hy["je"]["je_qm"]);
+                Assert.Equal(1000m, (decimal)hy["jf"]["jf_qm"]);
             }
         }
 
@@ -186,16 +237,40 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Payment_exception_paid_with_a_douyin_coupon_redeems_the_coupon_before_the_bill_is_made()
+        {
+            //抖音券付的单据留在交易异常里；补单（生成零售单）前要核销这张券
+            Databases.Exec("yposmain", "insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('pay44', '44', '抖音券', 44, 0, 3);");
+            Databases.Exec("yposbill", @"insert into td_pos_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'e1', 'D9', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_pos_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'e1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_pos_sk (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay, id_yhq) values ('S001', 'k1', 'e1', 1, 'pay44', 22, 1, 'PAY0044', 'DY0000000002');
+                insert into ts_exception (id, id_bill, dh, flag_type, flag_solved, rq_create) values ('x1', 'e1', 'D9', 0, 0, '" + Now + "');");
+            using (StandIn standIn = new StandIn())
+            {
+                Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "');");
+                using (FrmException frm = new FrmException())
+                using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                {
+                    frm.Show();
+                    Ui.Pump(() => Find(frm, "label1").Text.Contains("（1）"));
+                    Call(frm, "btnPayment_Click", null, EventArgs.Empty);    //补单：列表打开时选中的第一张
+                }
+                JObject audit = JArray.Parse(standIn.Requests("/DouYinClientService/AuditCoupon")).Cast<JObject>().Single();
+                Assert.Equal("DY0000000002", (string)audit["form"]["object_id"]);
+            }
+        }
+
+        [Fact]
         public void Prebill_of_a_table_order_is_printed()
         {
-            //预结单模板（200）印牌号一栏，打到 PDF 打印机
+            //预结单模板（200）印牌号一栏，打到 PDF 打印机；合并相同菜品开着，同一道菜点了两次、都没有备注
             Databases.Exec("yposmain", "update ts_print_template set attribute = '"
                 + JsonConvert.SerializeObject(new[] { new TemplateAttribute { Field = "head", Text = "预结单", FontSize = 12, StringAlignment = "1" }, new TemplateAttribute { Field = "paihao" } })
-                + "', style = '1', printname = 'PDF', count = 1 where id = '200';");
+                + "', style = '1', printname = 'PDF', count = 1 where id = '200'; insert into ts_local (bm, value) values ('mergextsp', '1');");
             Hashtable ht = new Hashtable
             {
-                { "_head", new Td_Pos_1 { id = "t1", dh = "0001D0001", id_table = "T01", paihao = "A1", flag_type = 1, rq = Now, je_mxtotal = 22, je_ys = 22 } },
-                { "_lines", new List<Line> { new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 } } }
+                { "_head", new Td_Pos_1 { id = "t1", dh = "0001D0001", id_table = "T01", paihao = "A1", flag_type = 1, rq = Now, je_mxtotal = 44, je_ys = 44 } },
+                { "_lines", new List<Line> { new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 }, new Line { id_sp = "p2", mc = "鱼香肉丝", gg = "份", sl = 1, dj = 22, je = 22, je_ys = 22 } } }
             };
 
             BaseResult printed = new PrinterBLL().Print_Yjd(ht);    //桌台单上的“打预结单”：牌号一栏按 id_table 查桌台
@@ -240,6 +315,20 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void Refund_of_a_statistics_centre_bill_negates_its_packaging_amount()
+        {
+            //统计中心（td_ls_1c）里的单：一道菜带 2 元打包费，收现金
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, je_dabao_total, id_user) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 30, 2, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys, dj_dabao, je_dabao) values ('S001', 'l1', 'b1', 1, 'p1', 'p1', 1, 28, 28, 28, 28, 2, 2);
+                insert into td_ls_skc (id_shop, id, id_bill, xh, id_pay, je, flag_sk) values ('S001', 'k1', 'b1', 1, 'pay1', 30, 1);");
+
+            BaseResult refund = new Td_Ls_1cBLL().OrderBack(new Td_Ls_1c { id = "b1", dh = "D1", flag_type = 1 }, new Td_Ls_Skc { id_bill = "b1", id_pay = "pay1", je = 30 }, "", 1);
+
+            Assert.True(refund.Success, string.Join(";", refund.Message));
+            Assert.Equal("-2|-2", Databases.Scalar("yposbill", "select a.je_dabao_total || '|' || b.je_dabao from td_ls_1 a join td_ls_2 b on b.id_bill = a.id where a.id_bill_origin = 'b1'"));
+        }
+
         #region 帮助
 
         private static Control Find(Control parent, string name)
@@ -250,6 +339,11 @@ namespace Pos.Tests
         private static void Call(object form, string name, params object[] args)
         {
             form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        private static void Set(object form, string name, object value)
+        {
+            form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
         }
 
         /// <summary>

@@ -87,6 +87,21 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void A_member_does_not_get_the_special_price_of_a_member_class_whose_id_contains_his()
+        {
+            //鱼香肉丝特价 10，只给会员分类 L021；张三是 L02
+            Databases.Exec("yposmain", @"insert into tb_promote (id_bill, id_billmx, yxj, day_b, day_e, time_b, time_e, weeks, days, rule_name, id_object, style, preferential, strategy,
+                    result_1, id_hyfl_list, sl_billxl, flag_stop, flag_delete, rq_create)
+                values ('cx9', 'cx9-1', 1, '2020-01-01 00:00:00', '2099-12-31 00:00:00', '0000', '2359', '1,2,3,4,5,6,7', '', '鱼香肉丝特价', 'p2', 'dp', 'tj', 'tj',
+                    '10', ',L021,', 0, 0, 0, '2024-01-01 00:00:00');
+                insert into tb_promote_shop (id_bill, id_shop, flag_delete) values ('cx9', '0', 0);");
+
+            List<Line> lines = Price(Hy, Order());
+
+            Assert.Equal(18m, lines[1].je_ys);
+        }
+
+        [Fact]
         public void Paid_bills_go_into_td_ls_and_the_shift_totals_them_by_pay_type()
         {
             Td_Ls_Jb_1BLL jb = new Td_Ls_Jb_1BLL();
@@ -151,6 +166,22 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Service_fee_takes_a_timed_sub_rule_only_inside_its_hours_and_one_without_hours_all_day()
+        {
+            //大厅服务费 10%；不限日期的子规则 20%，只在一个不含现在的时段
+            string[] hours = DateTime.Now.Hour < 12 ? new[] { "2200", "2359" } : new[] { "0000", "0100" };
+            Databases.Exec("yposmain", @"insert into tb_fwf_rule (id, id_shop, mc, je_sfbl, rq_create, flag_delete) values ('w1', 'S001', '服务费', 10, '2024-01-01 00:00:00', 0);
+                insert into tb_fwf_rule_2 (id, id_bill, id_area, flag_delete) values ('w1a', 'w1', 'a1', 0);
+                insert into tb_fwf_rule_1 (id, id_bill, sort_id, day_b, day_e, weeks, time_b, time_e, je_sfbl, flag_delete) values ('w1r', 'w1', 1, '', '', '1,2,3,4,5,6,7', '" + hours[0] + "', '" + hours[1] + "', 20, 0);");
+            Tb_Dinnertable_Query table = new Tb_Dinnertable_Query { id_area = "a1" };
+
+            Assert.Equal(10m, new Tb_Fwf_RuleBLL().Refresh_Fwf(table, 100m));
+            //子规则不设时段：全天按 20%
+            Databases.Exec("yposmain", "update tb_fwf_rule_1 set time_b = null, time_e = null;");
+            Assert.Equal(20m, new Tb_Fwf_RuleBLL().Refresh_Fwf(table, 100m));
+        }
+
+        [Fact]
         public void Member_points_come_from_the_dish_rule_and_the_bill_rule_for_the_rest()
         {
             //宫保鸡丁每 10 元 2 分；其余按整单每 10 元 1 分，向下取整
@@ -167,6 +198,35 @@ namespace Pos.Tests
             Assert.Equal(8m, lines[0].jf_sp);    //40 元
             Assert.Equal(0m, lines[1].jf_sp);
             Assert.Equal(1m, jf_bill);           //18 元
+        }
+
+        [Fact]
+        public void A_dish_without_a_category_gets_no_points_of_a_category_rule()
+        {
+            //凉菜分类每 10 元 5 分；其余按整单每 10 元 1 分，向下取整。鱼香肉丝没有分类
+            Databases.Exec("yposmain", @"insert into tb_spfl (id, bm, mc, path, sort_id, flag_delete) values ('c9', '09', '凉菜', ',c9,', 1, 0);
+                insert into tb_hy_jfrule (id_shop, id_hyfl, style, id_object, day_b, day_e, flag_delete, je, jf, je_min, flag_jf, flag_cxjf, flag_digitlx) values
+                ('0', '0', 'spfl', 'c9', '2020-01-01', '2099-12-31', 0, 10, 5, 0, 1, 1, 2),
+                ('S001', '0', 'bill', '', '2020-01-01', '2099-12-31', 0, 10, 1, 0, 1, 1, 2);");
+            List<Line> lines = Price(Hy, Order());
+            lines[1].id_spfl = null;
+            decimal jf_bill = 0;
+
+            new MemberBLL().CalculationIntegral(Hy, ref lines, ref jf_bill);
+
+            Assert.Equal(0m, lines[1].jf_sp);
+            Assert.Equal(5m, jf_bill);           //40 + 18 元
+        }
+
+        [Fact]
+        public void Rounding_off_to_whole_yuan_takes_the_cents_off_each_line()
+        {
+            Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('spzdml', '2');");    //按元取整
+            List<Line> lines = new List<Line> { new Line { xh = 1, mc = "鱼香肉丝", sl = 1, dj = 12.7m, zk = 1 } };
+
+            new RefreshFormula().Refresh(ref lines);
+
+            Assert.Equal(new[] { 12m, 0.7m }, new[] { lines[0].je_ys, lines[0].je_yh });
         }
 
         [Fact]

@@ -121,8 +121,21 @@ namespace Pos.Tests
                 Raise(Find(frm, "btnConfirm"), "OnClick", EventArgs.Empty);
             }
             Assert.Equal(31m, chosen.dj);
+            Assert.Equal(31m, chosen.je);
             Assert.Equal(3m, chosen.dj_jl);
             Assert.Equal("加蛋", JsonConvert.DeserializeObject<Tastes>(chosen.taste).jl.Single().text);
+
+            //再打开已点的这一行（单价里已含加料）：加料不再算一次
+            chosen.id = "l1";
+            Line again = null;
+            using (FrmTaste frm = new FrmTaste(chosen, null))
+            {
+                frm.TransfEvent += l => again = l;
+                frm.Show();
+                Raise(Find(frm, "btnConfirm"), "OnClick", EventArgs.Empty);
+            }
+            Assert.Equal(31m, again.dj);
+            Assert.Equal(31m, again.je);
         }
 
         [Fact]
@@ -177,6 +190,22 @@ namespace Pos.Tests
             Assert.Equal(0m, gift.je_ys);
             Assert.True(gift.flag_zs_jj);
             Assert.Equal("CX001", gift.id_billcx);
+        }
+
+        [Fact]
+        public void Gift_of_a_buy_one_get_one_promotion_is_split_off_once_and_not_charged()
+        {
+            PromoteLargess promotion = new PromoteLargess { id_sl_largess = 1, LargessDetails = new List<LargessDetail> { new LargessDetail { id_sp = "p1" } } };
+            List<Line> lines = new List<Line>
+            {
+                new Line { id = "l1", id_sp = "p1", sl = 3, dj = 10, je = 30 },
+                new Line { id = "l2", id_sp = "p1", sl = 2, dj = 10, je = 20 },
+            };
+            using (FrmMz frm = new FrmMz(new List<PromoteLargess> { promotion }))
+            {
+                frm.Exec_Mz(lines);    //收款界面打开时送 1 份：从 2 份的那行拆出
+            }
+            Assert.Equal(new[] { "3|30", "1|10", "1|0" }, lines.Select(l => l.sl.ToString("0") + "|" + l.je.ToString("0")));
         }
 
         [Fact]
@@ -237,6 +266,28 @@ namespace Pos.Tests
                     Assert.Equal(DialogResult.OK, frm.DialogResult);
                 }
                 Assert.Equal(EncryptUtil.Md5("246810"), passed);
+            }
+        }
+
+        [Fact]
+        public void Member_trade_password_is_checked_with_the_shops_password_suffix()
+        {
+            //门店参数 hy_subpwd：会员系统存的是 md5(密码 + 后缀)
+            string data = DataDir(("members.json", "[{ baseinfo: { id: 'h1', name: '李四', phone: '13800000002' }, password: '" + EncryptUtil.Md5("246810x") + "', je: { je_qm: 100, je_qm_zs: 0 } }]"));
+            using (StandIn standIn = new StandIn(data))
+            {
+                Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + "'); insert into ts_parm (parmcode, parmvalue) values ('hy_subpwd', 'x');");
+                string passed = null;
+                using (FrmMemberTradePwd frm = new FrmMemberTradePwd(new Member { baseinfo = new Baseinfo { id = "h1" } }))
+                using (Answer wrong = Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+                {
+                    frm.TransfEvent += pwd => passed = pwd;
+                    frm.Show();
+                    ((TextBox)Find(frm, "txtPwd")).Text = "246810";
+                    Call(frm, "btnConfirm_Click", null, EventArgs.Empty);
+                    Ui.Pump(() => passed != null || wrong.Count > 0);
+                }
+                Assert.Equal(EncryptUtil.Md5("246810x"), passed);
             }
         }
 

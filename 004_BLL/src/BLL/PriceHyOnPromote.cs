@@ -103,14 +103,13 @@ namespace BLL
             new RefreshFormula().Refresh(ref list);
             this.PromoteSpecial(member, ref list, "3");
             decimal.TryParse(GetParamShopList("hy_sr_zk"), out num);
-            if (num > 0 && num < 1 && member != null && list.All(a => a.exec_hy))
+            if (num > 0 && num < 1 && member != null && member.baseinfo != null && list.All(a => a.exec_hy))
             {
                 DateTime dt = DateTime.Now;
-                DateTime dateTime = DateTimeUtil.LunarCalendar(dt);
 
                 if (member.baseinfo.flag_nl == 1)
                 {
-                    if (member.baseinfo.hysr == dateTime.ToString("MMdd"))
+                    if (member.baseinfo.hysr == DateTimeUtil.LunarMMdd(dt))
                     {
                         foreach (Line line2 in list)
                         {

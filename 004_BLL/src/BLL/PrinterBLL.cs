@@ -211,7 +211,7 @@ namespace BLL
                             image_head.Width, image_head.Height);
                     }
                     TemplateAttribute head = attrs.FirstOrDefault(t => t.Field == "head");//“外卖单”
-                    if (!string.IsNullOrEmpty(head.Text))
+                    if (!string.IsNullOrEmpty(head?.Text))
                     {
                         printer.NewRow();
                         if (td_Ls_Dd_Wm?.thirdSn != null)
@@ -515,7 +515,7 @@ namespace BLL
                     int nums = dfontsize;
                     if (td_Ls_Dd_Wm != null)
                     {
-                        nums = head_1.FontSize;
+                        nums = head_1?.FontSize ?? dfontsize;
                         printer.PrintText($"付款 {_sks.Sum(t => t.je).Digit(2)}", nums, StringAlignment.Near,
                             1f, 0f, false);
                         printer.NewRow();
@@ -588,7 +588,7 @@ namespace BLL
                         }
 
 
-                        foreach (string item in td_Ls_Dd_Wm.userNote.Split(','))
+                        foreach (string item in td_Ls_Dd_Wm.userNote?.Split(',') ?? new string[0])
                         {
                             printer.NewRow();
                             printer.PrintText(item, nums, StringAlignment.Near, 1f, 0f, false);
@@ -659,6 +659,7 @@ namespace BLL
             }
             catch (Exception ex)
             {
+                result.Success = false;
                 result.Message.Add(ex.Message);
                 Log.Error(ex);
             }

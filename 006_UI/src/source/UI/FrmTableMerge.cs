@@ -181,6 +181,7 @@ namespace UI
             {
                 var area = lbl.Tag as Tb_Dinnerarea;
                 _areaId = area.id;
+                _tableIndex = 0; //切换区域重置桌台分页
                 BindTables();
             }
             _tableIndex = 0; //切换区域重置桌台分页
@@ -193,20 +194,13 @@ namespace UI
         /// <param name="e"></param>
         private void AreaPage_MouseDown(object sender, EventArgs e)
         {
-            if (_areaIndex <= _areaCount - 1)
+            if ((_areaIndex + 1) * _areaSize < _areaCount)
             {
-                if (_areaIndex < 1)
-                {
-                    _areaIndex++;
-                }
-                else
-                {
-                    _areaIndex--;
-                }
+                _areaIndex++;
             }
             else
             {
-                _areaIndex++;
+                _areaIndex = 0;
             }
             this.BindArea();
         }
@@ -748,6 +742,12 @@ namespace UI
                             var resMerge = br.Data as Td_Pos_1_Query;
                             _headMerge = resMerge.head;
                             _bodyMerge = resMerge.body;
+                        }
+                        else
+                        {
+                            br.Message.Clear();
+                            br.Message.Add("单据暂未同步，请返回桌台刷新后再试");
+                            return br;
                         }
                         foreach (var item in _bodyMerge)
                         {

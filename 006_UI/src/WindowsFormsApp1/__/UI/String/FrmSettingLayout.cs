@@ -72,7 +72,7 @@ namespace UI
         }
         private void dgvProducts_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex==1) //勾选列
+            if (e.ColumnIndex==1 && e.RowIndex >= 0) //勾选列
             {
                 var select =   Convert.ToBoolean(dgvProducts.Rows[e.RowIndex].Cells["select_check"].Value);
                 if (select)
@@ -506,7 +506,7 @@ namespace UI
             {
                 v -= 1;
             }
-            if (v < 0 || v > 30)
+            if (v <= 0 || v > 30)
             {
                 return;
             }
@@ -516,6 +516,10 @@ namespace UI
         private void txt_fontsize_Val_Leave(object sender, EventArgs e)
         {
             var v = float.Parse(txt_fontsize_Val.Text);
+            if (v <= 0)
+            {
+                return;
+            }
             _control.Font = new Font(_control.Font.FontFamily, v, GraphicsUnit.Pixel);
         }
 
@@ -594,7 +598,7 @@ namespace UI
 
         private void txt_goods_x_Tvalue_Changed(object sender, EventArgs e)
         {
-            var v = Int32.Parse(txt_goods_x.TValue);
+            if (!Int32.TryParse(txt_goods_x.TValue, out var v)) return;
             if (_control_sp == null)
             {
                 return;
