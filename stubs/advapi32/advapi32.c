@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows advapi32.dll registry functions RegOpenKeyA,
  * RegEnumValueA and RegCloseKey, which Utility.SystemUtil.GetSerialPortNames
- * (003_Utility/src/Source/Utility/SystemUtil.cs) P/Invokes to list the serial
+ * (003_Utility/src/Utility/Class/SystemUtil.cs) P/Invokes to list the serial
  * ports from HKEY_LOCAL_MACHINE\Hardware\DEVICEMAP\SERIALCOMM.  Built by
  * Pos.csproj into the output as libadvapi32.so; Pos.dll.config maps
  * "advapi32.dll" to it.

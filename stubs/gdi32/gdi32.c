@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows gdi32.dll function GetDeviceCaps, which
- * FrmSettingLabel (006_UI/src/__/FrmSettingLabel.Designer.cs, Calcsale)
+ * FrmSettingLabel (006_UI/src/UI/Settings/FrmSettingLabel.Designer.cs, Calcsale)
  * P/Invokes on a screen device context.  Built by Pos.csproj into the output
  * as libgdi32.so; Pos.dll.config maps "gdi32.dll" to it (Mono's own config
  * maps it to libgdiplus, which has no GetDeviceCaps).

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows kernel32.dll profile (ini file) functions that
- * DAL.IniUtils (005_v2vue/src/Legacy_1/DAL/IniUtils.cs) P/Invokes: Setting.ini
+ * DAL.IniUtils (005_v2vue/src/DAL/IniUtils.cs) P/Invokes: Setting.ini
  * is read (BaseDAL._IsDemo, IniUtils.GetValue) and written (IniUtils.SetValue)
  * through them under Mono; and for LCMapStringW (Utility.LangUtil, below).
  * Built by Pos.csproj into the output as libkernel32.so; Pos.dll.config maps

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows winInet.dll function InternetGetConnectedState,
  * which Utility.SystemUtil.ConnectedInternet
- * (003_Utility/src/Source/Utility/SystemUtil.cs) P/Invokes before online
+ * (003_Utility/src/Utility/Class/SystemUtil.cs) P/Invokes before online
  * payments.  Built by Pos.csproj into the output as libwininet.so;
  * Pos.dll.config maps "winInet.dll" to it.
  *

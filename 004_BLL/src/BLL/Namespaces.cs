@@ -1,8 +1,8 @@
 // 调用方用 using 引入、但不从中取任何类型的命名空间。声明在这里，using 才能编译；
 // 里面没有类型，因为没有调用方用到。
-// DBUtility：004_BLL/src/___/BLL/PrinterOnlineBLL.cs
-// DAL.Tt_Pos_SkDALTableAdapters：004_BLL/src/BLL/PrintBLL/PrinterOnlineBLL.cs
-// BLL.Tran：006_UI/src/EVMETIX/UI/Forms/Order/FrmTableOrder.cs
+// DBUtility：004_BLL/src/BLL/Printer/PrinterOnlineBLL.Kitchen.cs
+// DAL.Tt_Pos_SkDALTableAdapters：004_BLL/src/BLL/Printer/PrinterOnlineBLL.cs
+// BLL.Tran：006_UI/src/UI/FrmTableOrder.cs
 
 namespace DBUtility
 {
