@@ -1,6 +1,5 @@
 using DAL;
 using Model;
-using Model.Custom;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,7 +36,7 @@ namespace BLL
             {
                 //有按菜品打印的打印机
                 bool hasDishPrinter = new Ts_Print_ConfigDAL(dbType).GetList().Any(a => a.printtype == 3 && a.flag_delete == 0 && !string.IsNullOrEmpty(a.id_sps));
-                Ts_Print_Template template = new Ts_Print_TemplateDAL(dbType).Get(new h<string>(item.id_template)).FirstOrDefault();
+                Ts_Print_Template template = new Ts_Print_TemplateDAL(dbType).Get(new { id = item.id_template }).FirstOrDefault();
                 if (template == null)
                 {
                     br.Success = false;
@@ -81,7 +80,7 @@ namespace BLL
                                                    where !string.IsNullOrEmpty(t.id_sp)
                                                    select t).ToList())
                             {
-                                Tb_Shopsp item2 = new Tb_ShopspBLL().GetItem(new h<string>(line.id_sp));
+                                Tb_Shopsp item2 = new Tb_ShopspBLL().GetItem(new { id = line.id_sp });
                                 if (item2 != null)
                                 {
                                     line.id_spfl = item2.id_spfl;
@@ -142,7 +141,7 @@ namespace BLL
                             printer.NewRow();
                             string text = "牌号:";
                             Tb_DinnertableBLL tb_DinnertableBLL = new Tb_DinnertableBLL();
-                            Tb_Dinnertable item4 = tb_DinnertableBLL.GetItem(new h<string>(_head?.id_table));
+                            Tb_Dinnertable item4 = tb_DinnertableBLL.GetItem(new { id = _head?.id_table });
                             if (item4 != null)
                             {
                                 text = "桌号:";

@@ -22,7 +22,7 @@ namespace BLL
             BaseResult br = new BaseResult();
             try
             {
-                Ts_Print_Template template = new Ts_Print_TemplateDAL(dbType).Get(new Model.Custom.h<string>("500")).FirstOrDefault();
+                Ts_Print_Template template = new Ts_Print_TemplateDAL(dbType).Get(new { id = "500" }).FirstOrDefault();
 
                 if (template != null && template.Style == "0")
                 {
@@ -48,7 +48,7 @@ namespace BLL
                 decimal.TryParse(ht["je_qm"].ToString(), out je4);
                 string payName = ht["pay_type"].ToString();
                 Tb_UserBLL tm = new Tb_UserBLL();
-                Tb_User user = tm.GetItem(new Model.Custom.h<string>(id_user));
+                Tb_User user = tm.GetItem(new { id = id_user });
                 string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 Log.Info(string.Format("打印会员结账单, 单号:" + number + " "));
 

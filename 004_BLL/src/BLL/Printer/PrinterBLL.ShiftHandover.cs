@@ -27,7 +27,7 @@ namespace BLL
 
             try
             {
-                var printWay = new Ts_Print_TemplateDAL(dbType).Get(new Model.Custom.h<string>("400")).FirstOrDefault();
+                var printWay = new Ts_Print_TemplateDAL(dbType).Get(new { id = "400" }).FirstOrDefault();
 
                 if (printWay != null && printWay.Style == "0")
                 {

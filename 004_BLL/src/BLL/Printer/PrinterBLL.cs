@@ -1,6 +1,5 @@
 using DAL;
 using Model;
-using Model.Custom;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,7 +21,7 @@ namespace BLL
             BaseResult result = new BaseResult();
             try
             {
-                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new h<string>("500")).FirstOrDefault();
+                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new { id = "500" }).FirstOrDefault();
                 Td_Pos_1 td_Pos_ = new Td_Pos_1();
                 var td_Pos_Lines = new List<Line>();
                 var td_Pos_Sks = new List<Td_Pos_Sk>();
@@ -33,7 +32,7 @@ namespace BLL
                     td_Pos_Sks = ht["_sks"] as List<Td_Pos_Sk>;
                 }
 
-                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new h<string>(id_user));
+                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new { id = id_user });
                 var sysDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 Log.Info(string.Format("打印会员充值赠品单, 单号:" + td_Pos_.dh + " "));
                 int fontSize = 12;
@@ -138,9 +137,9 @@ namespace BLL
                 decimal.TryParse((ht["afterVal"]).ToString(), out afterVal);
 
 
-                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new h<string>(id_user));
+                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new { id = id_user });
                 var sysDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new h<string>("100")).FirstOrDefault();
+                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new { id = "100" }).FirstOrDefault();
                 #region 打小票话费
                 PrintDocument printDocument = new PrintDocument();
                 string printName = printDocument.PrinterSettings.PrinterName;
@@ -211,9 +210,9 @@ namespace BLL
                 string date = ht["date"].ToString();
                 System.Drawing.Bitmap barImage = ZXingHelper.Generate2(dh, 280, 80);
 
-                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new h<string>(id_user));
+                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new { id = id_user });
 
-                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new h<string>("100")).FirstOrDefault();
+                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new { id = "100" }).FirstOrDefault();
 
                 #region 打小票话费
                 PrintDocument printDocument = new PrintDocument();
@@ -307,7 +306,7 @@ namespace BLL
             BaseResult result = new BaseResult();
             try
             {
-                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new h<string>("100")).FirstOrDefault();
+                Model.Ts_Print_Template ts_Print_Template = new Ts_Print_TemplateDAL(dbType).Get(new { id = "100" }).FirstOrDefault();
 
                 string dh = ht["dh"].ToString();
                 string title = ht["title"].ToString();
@@ -315,7 +314,7 @@ namespace BLL
                 string phone = ht["phone"].ToString();
                 string date = ht["date"].ToString();
 
-                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new h<string>(id_user));
+                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new { id = id_user });
 
 
                 #region 打小票话费
@@ -452,7 +451,7 @@ namespace BLL
                 string title = ht["title"].ToString();
                 string content = ht["content"].ToString();
 
-                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new h<string>(id_user));
+                Model.Tb_User userinfo = new Tb_UserBLL().GetItem(new { id = id_user });
 
                 //打印机配置
                 var printconfigList = new Ts_Print_ConfigDAL(dbType).GetList().Where(t => t.templatetype == 1 && t.flag_delete == 0).ToList();

@@ -2,7 +2,6 @@ using DAL;
 using log4net;
 using Model;
 using Model.Other;
-using Model.Custom;
 using Promote;
 using System;
 using System.Collections.Generic;
@@ -49,7 +48,7 @@ namespace BLL
 							foreach (Model.Line item in list2)
 							{
 								List<Model.MealItem> list3 = JsonConvert.DeserializeObject<List<Model.MealItem>>(item.taocan ?? "");
-								List<Model.Tb_Shopsp> list4 = new Tb_ShopspBLL().GetList(new h<IEnumerable<string>>(list3.Select((Model.MealItem a) => a.id_sp)));
+								List<Model.Tb_Shopsp> list4 = new Tb_ShopspBLL().GetList(new { id = list3.Select((Model.MealItem a) => a.id_sp) });
 								if (list3 != null)
 								{
 									foreach (Model.MealItem m in list3)
@@ -117,7 +116,7 @@ namespace BLL
 							{
 								foreach (Model.MealItemQuery item5 in list12)
 								{
-									Model.Tb_Shopsp item6 = new Tb_ShopspBLL().GetItem(new h<string>(((Model.MealItem)item5).id_sp));
+									Model.Tb_Shopsp item6 = new Tb_ShopspBLL().GetItem(new { id = ((Model.MealItem)item5).id_sp });
 									if (item6 != null)
 									{
 										item5.id_spfl = item6.id_spfl;
@@ -155,7 +154,7 @@ namespace BLL
 						{
 							foreach (Model.Line item7 in list.Where((Model.Line a) => a.id_sp != "" && a.taocan == null && a.id_spfl == "").ToList())
 							{
-								Model.Tb_Shopsp item8 = new Tb_ShopspBLL().GetItem(new h<string>(item7.id_sp));
+								Model.Tb_Shopsp item8 = new Tb_ShopspBLL().GetItem(new { id = item7.id_sp });
 								if (item8 != null)
 								{
 									item7.id_spfl = item8.id_spfl;
