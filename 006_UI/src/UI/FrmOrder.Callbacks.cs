@@ -9,7 +9,7 @@ namespace UI
 {
     public partial class FrmOrder : FormBase
     {
-        private void yh(object _o, System.EventArgs _e)
+        private void ScaleWeight_TextChanged(object _o, System.EventArgs _e)
         {
             decimal weight;
             decimal.TryParse(_frmScale.lblWeight.Text, out weight);
@@ -19,7 +19,7 @@ namespace UI
             }
         }
 
-        private void yi (decimal val)
+        private void Scale_TransfEvent (decimal val)
         {
             decimal weight;
             decimal.TryParse(_frmScale.lblWeight.Text, out weight);
@@ -85,7 +85,7 @@ namespace UI
             _bz = str;
         }
 
-        private BaseResult zc(BaseResult br)
+        private BaseResult CheckSellout(BaseResult br)
         {
             if (BLL.SelloutFactory.is_shopsp_guqing == "1")
             {
@@ -98,7 +98,7 @@ namespace UI
             return br;
         }
 
-        private void zd(BaseResult br)
+        private void ShowPayment(BaseResult br)
         {
             if (!br.Success)
             {

@@ -308,7 +308,7 @@ namespace UI
             if (_dzc_is_link == "1")
             {
                 _frmScale = this.nav.FrmScale;
-                _frmScale.lblWeight.TextChanged += yh;
+                _frmScale.lblWeight.TextChanged += ScaleWeight_TextChanged;
                 _dzc_show_type = tBLL.Get().FirstOrDefault(t => t.bm == "dzc_show_type")?.value;
                 if (_dzc_show_type != "1")
                 {
@@ -332,7 +332,7 @@ namespace UI
                         panel.Controls.Add(_frmScale);
 
                     }
-                    _frmScale.TransfEvent += yi;
+                    _frmScale.TransfEvent += Scale_TransfEvent;
                     _frmScale.Show();
                     return;
                 }
