@@ -456,7 +456,7 @@ namespace UI
                 new Messages(baseResult.Message.FirstOrDefault(), false).ShowDialog();
                 return;
             }
-            this.DoWorkAsync(new Func<BaseResult, BaseResult>(this.CheckSellout), new Action<BaseResult>(this.ShowPayment), true, 0, null, true);
+            this.DoWorkAsync(this.CheckSellout, this.ShowPayment, true, 0, null, true);
         }
 
         private void btnScanPay_Click(object sender, EventArgs e)
