@@ -140,7 +140,7 @@ namespace UI
                         {
                             foreach (var line in _lines)
                             {
-                                if ((int?)_member.baseinfo.flag_yhlx == 1)
+                                if (_member.baseinfo.flag_yhlx == 1)
                                 {
                                     line.flag_zk = 0;
                                 }

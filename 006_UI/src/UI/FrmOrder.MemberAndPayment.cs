@@ -746,7 +746,7 @@ namespace UI
                     line.je_dabao = ((this._flag_type == 2) ? (item.dj_dabao * item.sl).Digit(this._je_digit) : 0m);
                     line.je_payyh_fp = item.je_payyh_fp;
                     line.taocan = item.taocan;
-                    line.flag_nozk = (tb_Shopsp != null) ? (int)tb_Shopsp.flag_nozk : 0;
+                    line.flag_nozk = (tb_Shopsp != null) ? tb_Shopsp.flag_nozk : 0;
                     this._lines.Add(line);
                 }
             }
