@@ -29,7 +29,7 @@ namespace BLL
         {
             PrinterJob job = new PrinterJob
             {
-                outer = new PrintScope
+                scope = new PrintScope
                 {
                     kitchen_print_tc_fk = kitchen_print_tc_fk,
                     _liness = _liness,
@@ -39,7 +39,7 @@ namespace BLL
                     _title = _title,
                     printerList_temp = printerList_temp,
                     id_online = id_online,
-                    bll = new PrintArgs
+                    args = new PrintArgs
                     {
                         isTest = isTest,
                         br = result,
@@ -58,7 +58,7 @@ namespace BLL
         /// </summary>
         private sealed partial class PrinterJob
         {
-            internal PrintScope outer;
+            internal PrintScope scope;
 
             internal Ts_Print_Config_Query config;
 
@@ -100,7 +100,7 @@ namespace BLL
             internal string _title;
             internal IEnumerable<Ts_Print_Config_Query> printerList_temp;
             internal string id_online;
-            internal PrintArgs bll;
+            internal PrintArgs args;
 
             /// <summary>
             /// 测试打印选的在线模板

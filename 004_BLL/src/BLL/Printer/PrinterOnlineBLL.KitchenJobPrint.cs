@@ -27,21 +27,21 @@ namespace BLL
 				};
 				try
 				{
-					Model.Ts_Print_Template ts_Print_Template = outer.templateList.Where(IsConfigTemplate).FirstOrDefault();
-					if (outer.bll.isTest)
+					Model.Ts_Print_Template ts_Print_Template = scope.templateList.Where(IsConfigTemplate).FirstOrDefault();
+					if (scope.args.isTest)
 					{
-						ts_Print_Template = outer.templateList.Where(outer.IsTestTemplate).FirstOrDefault();
+						ts_Print_Template = scope.templateList.Where(scope.IsTestTemplate).FirstOrDefault();
 					}
 					if (ts_Print_Template == null)
 					{
-						outer.bll.br.Success = false;
-						outer.bll.br.Message.Add(((Model.Ts_Print_Config)config).name + "模板不存在");
-						return outer.bll.br;
+						scope.args.br.Success = false;
+						scope.args.br.Message.Add(((Model.Ts_Print_Config)config).name + "模板不存在");
+						return scope.args.br;
 					}
-					List<Model.Line> list = outer._liness;
+					List<Model.Line> list = scope._liness;
 					if (((Model.Ts_Print_Config)config).printtype == 3)
 					{
-						if (outer.kitchen_print_tc_fk == "1")
+						if (scope.kitchen_print_tc_fk == "1")
 						{
 							List<Model.Line> list2 = list.Mapper<Model.Line, Model.Line>().ToList().Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
 							list = list.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
@@ -79,7 +79,7 @@ namespace BLL
 								}
 							}
 						}
-						else if (outer.kitchen_print_tc_fk == "2")
+						else if (scope.kitchen_print_tc_fk == "2")
 						{
 							List<Model.Line> list5 = new List<Model.Line>();
 							List<Model.Line> list6 = list.Mapper<Model.Line, Model.Line>().ToList().Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
@@ -144,10 +144,10 @@ namespace BLL
 							list = list.Where(IsDishToPrint).ToList();
 							if (list == null || list.Count <= 0)
 							{
-								outer.bll.br.Success = false;
-								outer.bll.br.Message.Add("该打印项按菜品打印没有符合的菜品");
+								scope.args.br.Success = false;
+								scope.args.br.Message.Add("该打印项按菜品打印没有符合的菜品");
 								Log.Info("PrinterBLL.Print_CDXP 该打印项按菜品打印没有符合的菜品 printtype = 3");
-								return outer.bll.br;
+								return scope.args.br;
 							}
 						}
 						else
@@ -163,15 +163,15 @@ namespace BLL
 							list = list.Where(IsLineToPrint).ToList();
 							if (list == null || list.Count <= 0)
 							{
-								outer.bll.br.Success = false;
-								outer.bll.br.Message.Add("此分类没有打印项");
-								return outer.bll.br;
+								scope.args.br.Success = false;
+								scope.args.br.Message.Add("此分类没有打印项");
+								return scope.args.br;
 							}
 						}
-						if (((Model.Ts_Print_Config)config).printtype == 1 && outer.printerList_temp.Count() > 0)
+						if (((Model.Ts_Print_Config)config).printtype == 1 && scope.printerList_temp.Count() > 0)
 						{
-							list = list.Where(outer.IsCategoryLine).ToList();
-							List<Model.Line> list13 = list.Where(outer.IsDishPrintedLine).ToList();
+							list = list.Where(scope.IsCategoryLine).ToList();
+							List<Model.Line> list13 = list.Where(scope.IsDishPrintedLine).ToList();
 							if (list13.Count() > 0)
 							{
 								foreach (Model.Line item9 in list13)
@@ -182,9 +182,9 @@ namespace BLL
 						}
 					}
 					string text3 = ((Model.Ts_Print_Config)config).printername;
-					if (outer.bll.ht.ContainsKey("_printName"))
+					if (scope.args.ht.ContainsKey("_printName"))
 					{
-						text3 = outer.bll.ht["_printName"].ToString();
+						text3 = scope.args.ht["_printName"].ToString();
 					}
 					List<Model.Other.PrintTemplateOnlineAttr> list14 = JsonConvert.DeserializeObject<List<Model.Other.PrintTemplateOnlineAttr>>(ts_Print_Template?.Attribute);
 					Utility.IPrinter iPrinter = null;
@@ -266,19 +266,19 @@ namespace BLL
 												continue;
 											}
 											StringAlignment val = (item11.valueStyle?.align == "" || item11.valueStyle?.align == "left") ? StringAlignment.Near : ((item11.valueStyle?.align == "center") ? StringAlignment.Center : StringAlignment.Far);
-											if (text5.Contains("ticket_name") && !string.IsNullOrEmpty(outer.bll.title))
+											if (text5.Contains("ticket_name") && !string.IsNullOrEmpty(scope.args.title))
 											{
-												item11.value = outer._title;
+												item11.value = scope._title;
 											}
 											if (text5.Contains("sl_total"))
 											{
 												flag = false;
 											}
 											bool flag2 = true;
-											var templateTextValue = outer.bll.templateHelper.GetTemplateTextValue(outer._head, list15, null, item11, null, decimal.Zero, out flag2, outer.bll.isTest, 3, null);
-											if (item11.label == "单号" && outer.bll.templateHelper.IsTakeoutPlatform(outer._head.bm_djlx_origin))
+											var templateTextValue = scope.args.templateHelper.GetTemplateTextValue(scope._head, list15, null, item11, null, decimal.Zero, out flag2, scope.args.isTest, 3, null);
+											if (item11.label == "单号" && scope.args.templateHelper.IsTakeoutPlatform(scope._head.bm_djlx_origin))
 											{
-												templateTextValue = "订单号:" + outer.vm?.extOrderNo;
+												templateTextValue = "订单号:" + scope.vm?.extOrderNo;
 											}
 											if (item11.label == "操作员")
 											{
@@ -286,20 +286,20 @@ namespace BLL
 											}
 											if (item11.label == "开单时间")
 											{
-												templateTextValue = "时间:" + outer._head.rq;
+												templateTextValue = "时间:" + scope._head.rq;
 											}
-											if (outer.bll.templateHelper.IsTakeoutPlatform(outer._head.bm_djlx_origin))
+											if (scope.args.templateHelper.IsTakeoutPlatform(scope._head.bm_djlx_origin))
 											{
 												if (item11.label == "桌/牌号")
 												{
-													templateTextValue = "#" + outer.vm?.thirdSn + "  " + outer.bll.templateHelper.GetTakeoutName(outer._head.bm_djlx_origin);
+													templateTextValue = "#" + scope.vm?.thirdSn + "  " + scope.args.templateHelper.GetTakeoutName(scope._head.bm_djlx_origin);
 												}
 												if (item11.label == "整单备注")
 												{
 													Model.Td_Ls_Dd_Wm td_Ls_Dd_Wm = null;
 													try
 													{
-														td_Ls_Dd_Wm = JsonConvert.DeserializeObject<Model.Td_Ls_Dd_Wm>(outer._head.bz);
+														td_Ls_Dd_Wm = JsonConvert.DeserializeObject<Model.Td_Ls_Dd_Wm>(scope._head.bz);
 														if (td_Ls_Dd_Wm != null)
 														{
 															templateTextValue = "整单备注:" + (td_Ls_Dd_Wm?.userNote);
@@ -363,7 +363,7 @@ namespace BLL
 											}
 											iPrinter.NewRow();
 											iPrinter.PrintLine(9);
-											if (outer.bll.isTest)
+											if (scope.args.isTest)
 											{
 												iPrinter.NewRow();
 												Model.Other.Tablerowset1[] tableRowSet = item11.tbody.tableRowSet;
@@ -504,7 +504,7 @@ namespace BLL
 														}
 														if (flag5)
 														{
-															var content4 = DecimalExtension.Digit((item12.sl_tuicai > decimal.Zero && item12.sl == decimal.Zero) ? -item12.sl_tuicai : item12.sl, outer.bll.templateHelper.sl_digit);
+															var content4 = DecimalExtension.Digit((item12.sl_tuicai > decimal.Zero && item12.sl == decimal.Zero) ? -item12.sl_tuicai : item12.sl, scope.args.templateHelper.sl_digit);
 															string content3 = "/";
 															string content2;
 															if (!(item12.gg?.Length > 2))
@@ -527,7 +527,7 @@ namespace BLL
 														}
 														if (flag5)
 														{
-															iPrinter.PrintText(string.Format("{0}", DecimalExtension.Digit(item12.je_ys, outer.bll.templateHelper.je_digit)), x4, val65, x_PrintStart3, x_PrintStart2, flag6);
+															iPrinter.PrintText(string.Format("{0}", DecimalExtension.Digit(item12.je_ys, scope.args.templateHelper.je_digit)), x4, val65, x_PrintStart3, x_PrintStart2, flag6);
 															x_PrintStart2 += x_PrintStart3;
 														}
 													}
@@ -554,7 +554,7 @@ namespace BLL
 																	return prefix + t.text;
 																}).ToArray());
 															}
-															iPrinter.PrintText(string.Format("{0}*{1}{2}{3}", item13.name, DecimalExtension.Digit(item13.sl, outer.bll.templateHelper.sl_digit), (!string.IsNullOrEmpty(textStr)) ? "," : "", textStr), x4, StringAlignment.Near, 1f, 0f, flag6);
+															iPrinter.PrintText(string.Format("{0}*{1}{2}{3}", item13.name, DecimalExtension.Digit(item13.sl, scope.args.templateHelper.sl_digit), (!string.IsNullOrEmpty(textStr)) ? "," : "", textStr), x4, StringAlignment.Near, 1f, 0f, flag6);
 														}
 													}
 													Model.Tastes tastes = JsonConvert.DeserializeObject<Model.Tastes>(item12.taste);
@@ -636,7 +636,7 @@ namespace BLL
 							}
 							iPrinter.Finish();
 						}
-						outer.bll.br.Success = true;
+						scope.args.br.Success = true;
 					}
 				}
 				catch (Exception ex)
