@@ -38,111 +38,111 @@ namespace BLL
 						scope.args.br.Message.Add(((Model.Ts_Print_Config)config).name + "模板不存在");
 						return scope.args.br;
 					}
-					List<Model.Line> list = scope._liness;
+					List<Model.Line> lines = scope._liness;
 					if (((Model.Ts_Print_Config)config).printtype == 3)
 					{
 						if (scope.kitchen_print_tc_fk == "1")
 						{
-							List<Model.Line> list2 = list.Mapper<Model.Line, Model.Line>().ToList().Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
-							list = list.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
-							foreach (Model.Line item in list2)
+							List<Model.Line> mealLines = lines.Mapper<Model.Line, Model.Line>().ToList().Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
+							lines = lines.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
+							foreach (Model.Line mealLine in mealLines)
 							{
-								List<Model.MealItem> list3 = JsonConvert.DeserializeObject<List<Model.MealItem>>(item.taocan ?? "");
-								List<Model.Tb_Shopsp> list4 = new Tb_ShopspBLL().GetList(new { id = list3.Select((Model.MealItem a) => a.id_sp) });
-								if (list3 != null)
+								List<Model.MealItem> mealItems = JsonConvert.DeserializeObject<List<Model.MealItem>>(mealLine.taocan ?? "");
+								List<Model.Tb_Shopsp> mealDishes = new Tb_ShopspBLL().GetList(new { id = mealItems.Select((Model.MealItem a) => a.id_sp) });
+								if (mealItems != null)
 								{
-									foreach (Model.MealItem m in list3)
+									foreach (Model.MealItem m in mealItems)
 									{
-										var text = string.Empty;
+										var tasteJson = string.Empty;
 										if (m.taste != null && m.taste.kw != null)
 										{
-											text = JsonConvert.SerializeObject(m.taste);
+											tasteJson = JsonConvert.SerializeObject(m.taste);
 										}
-										var text2 = list4.FirstOrDefault((Model.Tb_Shopsp t) => t.id == m.id_sp)?.id_spfl;
+										var categoryId = mealDishes.FirstOrDefault((Model.Tb_Shopsp t) => t.id == m.id_sp)?.id_spfl;
 										Model.Line line = new Model.Line
 										{
 											id_sp = m.id_sp,
 											mc = m.name,
-											sl = m.sl * item.sl,
+											sl = m.sl * mealLine.sl,
 											gg = m.gg,
-											taste = text,
-											id_spfl = text2,
-											flag_zddj = item.flag_zddj
+											taste = tasteJson,
+											id_spfl = categoryId,
+											flag_zddj = mealLine.flag_zddj
 										};
-										if (item.sl_tuicai > decimal.Zero)
+										if (mealLine.sl_tuicai > decimal.Zero)
 										{
-											line.sl_tuicai = m.sl * item.sl_tuicai;
-											line.sl = m.sl * item.sl;
+											line.sl_tuicai = m.sl * mealLine.sl_tuicai;
+											line.sl = m.sl * mealLine.sl;
 										}
-										list.Add(line);
+										lines.Add(line);
 									}
 								}
 							}
 						}
 						else if (scope.kitchen_print_tc_fk == "2")
 						{
-							List<Model.Line> list5 = new List<Model.Line>();
-							List<Model.Line> list6 = list.Mapper<Model.Line, Model.Line>().ToList().Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
-							list = list.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
-							foreach (Model.Line item2 in list6)
+							List<Model.Line> splitLines = new List<Model.Line>();
+							List<Model.Line> mealLines = lines.Mapper<Model.Line, Model.Line>().ToList().Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
+							lines = lines.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
+							foreach (Model.Line mealLine in mealLines)
 							{
-								List<Model.MealItem> list7 = JsonConvert.DeserializeObject<List<Model.MealItem>>(item2.taocan ?? "");
-								if (list7 != null)
+								List<Model.MealItem> mealItems = JsonConvert.DeserializeObject<List<Model.MealItem>>(mealLine.taocan ?? "");
+								if (mealItems != null)
 								{
-									foreach (Model.MealItem item3 in list7)
+									foreach (Model.MealItem mealItem in mealItems)
 									{
-										Model.Line line2 = item2.Mapper<Model.Line, Model.Line>();
-										line2.taocan = $"[{JsonConvert.SerializeObject(item3)}]";
-										line2.id_spfl = "";
-										line2.id_sp = item3.id_sp;
-										list5.Add(line2);
+										Model.Line itemLine = mealLine.Mapper<Model.Line, Model.Line>();
+										itemLine.taocan = $"[{JsonConvert.SerializeObject(mealItem)}]";
+										itemLine.id_spfl = "";
+										itemLine.id_sp = mealItem.id_sp;
+										splitLines.Add(itemLine);
 									}
 								}
 							}
-							list = list.Where((Model.Line a) => a.id_sp != "" && a.taocan == null).ToList();
-							list.AddRange(list5);
+							lines = lines.Where((Model.Line a) => a.id_sp != "" && a.taocan == null).ToList();
+							lines.AddRange(splitLines);
 						}
 					}
 					if (((Model.Ts_Print_Config)config).printtype == 1)
 					{
-						List<Model.Line> list9 = list.Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
-						list = list.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
-						foreach (Model.Line item4 in list9)
+						List<Model.Line> mealLines = lines.Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
+						lines = lines.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
+						foreach (Model.Line mealLine in mealLines)
 						{
-							List<Model.MealItemQuery> list10 = new List<Model.MealItemQuery>();
-							List<Model.Line> list11 = new List<Model.Line>();
-							List<Model.MealItemQuery> list12 = JsonConvert.DeserializeObject<List<Model.MealItemQuery>>(item4.taocan ?? "");
-							if (list12 != null)
+							List<Model.MealItemQuery> matchedItems = new List<Model.MealItemQuery>();
+							List<Model.Line> matchedLines = new List<Model.Line>();
+							List<Model.MealItemQuery> mealItemQueries = JsonConvert.DeserializeObject<List<Model.MealItemQuery>>(mealLine.taocan ?? "");
+							if (mealItemQueries != null)
 							{
-								foreach (Model.MealItemQuery item5 in list12)
+								foreach (Model.MealItemQuery mealItem in mealItemQueries)
 								{
-									Model.Tb_Shopsp item6 = new Tb_ShopspBLL().GetItem(new { id = ((Model.MealItem)item5).id_sp });
-									if (item6 != null)
+									Model.Tb_Shopsp dish = new Tb_ShopspBLL().GetItem(new { id = ((Model.MealItem)mealItem).id_sp });
+									if (dish != null)
 									{
-										item5.id_spfl = item6.id_spfl;
+										mealItem.id_spfl = dish.id_spfl;
 									}
-									if (((Model.Ts_Print_Config)config).id_spfl == "''," || string.IsNullOrEmpty(item6?.id_spfl) || ((Model.Ts_Print_Config)config).id_spfl == "0" || ((Model.Ts_Print_Config)config).id_spfl == "-1" || ((Model.Ts_Print_Config)config).id_spfl == "'0'," || string.IsNullOrEmpty(((Model.Ts_Print_Config)config).id_spfl) || (!string.IsNullOrEmpty(((Model.Ts_Print_Config)config).id_spfl) && !string.IsNullOrEmpty(item6?.id_spfl) && ((Model.Ts_Print_Config)config).id_spfl.Contains(item6?.id_spfl)))
+									if (((Model.Ts_Print_Config)config).id_spfl == "''," || string.IsNullOrEmpty(dish?.id_spfl) || ((Model.Ts_Print_Config)config).id_spfl == "0" || ((Model.Ts_Print_Config)config).id_spfl == "-1" || ((Model.Ts_Print_Config)config).id_spfl == "'0'," || string.IsNullOrEmpty(((Model.Ts_Print_Config)config).id_spfl) || (!string.IsNullOrEmpty(((Model.Ts_Print_Config)config).id_spfl) && !string.IsNullOrEmpty(dish?.id_spfl) && ((Model.Ts_Print_Config)config).id_spfl.Contains(dish?.id_spfl)))
 									{
-										list10.Add(item5);
+										matchedItems.Add(mealItem);
 									}
 								}
-								if (list10.Count > 0)
+								if (matchedItems.Count > 0)
 								{
-									Model.Line line3 = item4.Mapper<Model.Line, Model.Line>();
-									line3.id_spfl = list10.FirstOrDefault()?.id_spfl;
-									line3.taocan = JsonConvert.SerializeObject(list10);
-									list11.Add(line3);
+									Model.Line matchedLine = mealLine.Mapper<Model.Line, Model.Line>();
+									matchedLine.id_spfl = matchedItems.FirstOrDefault()?.id_spfl;
+									matchedLine.taocan = JsonConvert.SerializeObject(matchedItems);
+									matchedLines.Add(matchedLine);
 								}
 							}
-							list.AddRange(list11);
+							lines.AddRange(matchedLines);
 						}
 					}
 					if (((Model.Ts_Print_Config)config).printtype != 2)
 					{
 						if (((Model.Ts_Print_Config)config).printtype == 3 && ((Model.Ts_Print_Config)config).printflorsp == 1)
 						{
-							list = list.Where(IsDishToPrint).ToList();
-							if (list == null || list.Count <= 0)
+							lines = lines.Where(IsDishToPrint).ToList();
+							if (lines == null || lines.Count <= 0)
 							{
 								scope.args.br.Success = false;
 								scope.args.br.Message.Add("该打印项按菜品打印没有符合的菜品");
@@ -152,16 +152,16 @@ namespace BLL
 						}
 						else
 						{
-							foreach (Model.Line item7 in list.Where((Model.Line a) => a.id_sp != "" && a.taocan == null && a.id_spfl == "").ToList())
+							foreach (Model.Line dishLine in lines.Where((Model.Line a) => a.id_sp != "" && a.taocan == null && a.id_spfl == "").ToList())
 							{
-								Model.Tb_Shopsp item8 = new Tb_ShopspBLL().GetItem(new { id = item7.id_sp });
-								if (item8 != null)
+								Model.Tb_Shopsp dish = new Tb_ShopspBLL().GetItem(new { id = dishLine.id_sp });
+								if (dish != null)
 								{
-									item7.id_spfl = item8.id_spfl;
+									dishLine.id_spfl = dish.id_spfl;
 								}
 							}
-							list = list.Where(IsLineToPrint).ToList();
-							if (list == null || list.Count <= 0)
+							lines = lines.Where(IsLineToPrint).ToList();
+							if (lines == null || lines.Count <= 0)
 							{
 								scope.args.br.Success = false;
 								scope.args.br.Message.Add("此分类没有打印项");
@@ -170,23 +170,23 @@ namespace BLL
 						}
 						if (((Model.Ts_Print_Config)config).printtype == 1 && scope.printerList_temp.Count() > 0)
 						{
-							list = list.Where(scope.IsCategoryLine).ToList();
-							List<Model.Line> list13 = list.Where(scope.IsDishPrintedLine).ToList();
-							if (list13.Count() > 0)
+							lines = lines.Where(scope.IsCategoryLine).ToList();
+							List<Model.Line> dishPrintedLines = lines.Where(scope.IsDishPrintedLine).ToList();
+							if (dishPrintedLines.Count() > 0)
 							{
-								foreach (Model.Line item9 in list13)
+								foreach (Model.Line dishPrintedLine in dishPrintedLines)
 								{
-									Log.Info(item9.mc + " 设置了按菜品打印,按分类则不再打印");
+									Log.Info(dishPrintedLine.mc + " 设置了按菜品打印,按分类则不再打印");
 								}
 							}
 						}
 					}
-					string text3 = ((Model.Ts_Print_Config)config).printername;
+					string printerName = ((Model.Ts_Print_Config)config).printername;
 					if (scope.args.ht.ContainsKey("_printName"))
 					{
-						text3 = scope.args.ht["_printName"].ToString();
+						printerName = scope.args.ht["_printName"].ToString();
 					}
-					List<Model.Other.PrintTemplateOnlineAttr> list14 = JsonConvert.DeserializeObject<List<Model.Other.PrintTemplateOnlineAttr>>(ts_Print_Template?.Attribute);
+					List<Model.Other.PrintTemplateOnlineAttr> templateAttrs = JsonConvert.DeserializeObject<List<Model.Other.PrintTemplateOnlineAttr>>(ts_Print_Template?.Attribute);
 					Utility.IPrinter iPrinter = null;
 					for (int i = 0; i < ((Model.Ts_Print_Config)config).print_count; i++)
 					{
@@ -195,106 +195,106 @@ namespace BLL
 							((Model.Ts_Print_Config)config).printstyle = 1;
 						}
 						int printstyle = ((Model.Ts_Print_Config)config).printstyle;
-						int num = 1;
+						int ticketCount = 1;
 						if (printstyle == 1)
 						{
-							num = list.Count();
+							ticketCount = lines.Count();
 						}
-						for (int j = 0; j < num; j++)
+						for (int j = 0; j < ticketCount; j++)
 						{
 							PaperWidth pageWidth = ((Model.Ts_Print_Config)config).size == "58" ? PaperWidth.Paper58 : PaperWidth.Paper80;
-							if (string.IsNullOrEmpty(text3) || text3 == "请选择打印机")
+							if (string.IsNullOrEmpty(printerName) || printerName == "请选择打印机")
 							{
 								iPrinter = new Utility.NoDriverPrint(pageWidth);
 							}
 							else
 							{
-								iPrinter = new Utility.PrinterFactory().GetPrinter(text3, pageWidth, default(int?));
+								iPrinter = new Utility.PrinterFactory().GetPrinter(printerName, pageWidth, default(int?));
 							}
-							int num2 = 9;
-							num2 = ((ts_Print_Template.Size != 58) ? ((ts_Print_Template.Size != 76) ? 11 : 11) : 9);
-							int num3 = 20;
-							num3 = ((ts_Print_Template.Size != 58) ? 20 : 16);
-							List<Model.Line> list15 = new List<Model.Line>();
+							int baseFontSize = 9;
+							baseFontSize = ((ts_Print_Template.Size != 58) ? ((ts_Print_Template.Size != 76) ? 11 : 11) : 9);
+							int bigFontSize = 20;
+							bigFontSize = ((ts_Print_Template.Size != 58) ? 20 : 16);
+							List<Model.Line> ticketLines = new List<Model.Line>();
 							if (printstyle == 1)
 							{
-								list15.Add(list[j]);
+								ticketLines.Add(lines[j]);
 							}
 							else
 							{
-								list15 = list;
+								ticketLines = lines;
 							}
-							foreach (Model.Other.PrintTemplateOnlineAttr item10 in list14)
+							foreach (Model.Other.PrintTemplateOnlineAttr templateAttr in templateAttrs)
 							{
-								foreach (Model.Other.Row row in item10.rows)
+								foreach (Model.Other.Row row in templateAttr.rows)
 								{
 									if (row.blankNumber >= 24)
 									{
 										row.blankNumber = row.blankNumber / 24 + 1;
 									}
-									for (int num4 = 1; num4 < row.blankNumber; num4++)
+									for (int blankRow = 1; blankRow < row.blankNumber; blankRow++)
 									{
 										iPrinter.NewRow();
 									}
-									foreach (Model.Other.Component item11 in row.components)
+									foreach (Model.Other.Component component in row.components)
 									{
-										bool flag = true;
-										string text5 = string.IsNullOrEmpty(item11.placeholder) ? "" : item11.placeholder.ToString();
-										if (text5.ToString().Contains("pay_way_je") || text5.ToString().Contains("paihao") || text5.ToString().Contains("je_yh"))
+										bool newRowAfter = true;
+										string placeholder = string.IsNullOrEmpty(component.placeholder) ? "" : component.placeholder.ToString();
+										if (placeholder.ToString().Contains("pay_way_je") || placeholder.ToString().Contains("paihao") || placeholder.ToString().Contains("je_yh"))
 										{
-											flag = false;
+											newRowAfter = false;
 										}
-										int x = num2;
-										int num5 = int.Parse(item11.valueStyle?.fontSize ?? "1");
-										x += num5;
-										if (num5 == 4)
+										int textSize = baseFontSize;
+										int fontSize = int.Parse(component.valueStyle?.fontSize ?? "1");
+										textSize += fontSize;
+										if (fontSize == 4)
 										{
-											x = num3;
+											textSize = bigFontSize;
 										}
-										else if (num5 == 6)
+										else if (fontSize == 6)
 										{
-											x = num3 + 2;
+											textSize = bigFontSize + 2;
 										}
-										if (item11.type == "text")
+										if (component.type == "text")
 										{
-											if (!item11.isShow)
+											if (!component.isShow)
 											{
-												if (text5.ToString().Contains("flag_type"))
+												if (placeholder.ToString().Contains("flag_type"))
 												{
 													iPrinter.NewRow();
 												}
 												continue;
 											}
-											StringAlignment val = (item11.valueStyle?.align == "" || item11.valueStyle?.align == "left") ? StringAlignment.Near : ((item11.valueStyle?.align == "center") ? StringAlignment.Center : StringAlignment.Far);
-											if (text5.Contains("ticket_name") && !string.IsNullOrEmpty(scope.args.title))
+											StringAlignment align = (component.valueStyle?.align == "" || component.valueStyle?.align == "left") ? StringAlignment.Near : ((component.valueStyle?.align == "center") ? StringAlignment.Center : StringAlignment.Far);
+											if (placeholder.Contains("ticket_name") && !string.IsNullOrEmpty(scope.args.title))
 											{
-												item11.value = scope._title;
+												component.value = scope._title;
 											}
-											if (text5.Contains("sl_total"))
+											if (placeholder.Contains("sl_total"))
 											{
-												flag = false;
+												newRowAfter = false;
 											}
-											bool flag2 = true;
-											var templateTextValue = scope.args.templateHelper.GetTemplateTextValue(scope._head, list15, null, item11, null, decimal.Zero, out flag2, scope.args.isTest, 3, null);
-											if (item11.label == "单号" && scope.args.templateHelper.IsTakeoutPlatform(scope._head.bm_djlx_origin))
+											bool isPrint = true;
+											var templateTextValue = scope.args.templateHelper.GetTemplateTextValue(scope._head, ticketLines, null, component, null, decimal.Zero, out isPrint, scope.args.isTest, 3, null);
+											if (component.label == "单号" && scope.args.templateHelper.IsTakeoutPlatform(scope._head.bm_djlx_origin))
 											{
 												templateTextValue = "订单号:" + scope.vm?.extOrderNo;
 											}
-											if (item11.label == "操作员")
+											if (component.label == "操作员")
 											{
 												templateTextValue = "操作员:" + LogonModel.user?.name;
 											}
-											if (item11.label == "开单时间")
+											if (component.label == "开单时间")
 											{
 												templateTextValue = "时间:" + scope._head.rq;
 											}
 											if (scope.args.templateHelper.IsTakeoutPlatform(scope._head.bm_djlx_origin))
 											{
-												if (item11.label == "桌/牌号")
+												if (component.label == "桌/牌号")
 												{
 													templateTextValue = "#" + scope.vm?.thirdSn + "  " + scope.args.templateHelper.GetTakeoutName(scope._head.bm_djlx_origin);
 												}
-												if (item11.label == "整单备注")
+												if (component.label == "整单备注")
 												{
 													Model.Td_Ls_Dd_Wm td_Ls_Dd_Wm = null;
 													try
@@ -310,87 +310,87 @@ namespace BLL
 													}
 												}
 											}
-											if (flag2)
+											if (isPrint)
 											{
 												float x_PrintStart = 0f;
-												if (text5.Contains("flag_type"))
+												if (placeholder.Contains("flag_type"))
 												{
 													x_PrintStart = 0.5f;
 												}
-												iPrinter.PrintText(templateTextValue, x, val, 1f, x_PrintStart, item11.valueStyle?.fontWeight == "bold");
-												if (text5.Contains("sl_total"))
+												iPrinter.PrintText(templateTextValue, textSize, align, 1f, x_PrintStart, component.valueStyle?.fontWeight == "bold");
+												if (placeholder.Contains("sl_total"))
 												{
-													flag = false;
+													newRowAfter = false;
 												}
 											}
 											else
 											{
-												flag = false;
+												newRowAfter = false;
 											}
 										}
-										else if (item11.type == "gridShowChildren")
+										else if (component.type == "gridShowChildren")
 										{
-											int num6 = 1;
-											float num7 = 0f;
-											Model.Other.Columnset[] columnSet = item11.thead.tableRowSet.columnSet;
+											int columnNo = 1;
+											float headStart = 0f;
+											Model.Other.Columnset[] columnSet = component.thead.tableRowSet.columnSet;
 											foreach (Model.Other.Columnset headColumn in columnSet)
 											{
 												if (!headColumn.isShow)
 												{
-													num6++;
+													columnNo++;
 													continue;
 												}
-												int x2 = num2;
-												int num8 = int.Parse(headColumn.valueStyle?.fontSize ?? "1");
-												x2 += num8;
-												if (num8 == 4)
+												int headSize = baseFontSize;
+												int headFontSize = int.Parse(headColumn.valueStyle?.fontSize ?? "1");
+												headSize += headFontSize;
+												if (headFontSize == 4)
 												{
-													x2 = num3;
+													headSize = bigFontSize;
 												}
-												else if (num8 == 6)
+												else if (headFontSize == 6)
 												{
-													x2 = num3 + 2;
+													headSize = bigFontSize + 2;
 												}
-												StringAlignment val2 = (headColumn.valueStyle?.align == "" || headColumn.valueStyle?.align == "left") ? StringAlignment.Near : ((headColumn.valueStyle?.align == "center") ? StringAlignment.Center : StringAlignment.Far);
-												float num9 = float.Parse(headColumn.width) / 100f;
-												if (num6 == 2 && item11.thead.tableRowSet.columnSet.Length == 3 && !item11.thead.tableRowSet.columnSet[2].isShow)
+												StringAlignment headAlign = (headColumn.valueStyle?.align == "" || headColumn.valueStyle?.align == "left") ? StringAlignment.Near : ((headColumn.valueStyle?.align == "center") ? StringAlignment.Center : StringAlignment.Far);
+												float headWidth = float.Parse(headColumn.width) / 100f;
+												if (columnNo == 2 && component.thead.tableRowSet.columnSet.Length == 3 && !component.thead.tableRowSet.columnSet[2].isShow)
 												{
-													num9 += float.Parse(item11.thead.tableRowSet.columnSet[2].width) / 100f;
+													headWidth += float.Parse(component.thead.tableRowSet.columnSet[2].width) / 100f;
 												}
-												iPrinter.PrintText(headColumn.value, x2, val2, num9, num7, headColumn.valueStyle?.fontWeight == "bold");
-												num7 += num9;
-												num6++;
+												iPrinter.PrintText(headColumn.value, headSize, headAlign, headWidth, headStart, headColumn.valueStyle?.fontWeight == "bold");
+												headStart += headWidth;
+												columnNo++;
 											}
 											iPrinter.NewRow();
 											iPrinter.PrintLine(9);
 											if (scope.args.isTest)
 											{
 												iPrinter.NewRow();
-												Model.Other.Tablerowset1[] tableRowSet = item11.tbody.tableRowSet;
+												Model.Other.Tablerowset1[] tableRowSet = component.tbody.tableRowSet;
 												foreach (Model.Other.Tablerowset1 bodyRow in tableRowSet)
 												{
-													num6 = 1;
+													columnNo = 1;
 													Model.Other.Columnset1[] columnSet2 = bodyRow.columnSet;
 													foreach (Model.Other.Columnset1 bodyColumn in columnSet2)
 													{
 														if (bodyColumn.isShow)
 														{
-															int x3 = num2;
-															int num10 = int.Parse(bodyColumn.valueStyle?.fontSize ?? "1");
-															x3 += num10;
-															if (num10 == 4)
+															int bodySize = baseFontSize;
+															int bodyFontSize = int.Parse(bodyColumn.valueStyle?.fontSize ?? "1");
+															bodySize += bodyFontSize;
+															if (bodyFontSize == 4)
 															{
-																x3 = num3;
+																bodySize = bigFontSize;
 															}
-															else if (num10 == 6)
+															else if (bodyFontSize == 6)
 															{
-																x3 = num3 + 2;
+																bodySize = bigFontSize + 2;
 															}
-															StringAlignment x_Align = (num6 == 1) ? StringAlignment.Near : StringAlignment.Far;
-															float num11 = (num6 == 3) ? 0.8f : ((num6 == 1) ? 0f : 0.6f);
-															float totalWidthScale = 1f * (float.Parse(bodyColumn.width) / item11.thead.tableRowSet.columnSet.Sum((Model.Other.Columnset a) => float.Parse(a.width)));
-															iPrinter.PrintText(bodyColumn.value, x3, x_Align, totalWidthScale, num11, bodyColumn.valueStyle?.fontWeight == "bold");
-															num6++;
+															StringAlignment x_Align = (columnNo == 1) ? StringAlignment.Near : StringAlignment.Far;
+															float bodyStart = (columnNo == 3) ? 0.8f : ((columnNo == 1) ? 0f : 0.6f);
+															float totalWidthScale = 1f * (float.Parse(bodyColumn.width) / component.thead.tableRowSet.columnSet.Sum((Model.Other.Columnset a) => float.Parse(a.width)));
+															iPrinter.PrintText(bodyColumn.value, bodySize, x_Align, totalWidthScale, bodyStart, bodyColumn.valueStyle?.fontWeight == "bold");
+															columnNo++;
 														}
 													}
 													iPrinter.NewRow();
@@ -399,7 +399,7 @@ namespace BLL
 											else
 											{
 												Model.Other.Columnset1 typeColumn = null;
-												foreach (Model.Other.Tablerowset1 bodyRow in item11.tbody.tableRowSet)
+												foreach (Model.Other.Tablerowset1 bodyRow in component.tbody.tableRowSet)
 												{
 													typeColumn = bodyRow.columnSet.FirstOrDefault((Model.Other.Columnset1 c) => c.label == "flag_typetype");
 													if (typeColumn != null)
@@ -407,9 +407,9 @@ namespace BLL
 														break;
 													}
 												}
-												bool flag3 = typeColumn == null || typeColumn.isShow;
+												bool showTypeColumn = typeColumn == null || typeColumn.isShow;
 												Dictionary<string, Model.Other.Columnset1> dictionary = new Dictionary<string, Model.Other.Columnset1>();
-												foreach (Model.Other.Tablerowset1 bodyRow2 in item11.tbody.tableRowSet)
+												foreach (Model.Other.Tablerowset1 bodyRow2 in component.tbody.tableRowSet)
 												{
 													Model.Other.Columnset1 namedColumn = bodyRow2.columnSet.FirstOrDefault((Model.Other.Columnset1 c) => c.label == "flag_typecp");
 													if (namedColumn != null)
@@ -428,7 +428,7 @@ namespace BLL
 													}
 												}
 												Model.Other.Columnset1 tasteColumn = null;
-												foreach (Model.Other.Tablerowset1 bodyRow3 in item11.tbody.tableRowSet)
+												foreach (Model.Other.Tablerowset1 bodyRow3 in component.tbody.tableRowSet)
 												{
 													tasteColumn = bodyRow3.columnSet.FirstOrDefault((Model.Other.Columnset1 c) => c.label == "flag_typetaste");
 													if (tasteColumn != null)
@@ -436,111 +436,111 @@ namespace BLL
 														break;
 													}
 												}
-												bool flag4 = tasteColumn == null || tasteColumn.isShow;
-												Model.Other.Tablerowset1 firstRow = item11.tbody.tableRowSet.FirstOrDefault();
+												bool showTasteColumn = tasteColumn == null || tasteColumn.isShow;
+												Model.Other.Tablerowset1 firstRow = component.tbody.tableRowSet.FirstOrDefault();
 												Model.Other.Columnset1 firstColumn = firstRow?.columnSet.FirstOrDefault();
-												int x4 = num2;
+												int lineSize = baseFontSize;
 												int firstSize = int.Parse(firstColumn?.valueStyle?.fontSize ?? "1");
-												x4 += firstSize;
+												lineSize += firstSize;
 												if (firstSize == 4)
 												{
-													x4 = num3;
+													lineSize = bigFontSize;
 												}
 												else if (firstSize == 6)
 												{
-													x4 = num3 + 2;
+													lineSize = bigFontSize + 2;
 												}
-												Model.Other.Tablerowset1 lastRow = item11.tbody.tableRowSet.LastOrDefault();
+												Model.Other.Tablerowset1 lastRow = component.tbody.tableRowSet.LastOrDefault();
 												Model.Other.Columnset1 lastColumn = lastRow?.columnSet.FirstOrDefault();
-												int num13 = num2;
+												int noteSize = baseFontSize;
 												int lastSize = int.Parse(lastColumn?.valueStyle?.fontSize ?? "1");
-												num13 += lastSize;
+												noteSize += lastSize;
 												if (lastSize == 4)
 												{
-													num13 = num3;
+													noteSize = bigFontSize;
 												}
-												bool flag5 = true;
-												bool flag6 = true;
-												float x_PrintStart2 = 0f;
-												float x_PrintStart3 = 0f;
-												StringAlignment val65 = StringAlignment.Near;
-												foreach (Model.Line item12 in list15)
+												bool showColumn = true;
+												bool bold = true;
+												float lineStart = 0f;
+												float lineWidth = 0f;
+												StringAlignment lineAlign = StringAlignment.Near;
+												foreach (Model.Line ticketLine in ticketLines)
 												{
-													x_PrintStart2 = 0f;
-													if (string.IsNullOrEmpty(item12.mc))
+													lineStart = 0f;
+													if (string.IsNullOrEmpty(ticketLine.mc))
 													{
-														item12.mc = item12.bz;
-														item12.bz = null;
+														ticketLine.mc = ticketLine.bz;
+														ticketLine.bz = null;
 													}
-													if (item12.sl != decimal.Zero)
+													if (ticketLine.sl != decimal.Zero)
 													{
 														if (dictionary.ContainsKey("品名"))
 														{
-															flag5 = dictionary["品名"].isShow;
-															flag6 = (dictionary["品名"].valueStyle?.fontWeight == "bold");
-															val65 = (dictionary["品名"].valueStyle.align == "" || dictionary["品名"].valueStyle.align == "left") ? StringAlignment.Near : ((dictionary["品名"].valueStyle.align == "center") ? StringAlignment.Center : StringAlignment.Far);
-															x_PrintStart3 = float.Parse(dictionary["品名"].width) / 100f;
+															showColumn = dictionary["品名"].isShow;
+															bold = (dictionary["品名"].valueStyle?.fontWeight == "bold");
+															lineAlign = (dictionary["品名"].valueStyle.align == "" || dictionary["品名"].valueStyle.align == "left") ? StringAlignment.Near : ((dictionary["品名"].valueStyle.align == "center") ? StringAlignment.Center : StringAlignment.Far);
+															lineWidth = float.Parse(dictionary["品名"].width) / 100f;
 														}
 														iPrinter.NewRow();
-														if (flag5)
+														if (showColumn)
 														{
-															iPrinter.PrintText((item12.flag_zddj == 1) ? ("【等】" + item12.mc) : item12.mc, x4, val65, x_PrintStart3, x_PrintStart2, flag6);
-															x_PrintStart2 += x_PrintStart3;
+															iPrinter.PrintText((ticketLine.flag_zddj == 1) ? ("【等】" + ticketLine.mc) : ticketLine.mc, lineSize, lineAlign, lineWidth, lineStart, bold);
+															lineStart += lineWidth;
 														}
 														if (dictionary.ContainsKey("数量"))
 														{
-															flag5 = dictionary["数量"].isShow;
-															flag6 = (dictionary["数量"].valueStyle?.fontWeight == "bold");
-															val65 = (dictionary["数量"].valueStyle.align == "" || dictionary["数量"].valueStyle.align == "left") ? StringAlignment.Near : ((dictionary["数量"].valueStyle.align == "center") ? StringAlignment.Center : StringAlignment.Far);
-															x_PrintStart3 = float.Parse(dictionary["数量"].width) / 100f;
+															showColumn = dictionary["数量"].isShow;
+															bold = (dictionary["数量"].valueStyle?.fontWeight == "bold");
+															lineAlign = (dictionary["数量"].valueStyle.align == "" || dictionary["数量"].valueStyle.align == "left") ? StringAlignment.Near : ((dictionary["数量"].valueStyle.align == "center") ? StringAlignment.Center : StringAlignment.Far);
+															lineWidth = float.Parse(dictionary["数量"].width) / 100f;
 															if (dictionary.ContainsKey("金额") && !dictionary["金额"].isShow && dictionary.Count == 3)
 															{
-																x_PrintStart3 += float.Parse(dictionary["金额"].width) / 100f;
+																lineWidth += float.Parse(dictionary["金额"].width) / 100f;
 															}
 														}
 														else
 														{
-															flag5 = true;
+															showColumn = true;
 														}
-														if (flag5)
+														if (showColumn)
 														{
-															var content4 = DecimalExtension.Digit((item12.sl_tuicai > decimal.Zero && item12.sl == decimal.Zero) ? -item12.sl_tuicai : item12.sl, scope.args.templateHelper.sl_digit);
-															string content3 = "/";
-															string content2;
-															if (!(item12.gg?.Length > 2))
+															var quantity = DecimalExtension.Digit((ticketLine.sl_tuicai > decimal.Zero && ticketLine.sl == decimal.Zero) ? -ticketLine.sl_tuicai : ticketLine.sl, scope.args.templateHelper.sl_digit);
+															string separator = "/";
+															string spec;
+															if (!(ticketLine.gg?.Length > 2))
 															{
-																content2 = item12.gg ?? "";
+																spec = ticketLine.gg ?? "";
 															}
 															else
 															{
-																content2 = item12.gg?.Substring(0, 2);
+																spec = ticketLine.gg?.Substring(0, 2);
 															}
-															iPrinter.PrintText(content4 + content3 + content2, x4, val65, x_PrintStart3, x_PrintStart2, flag6);
-															x_PrintStart2 += x_PrintStart3;
+															iPrinter.PrintText(quantity + separator + spec, lineSize, lineAlign, lineWidth, lineStart, bold);
+															lineStart += lineWidth;
 														}
 														if (dictionary.ContainsKey("金额"))
 														{
-															flag5 = dictionary["金额"].isShow;
-															flag6 = (dictionary["金额"].valueStyle?.fontWeight == "bold");
-															val65 = (dictionary["金额"].valueStyle.align == "" || dictionary["金额"].valueStyle.align == "left") ? StringAlignment.Near : ((dictionary["金额"].valueStyle.align == "center") ? StringAlignment.Center : StringAlignment.Far);
-															x_PrintStart3 = float.Parse(dictionary["金额"].width) / 100f;
+															showColumn = dictionary["金额"].isShow;
+															bold = (dictionary["金额"].valueStyle?.fontWeight == "bold");
+															lineAlign = (dictionary["金额"].valueStyle.align == "" || dictionary["金额"].valueStyle.align == "left") ? StringAlignment.Near : ((dictionary["金额"].valueStyle.align == "center") ? StringAlignment.Center : StringAlignment.Far);
+															lineWidth = float.Parse(dictionary["金额"].width) / 100f;
 														}
-														if (flag5)
+														if (showColumn)
 														{
-															iPrinter.PrintText(string.Format("{0}", DecimalExtension.Digit(item12.je_ys, scope.args.templateHelper.je_digit)), x4, val65, x_PrintStart3, x_PrintStart2, flag6);
-															x_PrintStart2 += x_PrintStart3;
+															iPrinter.PrintText(string.Format("{0}", DecimalExtension.Digit(ticketLine.je_ys, scope.args.templateHelper.je_digit)), lineSize, lineAlign, lineWidth, lineStart, bold);
+															lineStart += lineWidth;
 														}
 													}
-													List<Model.MealItem> list16 = JsonConvert.DeserializeObject<List<Model.MealItem>>(item12.taocan ?? "");
-													if (list16 != null)
+													List<Model.MealItem> mealItems = JsonConvert.DeserializeObject<List<Model.MealItem>>(ticketLine.taocan ?? "");
+													if (mealItems != null)
 													{
-														foreach (Model.MealItem item13 in list16)
+														foreach (Model.MealItem mealItem in mealItems)
 														{
 															iPrinter.NewRow();
 															var textStr = string.Empty;
-															if (item13.taste != null && item13.taste.kw != null)
+															if (mealItem.taste != null && mealItem.taste.kw != null)
 															{
-																textStr = string.Join(";", item13.taste?.kw?.Select(delegate(Model.Taste t)
+																textStr = string.Join(";", mealItem.taste?.kw?.Select(delegate(Model.Taste t)
 																{
 																	string prefix;
 																	if (t.type != "2")
@@ -554,12 +554,12 @@ namespace BLL
 																	return prefix + t.text;
 																}).ToArray());
 															}
-															iPrinter.PrintText(string.Format("{0}*{1}{2}{3}", item13.name, DecimalExtension.Digit(item13.sl, scope.args.templateHelper.sl_digit), (!string.IsNullOrEmpty(textStr)) ? "," : "", textStr), x4, StringAlignment.Near, 1f, 0f, flag6);
+															iPrinter.PrintText(string.Format("{0}*{1}{2}{3}", mealItem.name, DecimalExtension.Digit(mealItem.sl, scope.args.templateHelper.sl_digit), (!string.IsNullOrEmpty(textStr)) ? "," : "", textStr), lineSize, StringAlignment.Near, 1f, 0f, bold);
 														}
 													}
-													Model.Tastes tastes = JsonConvert.DeserializeObject<Model.Tastes>(item12.taste);
-													StringBuilder stringBuilder2 = new StringBuilder();
-													StringBuilder stringBuilder = new StringBuilder();
+													Model.Tastes tastes = JsonConvert.DeserializeObject<Model.Tastes>(ticketLine.taste);
+													StringBuilder tastesText = new StringBuilder();
+													StringBuilder remarkText = new StringBuilder();
 													if (tastes == null)
 													{
 														tastes = new Model.Tastes();
@@ -574,55 +574,55 @@ namespace BLL
 													}
 													foreach (Model.Taste kw in tastes.kw)
 													{
-														stringBuilder2.Append("；");
-														stringBuilder2.Append(kw.text);
+														tastesText.Append("；");
+														tastesText.Append(kw.text);
 													}
 													foreach (Model.Taste jl in tastes.jl)
 													{
-														stringBuilder2.Append("；");
-														stringBuilder2.Append(jl.text);
-														stringBuilder2.Append("*");
-														stringBuilder2.Append(DecimalExtension.Digit(jl.sl, 0));
+														tastesText.Append("；");
+														tastesText.Append(jl.text);
+														tastesText.Append("*");
+														tastesText.Append(DecimalExtension.Digit(jl.sl, 0));
 													}
-													stringBuilder.Append(item12.bz);
-													if (stringBuilder2.Length > 0)
+													remarkText.Append(ticketLine.bz);
+													if (tastesText.Length > 0)
 													{
-														stringBuilder2.Remove(0, 1);
+														tastesText.Remove(0, 1);
 													}
-													if (flag3 && !string.IsNullOrEmpty(stringBuilder2.ToString()))
-													{
-														iPrinter.NewRow();
-														iPrinter.PrintText("【" + stringBuilder2.ToString() + "】", num13, StringAlignment.Near, 1f, 0f, typeColumn?.valueStyle?.fontWeight == "bold");
-													}
-													if (flag4 && !string.IsNullOrEmpty(stringBuilder.ToString()))
+													if (showTypeColumn && !string.IsNullOrEmpty(tastesText.ToString()))
 													{
 														iPrinter.NewRow();
-														iPrinter.PrintText("【" + stringBuilder.ToString() + "】", num13, StringAlignment.Near, 1f, 0f, tasteColumn?.valueStyle?.fontWeight == "bold");
+														iPrinter.PrintText("【" + tastesText.ToString() + "】", noteSize, StringAlignment.Near, 1f, 0f, typeColumn?.valueStyle?.fontWeight == "bold");
+													}
+													if (showTasteColumn && !string.IsNullOrEmpty(remarkText.ToString()))
+													{
+														iPrinter.NewRow();
+														iPrinter.PrintText("【" + remarkText.ToString() + "】", noteSize, StringAlignment.Near, 1f, 0f, tasteColumn?.valueStyle?.fontWeight == "bold");
 													}
 												}
 											}
 										}
-										else if (item11.type == "logo")
+										else if (component.type == "logo")
 										{
-											if (!item11.isShow || string.IsNullOrEmpty(item11.placeholder))
+											if (!component.isShow || string.IsNullOrEmpty(component.placeholder))
 											{
 												continue;
 											}
-											StringAlignment val66 = (item11.valueStyle?.align == "" || item11.valueStyle?.align == "left") ? StringAlignment.Near : ((item11.valueStyle?.align == "center") ? StringAlignment.Center : StringAlignment.Far);
+											StringAlignment logoAlign = (component.valueStyle?.align == "" || component.valueStyle?.align == "left") ? StringAlignment.Near : ((component.valueStyle?.align == "center") ? StringAlignment.Center : StringAlignment.Far);
 											try
 											{
 												NewWebClient newWebClient = new NewWebClient(3000);
-												Image image = Image.FromStream(newWebClient.OpenRead(item11.placeholder));
+												Image image = Image.FromStream(newWebClient.OpenRead(component.placeholder));
 												int width = image.Width;
 												int height = image.Height;
 												iPrinter.NewRow();
-												iPrinter.PrintImage(image, val66, width, height);
+												iPrinter.PrintImage(image, logoAlign, width, height);
 											}
 											catch (Exception)
 											{
 											}
 										}
-										if (flag)
+										if (newRowAfter)
 										{
 											iPrinter.NewRow();
 										}
