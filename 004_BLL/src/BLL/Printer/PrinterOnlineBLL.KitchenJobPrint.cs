@@ -211,10 +211,8 @@ namespace BLL
 							{
 								iPrinter = new Utility.PrinterFactory().GetPrinter(printerName, pageWidth, default(int?));
 							}
-							int baseFontSize = 9;
-							baseFontSize = ((ts_Print_Template.Size != 58) ? ((ts_Print_Template.Size != 76) ? 11 : 11) : 9);
-							int bigFontSize = 20;
-							bigFontSize = ((ts_Print_Template.Size != 58) ? 20 : 16);
+							int baseFontSize = ((ts_Print_Template.Size != 58) ? ((ts_Print_Template.Size != 76) ? 11 : 11) : 9);
+							int bigFontSize = ((ts_Print_Template.Size != 58) ? 20 : 16);
 							List<Model.Line> ticketLines = new List<Model.Line>();
 							if (printstyle == 1)
 							{
@@ -274,7 +272,7 @@ namespace BLL
 											{
 												newRowAfter = false;
 											}
-											bool isPrint = true;
+											bool isPrint;
 											var templateTextValue = scope.args.templateHelper.GetTemplateTextValue(scope._head, ticketLines, null, component, null, decimal.Zero, out isPrint, scope.args.isTest, 3, null);
 											if (component.label == "单号" && scope.args.templateHelper.IsTakeoutPlatform(scope._head.bm_djlx_origin))
 											{
