@@ -35,11 +35,11 @@ namespace BLL
 					if (ts_Print_Template == null)
 					{
 						scope.args.br.Success = false;
-						scope.args.br.Message.Add(((Model.Ts_Print_Config)config).name + "模板不存在");
+						scope.args.br.Message.Add(config.name + "模板不存在");
 						return scope.args.br;
 					}
 					List<Model.Line> lines = scope._liness;
-					if (((Model.Ts_Print_Config)config).printtype == 3)
+					if (config.printtype == 3)
 					{
 						if (scope.kitchen_print_tc_fk == "1")
 						{
@@ -103,7 +103,7 @@ namespace BLL
 							lines.AddRange(splitLines);
 						}
 					}
-					if (((Model.Ts_Print_Config)config).printtype == 1)
+					if (config.printtype == 1)
 					{
 						List<Model.Line> mealLines = lines.Where((Model.Line a) => a.id_sp == "" && a.taocan != null).ToList();
 						lines = lines.Where((Model.Line a) => a.id_sp != "" || a.taocan == null).ToList();
@@ -116,12 +116,12 @@ namespace BLL
 							{
 								foreach (Model.MealItemQuery mealItem in mealItemQueries)
 								{
-									Model.Tb_Shopsp dish = new Tb_ShopspBLL().GetItem(new { id = ((Model.MealItem)mealItem).id_sp });
+									Model.Tb_Shopsp dish = new Tb_ShopspBLL().GetItem(new { id = mealItem.id_sp });
 									if (dish != null)
 									{
 										mealItem.id_spfl = dish.id_spfl;
 									}
-									if (((Model.Ts_Print_Config)config).id_spfl == "''," || string.IsNullOrEmpty(dish?.id_spfl) || ((Model.Ts_Print_Config)config).id_spfl == "0" || ((Model.Ts_Print_Config)config).id_spfl == "-1" || ((Model.Ts_Print_Config)config).id_spfl == "'0'," || string.IsNullOrEmpty(((Model.Ts_Print_Config)config).id_spfl) || (!string.IsNullOrEmpty(((Model.Ts_Print_Config)config).id_spfl) && !string.IsNullOrEmpty(dish?.id_spfl) && ((Model.Ts_Print_Config)config).id_spfl.Contains(dish?.id_spfl)))
+									if (config.id_spfl == "''," || string.IsNullOrEmpty(dish?.id_spfl) || config.id_spfl == "0" || config.id_spfl == "-1" || config.id_spfl == "'0'," || string.IsNullOrEmpty(config.id_spfl) || (!string.IsNullOrEmpty(config.id_spfl) && !string.IsNullOrEmpty(dish?.id_spfl) && config.id_spfl.Contains(dish?.id_spfl)))
 									{
 										matchedItems.Add(mealItem);
 									}
@@ -137,9 +137,9 @@ namespace BLL
 							lines.AddRange(matchedLines);
 						}
 					}
-					if (((Model.Ts_Print_Config)config).printtype != 2)
+					if (config.printtype != 2)
 					{
-						if (((Model.Ts_Print_Config)config).printtype == 3 && ((Model.Ts_Print_Config)config).printflorsp == 1)
+						if (config.printtype == 3 && config.printflorsp == 1)
 						{
 							lines = lines.Where(IsDishToPrint).ToList();
 							if (lines == null || lines.Count <= 0)
@@ -168,7 +168,7 @@ namespace BLL
 								return scope.args.br;
 							}
 						}
-						if (((Model.Ts_Print_Config)config).printtype == 1 && scope.printerList_temp.Count() > 0)
+						if (config.printtype == 1 && scope.printerList_temp.Count() > 0)
 						{
 							lines = lines.Where(scope.IsCategoryLine).ToList();
 							List<Model.Line> dishPrintedLines = lines.Where(scope.IsDishPrintedLine).ToList();
@@ -181,20 +181,20 @@ namespace BLL
 							}
 						}
 					}
-					string printerName = ((Model.Ts_Print_Config)config).printername;
+					string printerName = config.printername;
 					if (scope.args.ht.ContainsKey("_printName"))
 					{
 						printerName = scope.args.ht["_printName"].ToString();
 					}
 					List<Model.Other.PrintTemplateOnlineAttr> templateAttrs = JsonConvert.DeserializeObject<List<Model.Other.PrintTemplateOnlineAttr>>(ts_Print_Template?.Attribute);
 					Utility.IPrinter iPrinter = null;
-					for (int i = 0; i < ((Model.Ts_Print_Config)config).print_count; i++)
+					for (int i = 0; i < config.print_count; i++)
 					{
-						if (((Model.Ts_Print_Config)config).printtype == 3)
+						if (config.printtype == 3)
 						{
-							((Model.Ts_Print_Config)config).printstyle = 1;
+							config.printstyle = 1;
 						}
-						int printstyle = ((Model.Ts_Print_Config)config).printstyle;
+						int printstyle = config.printstyle;
 						int ticketCount = 1;
 						if (printstyle == 1)
 						{
@@ -202,7 +202,7 @@ namespace BLL
 						}
 						for (int j = 0; j < ticketCount; j++)
 						{
-							PaperWidth pageWidth = ((Model.Ts_Print_Config)config).size == "58" ? PaperWidth.Paper58 : PaperWidth.Paper80;
+							PaperWidth pageWidth = config.size == "58" ? PaperWidth.Paper58 : PaperWidth.Paper80;
 							if (string.IsNullOrEmpty(printerName) || printerName == "请选择打印机")
 							{
 								iPrinter = new Utility.NoDriverPrint(pageWidth);
