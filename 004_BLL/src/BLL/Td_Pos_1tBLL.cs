@@ -605,7 +605,7 @@ namespace BLL
                 state.id_bill = head.id;
                 state.dh_ls = head.dh;
                 List<Tb_Dinnertable_State> list = new List<Tb_Dinnertable_State>() { state };
-                result = new Tb_Dinnertable_StateBLL().Update(list, FlagTableType._8);
+                result = new Tb_Dinnertable_StateBLL().Update(list, FlagTableType.PadOrderOccupy);
                 if (!result.Success)
                 {
                     return result;

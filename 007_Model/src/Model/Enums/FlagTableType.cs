@@ -34,7 +34,7 @@ namespace Model.Enums
         /// <summary>
         /// 平板点单上传后占用桌台
         /// </summary>
-        _8 = 8,
+        PadOrderOccupy = 8,
         转台 = 9,
         切换状态 = 10,
         账单操作 = 11,
