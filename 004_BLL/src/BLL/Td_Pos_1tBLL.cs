@@ -601,7 +601,7 @@ namespace BLL
                 state.dinnerrs = head.rs_table;
                 state.rq_dinner = DateTime.Now;
                 state.je_dinner = head.je_ys;
-                state.flag_state = 2;
+                state.flag_state = (int)FlagTableState.Busy;
                 state.id_bill = head.id;
                 state.dh_ls = head.dh;
                 List<Tb_Dinnertable_State> list = new List<Tb_Dinnertable_State>() { state };
