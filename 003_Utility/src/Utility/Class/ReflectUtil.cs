@@ -141,7 +141,7 @@ namespace Utility
             typeof(T).GetType().GetProperties();
             foreach (PropertyInfo c in typeof(T).GetProperties())
             {
-                var classAttr2 = (object[])c.GetCustomAttributes(false);
+                var classAttr2 = c.GetCustomAttributes(false);
 
                 if (classAttr2 != null && classAttr2.Count() > 0)
                 {

@@ -25,7 +25,7 @@ namespace Utility
             {
                 byte[] rawData = System.Text.Encoding.UTF8.GetBytes(rawString.ToString());
                 byte[] zippedData = Compress(rawData);
-                return (string)(Convert.ToBase64String(zippedData));
+                return Convert.ToBase64String(zippedData);
             }
 
         }
@@ -54,7 +54,7 @@ namespace Utility
             else
             {
                 byte[] zippedData = Convert.FromBase64String(zippedString.ToString());
-                return (string)(Encoding.UTF8.GetString(Decompress(zippedData)));
+                return Encoding.UTF8.GetString(Decompress(zippedData));
             }
         }
 
