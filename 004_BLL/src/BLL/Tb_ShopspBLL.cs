@@ -78,10 +78,10 @@ namespace  BLL
     public List<Tb_Shopsp_Query> Search()
     {
       List<Tb_Shopsp_Query> spList = new List<Tb_Shopsp_Query>();
-      this.Transaction((Action<IDbConnection, IDbTransaction>) ((conn, tran) => {
+      this.Transaction((conn, tran) => {
         string sql = "select a.*,b.mc as mc_spfl from tb_shopsp a left join tb_spfl b on a.id_spfl=b.id ";
-        spList = SqlMapperExtensions.QueryList<Tb_Shopsp_Query>(conn, sql, (object) null, tran, new int?()).ToList<Tb_Shopsp_Query>();
-      }), BaseBLL.dbType, IsolationLevel.ReadCommitted);
+        spList = SqlMapperExtensions.QueryList<Tb_Shopsp_Query>(conn, sql, null, tran, new int?()).ToList<Tb_Shopsp_Query>();
+      }, BaseBLL.dbType, IsolationLevel.ReadCommitted);
       return spList;
     }
 

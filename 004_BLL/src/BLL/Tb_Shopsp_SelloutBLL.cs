@@ -15,8 +15,8 @@ namespace BLL
     {
       BaseResult baseResult = new BaseResult();
       baseResult.Success = true;
-      List<Tb_Shopsp> list = this.DAL.GetListByGq(param).Where<Tb_Shopsp>((Func<Tb_Shopsp, bool>) (t=>t.id_sp == t.id_xtsp)).ToList();
-      baseResult.Data = (object) list;
+      List<Tb_Shopsp> list = this.DAL.GetListByGq(param).Where<Tb_Shopsp>(t=>t.id_sp == t.id_xtsp).ToList();
+      baseResult.Data = list;
       return baseResult;
     }
 
@@ -43,10 +43,10 @@ namespace BLL
       baseResult.Success = true;
       if (line == null || line.id == null)
         return baseResult;
-      Tb_Shopsp_Sellout firstOrDefault = this.DAL.GetItem((object) new { id_xtsp = line.id_xtsp });
+      Tb_Shopsp_Sellout firstOrDefault = this.DAL.GetItem(new { id_xtsp = line.id_xtsp });
       if (firstOrDefault == null)
         return baseResult;
-      decimal numA = lines.Where<Line>((Func<Line, bool>) (a=>a.id_xtsp == line.id_xtsp)).Sum<Line>((Func<Line, decimal>) (b=>b.sl));
+      decimal numA = lines.Where<Line>(a=>a.id_xtsp == line.id_xtsp).Sum<Line>(b=>b.sl);
       if (numA + line.sl > firstOrDefault.sl)
         baseResult.Success = false;
       return baseResult;
@@ -61,7 +61,7 @@ namespace BLL
       List<object> objectList = new List<object>();
       foreach (Line line in lines)
       {
-        Tb_Shopsp_Sellout itemp = this.DAL.GetItem((object) new { id_xtsp = line.id_xtsp });
+        Tb_Shopsp_Sellout itemp = this.DAL.GetItem(new { id_xtsp = line.id_xtsp });
         if (itemp != null)
         {
           Tb_Shopsp list = new Tb_Shopsp()
@@ -85,7 +85,7 @@ namespace BLL
       }
       if (objectList.Count > 0)
       {
-        string json_data = Utility.JsonConvert.SerializeObject((object) objectList);
+        string json_data = Utility.JsonConvert.SerializeObject(objectList);
         baseResult = this.SetSellStatus(json_data, 1);
       }
       return baseResult;

@@ -40,7 +40,7 @@ namespace  BLL
         List<Tb_Shopsp> tbShopspList = new List<Tb_Shopsp>();
         foreach (Sellout_result sellout_result in selloutResultList)
         {
-          Tb_Shopsp tbShopsp = this.DAL.GetList((object) new { id_sp = sellout_result.id_sp }).FirstOrDefault<Tb_Shopsp>();
+          Tb_Shopsp tbShopsp = this.DAL.GetList(new { id_sp = sellout_result.id_sp }).FirstOrDefault<Tb_Shopsp>();
           if (tbShopsp == null)
             continue;
           tbShopsp.sl_sellout = sellout_result.sl;
@@ -140,7 +140,7 @@ namespace  BLL
         },
         {
           "sp_json",
-          Utility.JsonConvert.SerializeObject((object) checkgqEntityList)
+          Utility.JsonConvert.SerializeObject(checkgqEntityList)
         }
       };
       ServiceResult serviceResult = this.DoPost(requestUri, param);
@@ -189,7 +189,7 @@ namespace  BLL
         },
         {
           "sp_json",
-          Utility.JsonConvert.SerializeObject((object) checkgqEntityList)
+          Utility.JsonConvert.SerializeObject(checkgqEntityList)
         }
       };
       ServiceResult serviceResult = this.DoPost(requestUri, param);
@@ -225,7 +225,7 @@ namespace  BLL
         },
         {
           "id_bill",
-          ht[(object) "id_bill"].ToString()
+          ht["id_bill"].ToString()
         }
       };
       ServiceResult serviceResult = this.DoPost(Utility.ApiUrl.CancelLsdd, param);
@@ -256,7 +256,7 @@ namespace  BLL
         },
         {
           "id_shopsp",
-          ht[(object) "id_shopsp"].ToString()
+          ht["id_shopsp"].ToString()
         }
       };
       ServiceResult serviceResult = this.DoPost(Utility.ApiUrl.RemoveGqSp, param);
@@ -285,7 +285,7 @@ namespace  BLL
         },
         {
           "id_bill",
-          ht[(object) "id_bill"].ToString()
+          ht["id_bill"].ToString()
         }
       };
       ServiceResult serviceResult = this.DoPost(Utility.ApiUrl.ClearGqSps, param);

@@ -14,7 +14,7 @@ namespace BLL
 
     public Model.Tb_Shop GetItem()
     {
-      return this.DAL.GetItem((object) new { id_shop = BaseBLL.id_shop });
+      return this.DAL.GetItem(new { id_shop = BaseBLL.id_shop });
     }
   }
 }

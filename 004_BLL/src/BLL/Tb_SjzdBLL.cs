@@ -17,7 +17,7 @@ namespace BLL
         flag_stop = 0,
         listdata = listdata
       };
-      return sjzdDal.GetList((object) param).OrderBy<Tb_Sjzd, int>((Func<Tb_Sjzd, int>) (t=>t.sortid)).ToList<Tb_Sjzd>();
+      return sjzdDal.GetList(param).OrderBy<Tb_Sjzd, int>(t=>t.sortid).ToList<Tb_Sjzd>();
     }
   }
 }
