@@ -594,7 +594,7 @@ namespace UI
             list = pageNavigate.Data as List<Tb_Dinnertable_Query>;
             if (!string.IsNullOrEmpty(tableId))
             {
-                if (list.FirstOrDefault(t => (t as Tb_Dinnertable).id == tableId) == null && _tableIndex < _tableCount - 1)
+                if (list.FirstOrDefault(t => t.id == tableId) == null && _tableIndex < _tableCount - 1)
                 {
                     _tableIndex++;
                     BindTables(tableId);
@@ -633,8 +633,8 @@ namespace UI
                     var tableAmount = panel.Controls.Find("table_amount", true).FirstOrDefault();
                     var tableTime = panel.Controls.Find("table_time", true).FirstOrDefault();
                     var tableSelected = panel.Controls.Find("table_selected", true).FirstOrDefault();
-                    tableSeat.Text = string.Format("{0}/{1}", t.dinnerrs, (t as Tb_Dinnertable).rs);
-                    tableName.Text = (t as Tb_Dinnertable).mc;
+                    tableSeat.Text = string.Format("{0}/{1}", t.dinnerrs, t.rs);
+                    tableName.Text = t.mc;
                     tableAmount.Text = tableTime.Text = string.Empty;
                     if (t.flag_state == 3)
                     {
@@ -660,7 +660,7 @@ namespace UI
                     tableTime.MouseDown -= new MouseEventHandler(Table_state_MouseDown);
                     tableTime.MouseDown += new MouseEventHandler(Table_state_MouseDown);
                     //如果当前选中的桌台不是空的,且选中的桌码和当前符合则显示已选中
-                    if (_table != null && (t as Tb_Dinnertable).id == (_table as Tb_Dinnertable).id)
+                    if (_table != null && t.id == _table.id)
                         tableSelected.Visible = true;
                     else
                         tableSelected.Visible = false;

@@ -1873,8 +1873,8 @@ namespace UI
                             line.gg = shopsp.gg;
                             line.xh = temp_line.xh;//重置行序号
                             line.id_xtsp = shopsp.id_xtsp;
-                            line.flag_nojf = (int)shopsp.flag_nojf;
-                            line.flag_nozk = (int)shopsp.flag_nozk;
+                            line.flag_nojf = shopsp.flag_nojf;
+                            line.flag_nozk = shopsp.flag_nozk;
                             var qty = td_Pos_2_Querys.FirstOrDefault(s => s.id == line.id);
                             if (qty != null)
                             {

@@ -476,7 +476,7 @@ namespace UI
             this.lblBZ.Text = Utility.LangUtil.GetLanguageText("整单备注") + ":" + _bz;
 
             this.lineSL.Text = string.Format("{0}",
-                (_lines as List<Line>).Sum(t => t.sl).Digit(this._sl_digit));
+                _lines.Sum(t => t.sl).Digit(this._sl_digit));
             this.lineYingshou.Text = string.Format("{0}",
                this.yingshou.Digit(this._je_digit));
             this.lblYingshou.Text = string.Format("{0}",
@@ -487,8 +487,8 @@ namespace UI
              this.daishou.Digit(this._je_digit));
 
             this.lblHEJI.Text = string.Format("¥{0}",
-                (_lines as List<Line>).Sum(t => t.je).Digit(this._je_digit) + dabaoFee + _head.je_fwf);
-            var yh = (_lines as List<Line>).Sum(t => t.je_yh_total).Digit(this._je_digit);
+                _lines.Sum(t => t.je).Digit(this._je_digit) + dabaoFee + _head.je_fwf);
+            var yh = _lines.Sum(t => t.je_yh_total).Digit(this._je_digit);
             this.lblDabaoFee.Text = string.Format("¥{0}", dabaoFee);
             this.lblZDML.Text = string.Format("-¥{0}",
                 totalml.Digit(this._je_digit));

@@ -539,15 +539,15 @@ namespace UI
                 };
                 if (item.val == "body01")
                 {
-                    lblHead.Width = (int)(containerWidth * 001 * 400 / 1000);
+                    lblHead.Width = containerWidth * 001 * 400 / 1000;
                 }
                 else if (item.val == "body02")
                 {
-                    lblHead.Width = (int)(containerWidth * 001 * 300 / 1000);
+                    lblHead.Width = containerWidth * 001 * 300 / 1000;
                 }
                 else if (item.val == "body03")
                 {
-                    lblHead.Width = containerWidth - (int)(containerWidth * 001 * 700 / 1000);
+                    lblHead.Width = containerWidth - (containerWidth * 001 * 700 / 1000);
                 }
                 rowHead.Controls.Add(lblHead);
             }
@@ -606,15 +606,15 @@ namespace UI
                 };
                 if (item.val == "body01")
                 {
-                    lblHead.Width = (int)(containerWidth * 001 * 400 / 1000);
+                    lblHead.Width = containerWidth * 001 * 400 / 1000;
                 }
                 else if (item.val == "body02")
                 {
-                    lblHead.Width = (int)(containerWidth * 001 * 300 / 1000);
+                    lblHead.Width = containerWidth * 001 * 300 / 1000;
                 }
                 else if (item.val == "body03")
                 {
-                    lblHead.Width = containerWidth - (int)(containerWidth * 001 * 700 / 1000);
+                    lblHead.Width = containerWidth - (containerWidth * 001 * 700 / 1000);
                 }
                 rowHead.Controls.Add(lblHead);
             }

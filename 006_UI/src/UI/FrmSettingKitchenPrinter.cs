@@ -313,7 +313,7 @@ namespace UI
                     Tag = row,
                     Name = row.id.ToString(),
                 };
-                FillTree(tn0, (List<Model.Tb_Spfl>)list);
+                FillTree(tn0, list);
                 tn.Nodes.Add(tn0);
             }
             treeView1.Nodes[0].Expand();

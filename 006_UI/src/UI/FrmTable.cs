@@ -292,7 +292,7 @@ namespace UI
                 }
 
                 _tableCount = result.PageCount;
-                list = result.Data as List<Tb_Dinnertable_Query>;
+                list = result.Data;
 
                 if (list == null || list.Count <= 0)
                 {
@@ -330,8 +330,8 @@ namespace UI
                     var table_time = ctr.Controls.Find("table_time", true).FirstOrDefault();
                     var table_Merge = ctr.Controls.Find("table_Merge", true).FirstOrDefault();
 
-                    table_seat.Text = string.Format("{0}/{1}", m.dinnerrs, ((Tb_Dinnertable)m).rs);
-                    table_name.Text = ((Tb_Dinnertable)m).mc;
+                    table_seat.Text = string.Format("{0}/{1}", m.dinnerrs, m.rs);
+                    table_name.Text = m.mc;
                     table_amount.Text = table_time.Text = string.Empty;
 
                     if (m.flag_state == (byte)FlagTableState.NeedClear)
@@ -355,16 +355,16 @@ namespace UI
 
                     if (m.maindinnertable != null && m.maindinnertable != "")
                     {
-                        var zt = list.Where(a => ((Tb_Dinnertable)a).id == m.maindinnertable).ToList();
+                        var zt = list.Where(a => a.id == m.maindinnertable).ToList();
                         if (zt.Count > 0)
                         {
-                            table_Merge.Text = LangUtil.GetLanguageText("并副") + ((Tb_Dinnertable)zt[0]).mc;
+                            table_Merge.Text = LangUtil.GetLanguageText("并副") + zt[0].mc;
                             table_Merge.Visible = true;
                         }
                     }
-                    else if (list.Where(a => a.maindinnertable != "").ToList().Where(a => a.maindinnertable == ((Tb_Dinnertable)m).id).Count() > 0)
+                    else if (list.Where(a => a.maindinnertable != "").ToList().Where(a => a.maindinnertable == m.id).Count() > 0)
                     {
-                        table_Merge.Text = LangUtil.GetLanguageText("并主") + ((Tb_Dinnertable)m).mc;
+                        table_Merge.Text = LangUtil.GetLanguageText("并主") + m.mc;
                         table_Merge.Visible = true;
                     }
                     else
@@ -451,9 +451,9 @@ namespace UI
                                         {
                                             List<Tb_Dinnertable_State> list = new List<Tb_Dinnertable_State>() {
                                             new Tb_Dinnertable_State() {
-                                            id_masteruser = ((Tb_Dinnertable)table).id_masteruser,
-                                            id_shop=((Tb_Dinnertable)table).id_shop ,
-                                            dinnertable=((Tb_Dinnertable)table).id,
+                                            id_masteruser = table.id_masteruser,
+                                            id_shop=table.id_shop ,
+                                            dinnertable=table.id,
                                             dinnerrs= 0,
                                             rq_dinner=DateTime.Now,
                                             je_dinner=0,
@@ -463,7 +463,7 @@ namespace UI
                                         } };
 
                                             //根据设置的规则去修改“清台后，账单处理”，如果单据已生成，保持状态
-                                            if (new Tb_Dinnertable_StateBLL().IsCanClearTable(table.id_bill, ((Tb_Dinnertable)table).id))
+                                            if (new Tb_Dinnertable_StateBLL().IsCanClearTable(table.id_bill, table.id))
                                             {
                                                 br1 = new Tb_Dinnertable_StateBLL().Update(list, Model.Enums.FlagTableType.HandEmpty);
                                             }
@@ -479,7 +479,7 @@ namespace UI
  {
      if (br1.Success)
      {
-         Log.Info("清台  桌台名:" + ((Tb_Dinnertable)table).mc + " 桌台ID:" + ((Tb_Dinnertable)table).id + "");
+         Log.Info("清台  桌台名:" + table.mc + " 桌台ID:" + table.id + "");
          RefreshTable();
          using (Messages f1 = new Messages("操作成功", false))
          {
@@ -492,7 +492,7 @@ namespace UI
          {
              f1.ShowDialog();
          }
-         Log.Info("操作本地数据 清台失败  桌台名:" + ((Tb_Dinnertable)table).mc + " 桌台ID:" + ((Tb_Dinnertable)table).id + "  " + br1.Message.FirstOrDefault() + "");
+         Log.Info("操作本地数据 清台失败  桌台名:" + table.mc + " 桌台ID:" + table.id + "  " + br1.Message.FirstOrDefault() + "");
      }
  }, true, 0, null, true);
 
@@ -508,9 +508,9 @@ namespace UI
                                 if (null != n.FrmTableorder as FrmTableOrder)
                                 {
 
-                                    Log.Info("选中桌台  桌台名:" + ((Tb_Dinnertable)table).mc + " 桌台ID:" + ((Tb_Dinnertable)table).id + "");
+                                    Log.Info("选中桌台  桌台名:" + table.mc + " 桌台ID:" + table.id + "");
                                     (n.FrmTableorder as FrmTableOrder).BindData(table, true, true);
-                                    (n.FrmTableorder as FrmTableOrder).BindArea(_areaId, ((Tb_Dinnertable)table).id);
+                                    (n.FrmTableorder as FrmTableOrder).BindArea(_areaId, table.id);
                                 }
 
                                 break;
@@ -846,8 +846,8 @@ namespace UI
                         line_qc.gg = sp.gg;
                         line_qc.xh = item.xh;
                         line_qc.id_xtsp = sp.id_xtsp;
-                        line_qc.flag_nojf = (int)sp.flag_nojf;
-                        line_qc.flag_nozk = (int)sp.flag_nozk;
+                        line_qc.flag_nojf = sp.flag_nojf;
+                        line_qc.flag_nozk = sp.flag_nozk;
 
                         //从json_str里面抓取非数据库字段
                         Td_Pos_2_Ext json_item = Utility.JsonConvert.DeserializeObject<Td_Pos_2_Ext>(item?.json_str);
@@ -897,8 +897,8 @@ namespace UI
                         line_tc.gg = sp.gg;
                         line_tc.xh = item.xh;
                         line_tc.id_xtsp = sp.id_xtsp;
-                        line_tc.flag_nojf = (int)sp.flag_nojf;
-                        line_tc.flag_nozk = (int)sp.flag_nozk;
+                        line_tc.flag_nojf = sp.flag_nojf;
+                        line_tc.flag_nozk = sp.flag_nozk;
                     }
                 }
 
@@ -936,8 +936,8 @@ namespace UI
                     line.gg = sp.gg;
                     line.xh = item.xh;
                     line.id_xtsp = sp.id_xtsp;
-                    line.flag_nojf = (int)sp.flag_nojf;
-                    line.flag_nozk = (int)sp.flag_nozk;
+                    line.flag_nojf = sp.flag_nojf;
+                    line.flag_nozk = sp.flag_nozk;
 
 
                     Td_Pos_2_Ext json_item = Utility.JsonConvert.DeserializeObject<Td_Pos_2_Ext>(item?.json_str);

@@ -246,7 +246,7 @@ namespace UI
             if (pager.Success)
             {
                 _tableCount = pager.PageCount;
-                model = pager.Data as List<Tb_Dinnertable_Query>;
+                model = pager.Data;
                 if (_table != null)
                 {
                     model = model.Where(a => a.id != _table.id).ToList(); //并台：源桌台不再展示
@@ -443,8 +443,8 @@ namespace UI
                                 line.xh = item.sort_id;
                             }
                             line.id_xtsp = model.id_xtsp;
-                            line.flag_nojf = (int)model.flag_nojf;
-                            line.flag_nozk = (int)model.flag_nozk;
+                            line.flag_nojf = model.flag_nojf;
+                            line.flag_nozk = model.flag_nozk;
 
                             Td_Pos_2_Ext ext = JsonConvert.DeserializeObject<Td_Pos_2_Ext>(item?.json_str);
                             if (ext != null)

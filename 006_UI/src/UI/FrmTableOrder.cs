@@ -199,7 +199,7 @@ namespace UI
             var ht = new Hashtable() { { "_head", _head }, { "_lines", _lines } };
             var clickBtn = ((Control)sender).Name;
 
-            if ((object)_table == null) return;
+            if (_table == null) return;
             if (clickBtn.Equals("QXKT"))
             {
                 if (!string.IsNullOrEmpty(_table.dh_ls))
@@ -1243,7 +1243,7 @@ namespace UI
             if (!br.Success) return;
 
             _tableCount = br.PageCount;
-            tabledatas = br.Data as List<Tb_Dinnertable_Query>;
+            tabledatas = br.Data;
             if (!string.IsNullOrEmpty(tableId) && tabledatas.FirstOrDefault(t => t.id == tableId) == null && _tableIndex < _tableCount - 1)
             {
                 this._tableIndex += 1;
@@ -1567,9 +1567,9 @@ namespace UI
                             line.gg = shopsp.gg;
                             line.xh = item.sort_id == 0 ? line.xh : item.sort_id;
                             line.id_xtsp = shopsp.id_xtsp;
-                            line.flag_nojf = (int)shopsp.flag_nojf;
-                            line.flag_nozk = (int)shopsp.flag_nozk;
-                            line.flag_czfs = (int)shopsp.flag_czfs;
+                            line.flag_nojf = shopsp.flag_nojf;
+                            line.flag_nozk = shopsp.flag_nozk;
+                            line.flag_czfs = shopsp.flag_czfs;
                             line.id_spjs_rule = shopsp.id_spjs_rule;
                             line.dj_hy2 = shopsp.dj_hy2;
                             line.dj_hy3 = shopsp.dj_hy3;

@@ -579,8 +579,8 @@ namespace UI
                             line.gg = shopsp.gg;
                             line.xh = item.sort_id == 0 ? line.xh : item.sort_id;
                             line.id_xtsp = shopsp.id_xtsp;
-                            line.flag_nojf = (int)shopsp.flag_nojf;
-                            line.flag_nozk = (int)shopsp.flag_nozk;
+                            line.flag_nojf = shopsp.flag_nojf;
+                            line.flag_nozk = shopsp.flag_nozk;
                             line.dj_hy2 = shopsp.dj_hy2;
                             line.dj_hy3 = shopsp.dj_hy3;
 

@@ -457,8 +457,8 @@ namespace UI
                                 data.xh = query3.sort_id;
                             }
                             data.id_xtsp = sp.id_xtsp;
-                            data.flag_nojf = (int)sp.flag_nojf;
-                            data.flag_nozk = (int)sp.flag_nozk;
+                            data.flag_nojf = sp.flag_nojf;
+                            data.flag_nozk = sp.flag_nozk;
                             data.dj_hy2 = sp.dj_hy2;
                             data.dj_hy3 = sp.dj_hy3;
                             Td_Pos_2_Ext ext = JsonConvert.DeserializeObject<Td_Pos_2_Ext>(query3?.json_str);

@@ -176,7 +176,7 @@ namespace UI
                     je_yh_total = _je_yh_total,
                     je_ys = _zdqs,
                     je_ys_mxtotal = _lines.Sum(t => t.je_ys),
-                    je_zh = (decimal)zhaoling,
+                    je_zh = zhaoling,
                     rq = rq,
                     bm_djlx = FlagDjlx.零售.ToString(),
                     dh = _dh_bill,

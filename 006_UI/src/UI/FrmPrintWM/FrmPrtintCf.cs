@@ -303,7 +303,7 @@ namespace UI
             }
             else if (sender is Control)
             {
-                if ((Control)((Control)sender).Parent is Panel parent)
+                if (((Control)sender).Parent is Panel parent)
                 {
                     gd = parent;
                 }

@@ -278,7 +278,7 @@ namespace UI
 		{
 			this.DoWorkAsync(br =>
 			{
-				br = new DataAsyncBLL().GetOnlineTemplate((int)templateType, null);
+				br = new DataAsyncBLL().GetOnlineTemplate(templateType, null);
 				return br;
 			}, br =>
 			{

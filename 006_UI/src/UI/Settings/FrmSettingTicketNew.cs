@@ -538,17 +538,17 @@ namespace UI
                                 if (string.IsNullOrEmpty(align) || align == "left")
                                 {
                                     x_ = 0;
-                                    y_ = (int)0;
+                                    y_ = 0;
                                 }
                                 else if (align == "center")
                                 {
                                     x_ = (panelWidth - pictureBox.Width) / 2;
-                                    y_ = (int)0;
+                                    y_ = 0;
                                 }
                                 else if (align == "right")
                                 {
                                     x_ = panelWidth - pictureBox.Width;
-                                    y_ = (int)0;
+                                    y_ = 0;
                                 }
 
 
