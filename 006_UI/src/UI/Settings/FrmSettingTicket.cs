@@ -1027,7 +1027,7 @@ namespace UI
 
             var hy = new Member { baseinfo = new Baseinfo { name = "张三" } };
             var ht = new Hashtable { { "_head", head }, { "_lines", lines }, { "_sks", sks }, { "_czk_test", hy } };
-            this.DoWorkAsync(new Func<BaseResult, BaseResult>((br) =>
+            this.DoWorkAsync((br) =>
             {
                 if (templateType == 1)
                 {
@@ -1040,7 +1040,7 @@ namespace UI
                     Log.Info("预结单打印 " + br.Message.FirstOrDefault());
                 }
                 return br;
-            }), new Action<BaseResult>((br) =>
+            }, (br) =>
             {
                 if (!br.Success)
                 {
@@ -1049,7 +1049,7 @@ namespace UI
                         frm.ShowDialog(this);
                     }
                 }
-            }));
+            });
         }
 
 
