@@ -172,7 +172,7 @@ namespace BLL
             state.maindinnertable = (state.maindinnertable == null) ? "" : state.maindinnertable;
             if (local != null)
             {
-                if ((local.flag_state == 2) && (local.dh_ls == "") && (local.id_bill == ""))
+                if ((local.flag_state == (int)FlagTableState.Busy) && (local.dh_ls == "") && (local.id_bill == ""))
                 {
                     Log.Info("同步桌台失败,桌台id:" + local.id);
                 }

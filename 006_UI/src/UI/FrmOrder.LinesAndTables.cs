@@ -636,12 +636,12 @@ namespace UI
                     tableSeat.Text = string.Format("{0}/{1}", t.dinnerrs, t.rs);
                     tableName.Text = t.mc;
                     tableAmount.Text = tableTime.Text = string.Empty;
-                    if (t.flag_state == 3)
+                    if (t.flag_state == (int)FlagTableState.NeedClear)
                     {
                         panel.BackgroundImage = Properties.Resources.table_clear;
                         tableState.BackgroundImage = Properties.Resources.table_clean;
                     }
-                    else if (t.flag_state == 2)
+                    else if (t.flag_state == (int)FlagTableState.Busy)
                     {
                         panel.BackgroundImage = Properties.Resources.table_used;
                         tableState.BackgroundImage = null;

@@ -691,7 +691,7 @@ namespace UI
 
         private void MemuLabel_MouseClick(object sender, MouseEventArgs e)
         {
-            if (_table.flag_state != 2) return;
+            if (_table.flag_state != (int)FlagTableState.Busy) return;
 
             var function = new BmFunction();
             var itemEnum = ((Control)sender).Name.ToUpper();
@@ -1360,7 +1360,7 @@ namespace UI
                 time.MouseDown += new MouseEventHandler(Table_state_MouseDown);
                 maintable.MouseDown += new MouseEventHandler(Table_state_MouseDown);
 
-                if (_table != null && data.id == _table.id && _table.flag_state == 2)
+                if (_table != null && data.id == _table.id && _table.flag_state == (int)FlagTableState.Busy)
                 {
                     selected.Visible = true;
                 }
@@ -1705,14 +1705,14 @@ namespace UI
                     {
                         if (br.Data is List<Tb_Dinnertable_State> data)
                         {
-                            this.usednum.Text = data.Where(t => t.flag_state == 2).Count().ToString();
-                            this.normalnum.Text = data.Where(t => t.flag_state == 1).Count().ToString();
-                            this.cleannum.Text = data.Where(t => t.flag_state == 3).Count().ToString();
+                            this.usednum.Text = data.Where(t => t.flag_state == (int)FlagTableState.Busy).Count().ToString();
+                            this.normalnum.Text = data.Where(t => t.flag_state == (int)FlagTableState.Normal).Count().ToString();
+                            this.cleannum.Text = data.Where(t => t.flag_state == (int)FlagTableState.fled).Count().ToString();
 
                             List<Td_Pos_1t> posList = new Td_Pos_1tBLL().GetList();
                             if (false == (posList is null) && posList.Count > 0)
                             {
-                                List<Tb_Dinnertable_State> listTableUse = data.Where(a => a.flag_state == 2).ToList();
+                                List<Tb_Dinnertable_State> listTableUse = data.Where(a => a.flag_state == (int)FlagTableState.Busy).ToList();
                                 if (false == (listTableUse is null))
                                     posList = posList.Where(a => listTableUse.All(t => a.id.Equals(t.id_bill) == false)).ToList();
                             }
@@ -1723,7 +1723,7 @@ namespace UI
                                 if (state != null && state.flag_state != _table.flag_state)
                                 {
                                     this._table.flag_state = state.flag_state;
-                                    if (this._table.flag_state != 2)
+                                    if (this._table.flag_state != (int)FlagTableState.Busy)
                                     {
                                         this._lines = new List<Line>();
                                     }
@@ -1829,7 +1829,7 @@ namespace UI
         private void btnOrder_Click(object sender, EventArgs e)
         {
             //这里先执行一次桌态更新,刷下桌态
-            if (_table.flag_state != 2)
+            if (_table.flag_state != (Int32)FlagTableState.Busy)
             {
                 BindData(_table);
                 if (_table.flag_state != (Int32)FlagTableState.Busy)
@@ -2013,7 +2013,7 @@ namespace UI
         private void btnPaymemt_Click(object sender, EventArgs e)
         {
             //这里先执行一次桌态更新,刷下桌态
-            if (_table.flag_state != 2)
+            if (_table.flag_state != (Int32)FlagTableState.Busy)
             {
                 BindData(_table);
                 if (_table.flag_state != (Int32)FlagTableState.Busy)
@@ -2245,7 +2245,7 @@ namespace UI
         private void btnScanPay_Click(object sender, EventArgs e)
         {
             //这里先执行一次桌态更新,刷下桌态
-            if (_table.flag_state != 2)
+            if (_table.flag_state != (Int32)FlagTableState.Busy)
             {
                 BindData(_table);
                 if (_table.flag_state != (Int32)FlagTableState.Busy)

@@ -473,12 +473,12 @@ namespace UI
                     bing.Text = "";
                     bing.Visible = false;
                 }
-                if (table.flag_state == 3)
+                if (table.flag_state == (int)FlagTableState.NeedClear)
                 {
                     panel.BackgroundImage = Properties.Resources.table_clear;
                     state.BackgroundImage = Properties.Resources.table_clean;
                 }
-                else if (table.flag_state == 2)
+                else if (table.flag_state == (int)FlagTableState.Busy)
                 {
                     panel.BackgroundImage = Properties.Resources.table_used;
                     state.BackgroundImage = null;
