@@ -119,8 +119,7 @@ namespace Utility
         /// </summary>
         public static List<string> GetComList()
         {
-            List<string> comList = new List<string>();
-            comList = SerialPort.GetPortNames().ToList();
+            List<string> comList = SerialPort.GetPortNames().ToList();
             if (comList == null || comList.Count <= 0)
             {
                 RegistryKey keyCom = null;
