@@ -315,12 +315,12 @@ namespace UI
                         control3.Text = string.Format("{0}/{1}", query.dinnerrs, query.rs);
                         control2.Text = query.mc;
                         control5.Text = control6.Text = string.Empty;
-                        if (query.flag_state == 3)
+                        if (query.flag_state == (int)FlagTableState.NeedClear)
                         {
                             control.BackgroundImage = Resources.table_clear;
                             control4.BackgroundImage = Resources.table_clean;
                         }
-                        else if (query.flag_state == 2)
+                        else if (query.flag_state == (int)FlagTableState.Busy)
                         {
                             control.BackgroundImage = Resources.table_used;
                             control4.BackgroundImage = null;
@@ -711,7 +711,7 @@ namespace UI
                                     dinnerrs = this._table.dinnerrs,
                                     rq_dinner = this._table.rq_dinner,
                                     je_dinner = this._table.je_dinner,
-                                    flag_state = 2,
+                                    flag_state = (int)FlagTableState.Busy,
                                     id_bill = this._table.id_bill,
                                     maindinnertable = this._table.maindinnertable,
                                     dh_ls = this._table.dh_ls
@@ -730,7 +730,7 @@ namespace UI
                                     dinnerrs = 0,
                                     rq_dinner = DateTime.Now,
                                     je_dinner = 0M,
-                                    flag_state = 1,
+                                    flag_state = (int)FlagTableState.空闲,
                                     dh_ls = string.Empty,
                                     maindinnertable = "",
                                     id_bill = string.Empty

@@ -252,7 +252,7 @@ namespace BLL
                     dinnerrs = head.rs_table,
                     rq_dinner = DateTime.Now,
                     je_dinner = head.je_ys,
-                    flag_state = 2,
+                    flag_state = (int)FlagTableState.Busy,
                     id_bill = head.id,
                     dh_ls = head.dh
                 };
