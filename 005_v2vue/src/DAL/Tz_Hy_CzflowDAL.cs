@@ -21,8 +21,8 @@ namespace DAL
 
         public List<Tz_Hy_Czflow> GetList( string id_lsjb )
         {
-            string sql = "select * from tz_hy_czflow where id_lsjb='" + id_lsjb + "'";
-            return this.QueryList<Tz_Hy_Czflow>( sql ).ToList();
+            string sql = "select * from tz_hy_czflow where id_lsjb=@id_lsjb";
+            return this.QueryList<Tz_Hy_Czflow>( sql, new { id_lsjb = id_lsjb } ).ToList();
         }
     }
 }

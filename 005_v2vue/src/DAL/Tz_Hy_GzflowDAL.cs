@@ -20,8 +20,8 @@ namespace DAL
 
         public List<Tz_Hy_Gzflow> GetList( string id_lsjb )
         {
-            string sql = "select * from tz_hy_gzflow where id_lsjb='" + id_lsjb + "'";
-            return this.QueryList<Tz_Hy_Gzflow>( sql ).ToList();
+            string sql = "select * from tz_hy_gzflow where id_lsjb=@id_lsjb";
+            return this.QueryList<Tz_Hy_Gzflow>( sql, new { id_lsjb = id_lsjb } ).ToList();
         }
     }
 }
