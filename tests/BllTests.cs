@@ -120,6 +120,9 @@ namespace Pos.Tests
             jb.Update(totals.jb_1, totals.jb_2);    //交班
             Assert.Null(new DAL.Td_Ls_Jb_1DAL(FlagDbType.Pos).GetModel());
             Assert.Equal("1|2", Databases.Scalar("yposbill", "select flag_jb || '|' || bs_xs from td_ls_jb_1 where id = '" + wx.id_lsjb + "'"));
+
+            Lsjb_Query reprint = new Td_Ls_Jb_1BLL().GetList(wx.id_lsjb);    //补打交班单（FrmNextshiftBd）：已交的班，没有未交班的班次
+            Assert.Equal(wx.id_lsjb + "|120", reprint.jb_1.id + "|" + reprint.head.je_ys.ToString("0.##"));
         }
 
         [Fact]

@@ -263,7 +263,7 @@ namespace BLL
             // 7、sl
             var sl_th = bxlist.Count();
             // 7、xsrq
-            var head = DAL.GetModel();
+            var head = DAL.GetModel(id);
 
             Lsjb_Query data = new Lsjb_Query
             {

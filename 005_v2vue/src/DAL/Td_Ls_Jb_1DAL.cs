@@ -8,10 +8,10 @@ namespace DAL
     public class Td_Ls_Jb_1DAL : BaseDAL<Td_Ls_Jb_1>
     {
         public Td_Ls_Jb_1DAL(Model.Enums.FlagDbType type) : base(type) { }
-        public Td_Ls_Jb_1 GetModel()
+        public Td_Ls_Jb_1 GetModel(string id = "")
         { 
             var sql = "select * from td_ls_jb_1 where flag_jb = 0";
-            return base.QueryModel(sql);
+            return id == "" ? base.QueryModel(sql) : base.QueryModel("select * from td_ls_jb_1 where id = @id", new { id });
         }
         public void Add(Td_Ls_Jb_1 model)
         {
