@@ -434,6 +434,39 @@ namespace Pos.Tests
             }
         }
 
+        [Fact]
+        public void Member_card_read_is_looked_up_when_typing_a_member_is_not_allowed()
+        {
+            //门店参数 pos_input_hy_byhand 没开（不许手工输入会员）：读卡器读到的卡号照样查会员
+            string devices = DataDir();
+            File.WriteAllText(Path.Combine(devices, "card"), "snr=3735928559\nblock5=80000001FFFFFFFFFFFFFFFFFFFFFFFF\n");
+            Environment.SetEnvironmentVariable("POS_DEVICES", devices);
+            try
+            {
+                using (StandIn standIn = new StandIn(DataDir(("members.json", "[{ baseinfo: { id: 'h1', id_shop_create: 'S001', name: '李四', phone: '13800000002', membercard: '80000001' } }]"))))
+                {
+                    Exec("yposmain", "insert into ts_local (bm, value) values ('appserviceadress', '" + standIn.Url + @"'), ('card_is_link', '1'), ('card_type', '1'), ('card_port', '0'),
+                        ('card_baud', '9600'), ('card_sqaddress', '1'), ('card_kuaiaddress', '1'), ('card_cardmodel', '0');");
+                    new CardHelper().paramModel = null;
+                    Member found = null;
+                    using (FrmMember frm = new FrmMember())
+                    using (Answer refused = Answer.When<Messages>(f => f.DialogResult = DialogResult.OK))
+                    {
+                        frm.TransfEvent += m => found = m;
+                        frm.Show();
+                        Call(frm, "btnCard_Click", null, EventArgs.Empty);
+                        Ui.Pump(() => found != null || refused.Count > 0);
+                        Assert.Equal(0, refused.Count);
+                    }
+                    Assert.Equal("h1", found.baseinfo.id);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("POS_DEVICES", null);
+            }
+        }
+
         #region 帮助
 
         private static void Exec(string db, string sql)

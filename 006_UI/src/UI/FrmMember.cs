@@ -15,6 +15,7 @@ namespace UI
         public event TransfDelegate TransfEvent;
 
         private int parmvalue;
+        private bool _cardInput;
         private int hy_shopshare;
         public FrmMember(Model.Member member = null)
         {
@@ -92,7 +93,7 @@ namespace UI
             if (sender.Equals(txtValue))
             {
                 lblTips.Visible = txtValue.Text.Length < 1;
-                if (parmvalue == 0) //不允许手工输入会员
+                if (parmvalue == 0 && !_cardInput && txtValue.Text.Length > 0) //不允许手工输入会员（读卡、清空不算）
                 {
                     txtValue.Text = string.Empty;
                     using (Messages fm = new Messages("不允许手工输入会员",false))
@@ -279,7 +280,9 @@ namespace UI
                 {
                     if (re.Data != null && re.Data.ToString() != "")
                     {
+                        _cardInput = true;
                         txtValue.Text = re.Data.ToString();
+                        _cardInput = false;
                         btnMember_Click(null, null);
                     }
                 }
