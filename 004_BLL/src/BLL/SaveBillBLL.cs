@@ -716,11 +716,6 @@ namespace BLL
                 {
                     return br;
                 }
-                br = this.Save(pos_1, body, sks);
-                if (!br.Success)
-                {
-                    return br;
-                }
                 #region 子系统接收不到返回结果，限制重复的在线订单接入
                 br = this.Transaction((conn, tran) =>
                 {
@@ -740,6 +735,11 @@ namespace BLL
                     return br;
                 }
                 #endregion
+                br = this.Save(pos_1, body, sks);
+                if (!br.Success)
+                {
+                    return br;
+                }
                 br = this.Transfer(pos_1.id);
             }
             #endregion
