@@ -73,6 +73,22 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Member_recharge_gift_slip_shows_the_cash_paid()
+        {
+            Databases.Exec("yposmain", "insert or replace into ts_print_template (id, name, size, attribute, style, printname, count, blank, sleep) values ('500', '会员充值赠品单', '80', '[]', '1', '" + PdfPrinter + "', 1, 0, 0);");
+            Hashtable ht = new Hashtable
+            {
+                { "_head", new Td_Pos_1 { dh = "0001D20240002", je_ys = 95m, je_yhzd = 5m, je_ss = 100m, je_zh = 5m } },
+                { "_lines", new List<Line> { new Line { id_sp = "p1", mc = "宫保鸡丁", sl = 1m, je = 100m } } },
+                { "_sks", new List<Td_Pos_Sk>() }
+            };
+
+            string slip = Printed(() => new PrinterBLL().Print_HyczZs(ht));
+
+            Assert.Matches(@"现金：100\b", slip);
+        }
+
+        [Fact]
         public void Takeout_receipt_of_an_order_whose_customer_left_no_note_is_printed()
         {
             Databases.Exec("yposmain", "insert into ts_local (bm, value) values ('print', '1');"

@@ -97,7 +97,7 @@ namespace BLL
                     printer.PrintText(string.Format("件数：{0}", td_Pos_Lines.Sum(a => a.sl)), fontSize, System.Drawing.StringAlignment.Near, 1f, 0f);
                     printer.PrintText(string.Format("应收：{0}", td_Pos_.je_ys), fontSize, System.Drawing.StringAlignment.Far, 1f, 0f);
                     printer.NewRow();
-                    printer.PrintText(string.Format("现金：{0}", td_Pos_.je_yhzd), fontSize, System.Drawing.StringAlignment.Near, 1f, 0f);
+                    printer.PrintText(string.Format("现金：{0}", td_Pos_.je_ss), fontSize, System.Drawing.StringAlignment.Near, 1f, 0f);
                     printer.NewRow();
                     printer.PrintText(string.Format("找零：{0}", td_Pos_.je_zh), fontSize, System.Drawing.StringAlignment.Near, 1f, 0f);
                     printer.NewRow();
