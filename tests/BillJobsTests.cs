@@ -123,6 +123,42 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void A_bill_paid_by_two_wechat_scans_is_refunded_each_scan_its_own_amount()
+        {
+            Databases.Exec("yposbill", @"insert into td_ls_1c (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'b1', 'D1', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_ls_2c (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'b1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_ls_skc (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay) values ('S001', 'k1', 'b1', 1, 'pay2', 10, 1, 'PAY0001'), ('S001', 'k2', 'b1', 2, 'pay2', 12, 1, 'PAY0002');");
+            Databases.Exec("yposmain", "insert into tb_pay_config (id_shop, flag_type, parmcode, parmvalue) values ('S001', 5, 'pay_wx_is_use', '1'), ('S001', 5, 'pay_wx_mch_id_child', '1900000001');");
+            using (StandIn standIn = new StandIn())
+            {
+                File.WriteAllText(PublicUtil.SettingIni, "[Url]\r\nUnifiedPayUrl=" + standIn.PayUrl + "\r\n");
+                try
+                {
+                    standIn.MarkPaid("PAY0001");
+                    standIn.MarkPaid("PAY0002");
+                    Td_Ls_1c bill = new Td_Ls_1c { id_shop = "S001", id = "b1", dh = "D1", bm_djlx = "LS010", flag_type = 1, je_ys = 22 };
+                    using (FrmRefundDetail frm = new FrmRefundDetail(bill, new Td_Ls_2cBLL().GetList("b1"), new Td_Ls_SkcBLL().GetList("b1")))
+                    using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+                    {
+                        frm.Show();
+                        Find(frm, "txtValue").Text = "菜品有误";
+                        ((CheckBox)Find(frm, "checkBoxEx2")).Checked = false;    //不打退单
+                        ((CheckBox)Find(frm, "ckbAll")).Checked = true;
+                        ((CheckBox)Find(frm, "ckbOriginalRfund")).Checked = true;
+                        Call(frm, "btnRefund_Click", null, EventArgs.Empty);    //整单原路退款
+                        Ui.Pump(() => Databases.Scalar("yposbill", "select count(1) from td_ls_1 where id_bill_origin = 'b1'") == "1");
+                    }
+                    IEnumerable<string> refunds = JArray.Parse(standIn.Requests("/pay/gateway")).Select(r => r["form"]).Where(f => (string)f["method"] == "refund").Select(f => (string)f["refund_fee"]);
+                    Assert.Equal(new[] { "1000", "1200" }, refunds.OrderBy(t => t));
+                }
+                finally
+                {
+                    File.Delete(PublicUtil.SettingIni);
+                }
+            }
+        }
+
+        [Fact]
         public void A_deposit_pays_part_of_a_bill_and_cash_the_rest()
         {
             Databases.Exec("yposmain", "insert into ts_parm (parmcode, parmvalue) values ('yj', '1'); insert into tb_pay (id, bm, mc, flag_type, flag_stop, sort_id) values ('P105', '105', '押金', 105, 0, 3);");

@@ -415,7 +415,7 @@ namespace BLL
                     {
                         return br;
                     }
-                    decimal je_all = sks.Where(t => t.id_pay == payType2.id).Sum(t => t.je);
+                    decimal je_all = sk.je;
                     //dh_pay传的是flag_type为 1 的支付订单  ，如果退款需要以使用微信扫码或支付宝扫码，dh_pay应该传微信或支付宝的订单号
                     string dh = sk.dh_pay;
                     int retryCount = 1;
