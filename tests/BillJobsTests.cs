@@ -297,6 +297,26 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Payment_exception_whose_bill_cannot_be_made_says_so()
+        {
+            //交易异常里列出的单据，其后零售单里有了同一张（已补过单）：再补单不成，要告诉收银员
+            Databases.Exec("yposbill", @"insert into td_pos_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'e1', 'D9', '" + Now + "', '" + Now + @"', 'LS010', 1, 22, 'u1');
+                insert into td_pos_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys) values ('S001', 'l1', 'e1', 1, 'p2', 'p2', 1, 22, 22, 22, 22);
+                insert into td_pos_sk (id_shop, id, id_bill, xh, id_pay, je, flag_sk, dh_pay) values ('S001', 'k1', 'e1', 1, 'pay1', 22, 1, '');
+                insert into ts_exception (id, id_bill, dh, flag_type, flag_solved, rq_create) values ('x1', 'e1', 'D9', 0, 0, '" + Now + "');");
+            List<string> said = new List<string>();
+            using (FrmException frm = new FrmException())
+            using (Answer.When<Messages>(m => { said.AddRange(Texts(m)); m.DialogResult = DialogResult.OK; }))
+            {
+                frm.Show();
+                Ui.Pump(() => Find(frm, "label1").Text.Contains("（1）"));
+                Databases.Exec("yposbill", "insert into td_ls_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, id_user) values ('S001', 'e1', 'D9', '" + Now + "', '" + Now + "', 'LS010', 1, 22, 'u1');");
+                Call(frm, "btnPayment_Click", null, EventArgs.Empty);    //补单
+            }
+            Assert.Contains(said, t => t.StartsWith("补单失败"));
+        }
+
+        [Fact]
         public void Prebill_of_a_table_order_is_printed()
         {
             //预结单模板（200）印牌号一栏，打到 PDF 打印机；合并相同菜品开着，同一道菜点了两次、都没有备注

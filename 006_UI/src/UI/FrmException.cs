@@ -874,6 +874,14 @@ namespace UI
                             BindData();
                             FrmBase.Log.Info("异常订单-零售补单 ID:" + _head.id + " 单号:" + _head.dh);
                         }
+                        else
+                        {
+                            FrmBase.Log.Info("异常订单-零售补单失败 ID:" + _head.id + " 单号:" + _head.dh + " " + res.Message.FirstOrDefault());
+                            using (Messages frm1 = new Messages("补单失败:" + res.Message.FirstOrDefault(), true))
+                            {
+                                frm1.ShowDialog(this);
+                            }
+                        }
                     }
                 }
             }
