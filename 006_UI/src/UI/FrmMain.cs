@@ -934,7 +934,6 @@ namespace UI
 
         private void FrmMain_Resize(object sender, EventArgs e)
         {
-            base.Opacity = 0.0;
             if (WindowState == FormWindowState.Minimized)
             {
                 flag = false;
@@ -946,6 +945,7 @@ namespace UI
                     return;
                 }
                 flag = true;
+                base.Opacity = 0.0;
                 _timer.Tick += delegate (object _o, EventArgs _e)
                 {
                     if (base.Opacity >= 1.0)
