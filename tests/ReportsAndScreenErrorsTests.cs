@@ -71,7 +71,7 @@ namespace Pos.Tests
         }
 
         [Fact]
-        public void Product_sales_detail_totals_only_the_dishes_of_the_chosen_category()
+        public void Product_sales_detail_totals_only_the_dishes_of_the_chosen_category_and_shows_only_the_order_searched()
         {
             Databases.Fresh();
             new DbUpdateBLL().Update();
@@ -90,6 +90,22 @@ namespace Pos.Tests
 
             Assert.Equal("宫保鸡丁", rows.Single().mc);
             Assert.Equal(new[] { 1m, 28m }, new[] { total.sl, total.je });
+
+            //报表界面：菜品销售明细按单号查（另有一张单 D2）
+            Databases.Exec("yposbill", @"insert into td_ls_1 (id_shop, id, dh, rq, rq_create, bm_djlx, flag_type, je_ys, je_ss, id_user, id_jbr) values ('S001', 'b2', 'D2', '" + Now + "', '" + Now + @"', 'LS010', 1, 18, 18, 'u1', 'u1');
+                insert into td_ls_2 (id_shop, id, id_bill, xh, id_shopsp, id_sp, sl, dj, dj_ls, je, je_ys, je_yh_total, je_yh_fp) values ('S001', 'l3', 'b2', 1, 'p2', 'p2', 1, 18, 18, 18, 18, 0, 0);");
+            using (FrmReport frm = new FrmReport())
+            using (Answer.When<Messages>(m => m.DialogResult = DialogResult.OK))
+            {
+                frm.Show();
+                DataGridView grid = (DataGridView)frm.Controls.Find("dataGridView1", true).Single();
+                typeof(FrmReport).GetMethod("Menu_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { frm.Controls.Find("menu02", true).Single(), EventArgs.Empty });
+                frm.Controls.Find("searchText2", true).Single().Text = "D2";
+                typeof(FrmReport).GetMethod("btnSearch_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+                Ui.Pump(() => false, 200);
+
+                Assert.Equal(2, grid.RowCount);    //D2 的一行和合计行
+            }
         }
 
         [Fact]

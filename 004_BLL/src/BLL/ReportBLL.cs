@@ -222,6 +222,11 @@ namespace BLL
                            join b in spList on a.id_sp equals b.id_sp
                            orderby a.rq_create descending
                            select (a)).ToList();
+            //单号、账单类型、餐台、销售方式（报表界面的条件；导出自己筛）
+            string dh = ht["dh"] as string, flag_type = ht["flag_type"] as string, id_table = ht["id_table"] as string, mc_sale = ht["mc_sale"] as string;
+            qryList = qryList.Where(a => (string.IsNullOrEmpty(dh) || a.dh.Contains(dh)) && (string.IsNullOrEmpty(flag_type) || a.flag_type.ToString() == flag_type)
+                && (string.IsNullOrEmpty(id_table) || a.id_table == id_table)
+                && (string.IsNullOrEmpty(mc_sale) || mc_sale == (a.je < 0 ? "退货" : (a.sl_tuicai == 0 && a.je == 0 ? "赠菜" : "销售")))).ToList();
 
             total = new CpxsmxModel
             {

@@ -624,7 +624,8 @@ namespace UI
                     break;
 
                 case "menu02":  //菜品销售明细
-                    var condi2 = new Hashtable { { "dateb", date_b }, { "datee", date_e }, { "spfl", id_spfl }, { "mc", mc }, { "offset", _pageindex * _pagesize }, { "pagesize", _pagesize } };
+                    var condi2 = new Hashtable { { "dateb", date_b }, { "datee", date_e }, { "spfl", id_spfl }, { "mc", mc }, { "offset", _pageindex * _pagesize }, { "pagesize", _pagesize },
+                        { "dh", dh }, { "flag_type", flag_type }, { "id_table", id_table }, { "mc_sale", mc_sale } };
                     var totalcount = 0;
                     var total = new CpxsmxModel();
                     var list2 = new BLL.ReportBLL().GetCpxsmx(condi2, ref totalcount, ref total).OrderBy(t => t.xh).ToList();
