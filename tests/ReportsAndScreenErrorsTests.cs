@@ -109,6 +109,20 @@ namespace Pos.Tests
         }
 
         [Fact]
+        public void Database_tool_shows_the_error_of_a_statement_that_fails()
+        {
+            Databases.Fresh();
+            using (FrmDatabase frm = new FrmDatabase())    //主窗体 Ctrl+F12
+            {
+                frm.Show();
+                frm.Controls.Find("txtSql", true).Single().Text = "update no_such_table set a = 1";
+                typeof(FrmDatabase).GetMethod("btnExecute_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+
+                Assert.Contains("no_such_table", frm.Controls.Find("lblResult", true).Single().Text);
+            }
+        }
+
+        [Fact]
         public void Error_in_a_screen_handler_is_shown_and_the_program_goes_on()
         {
             foreach (string name in new[] { "yposmain", "yposbill", "poslite" })
