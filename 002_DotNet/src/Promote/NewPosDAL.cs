@@ -93,7 +93,7 @@ namespace Promote {
         /// <param name="ht"></param>
         /// <returns></returns>
         public override IList<Tb_Promote_Largess> GetLwsp<T>(Hashtable ht) {
-            string sql_lwsp = string.Format("select id_sp,id_bill from tb_promote_largess where tb_promote_largess.id_bill in ('{0}') and tb_promote_largess.zs_group = 'lw'", ht["id_bill"]);
+            string sql_lwsp = string.Format("select id_sp,id_bill from tb_promote_largess where tb_promote_largess.id_bill in ({0}) and tb_promote_largess.zs_group = 'lw'", ht["id_bill"]);
             return helper.ExecuteList<Tb_Promote_Largess>(sql_lwsp);
         }
 

@@ -91,7 +91,7 @@ namespace Promote {
             string sql_lwsp = string.Format(@"
             select id_sp,id_bill    
             FROM tb_promote_largess
-            where tb_promote_largess.id_bill in ('{0}')
+            where tb_promote_largess.id_bill in ({0})
             and tb_promote_largess.zs_group = 'lw' 
             and id_masteruser=@id_masteruser", ht["id_bill"]);
             return helper.ExecuteList<Tb_Promote_Largess>(sql_lwsp,
